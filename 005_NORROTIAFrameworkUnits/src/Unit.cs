@@ -1,6 +1,6 @@
 using System;
 using System.Xml.Serialization;
-using NORROTIA.Framework.Toolbox;
+using NORROTIA.Framework;
 
 namespace NORROTIA.Framework.Units
 {
@@ -30,7 +30,7 @@ namespace NORROTIA.Framework.Units
             if (selectedUnit.Equals(default(T)))
             {
                 T item = default(T);
-                SelectedUnit = ( T ) (object) Toolbox.Toolbox.GetEnumItem(item)[0];
+                SelectedUnit = ( T ) (object) Toolbox.GetEnumItem(item)[0];
             }
         }
 
@@ -57,8 +57,8 @@ namespace NORROTIA.Framework.Units
             set
             {
                 Unit<T>.selectedUnit = value;
-                Unit<T>.convertCoeff = Toolbox.Toolbox.GetEnumValue(value);
-                Unit<T>.precision = Toolbox.Toolbox.GetEnumPrecision(value);
+                Unit<T>.convertCoeff = Toolbox.GetEnumValue(value);
+                Unit<T>.precision = Toolbox.GetEnumPrecision(value);
                 Unit<T>.OnUpdateStatic();
             }
         }
@@ -78,15 +78,15 @@ namespace NORROTIA.Framework.Units
         {
             get
             {
-                return Toolbox.Toolbox.GetEnumDescription(Unit<T>.selectedUnit);
+                return Toolbox.GetEnumDescription(Unit<T>.selectedUnit);
             }
             set
             {
-                foreach (System.Enum i in Toolbox.Toolbox.GetEnumItem(( T )default(T)))
+                foreach (System.Enum i in Toolbox.GetEnumItem(( T )default(T)))
                 {
-                    if (Toolbox.Toolbox.GetEnumDescription(i) == value)
+                    if (Toolbox.GetEnumDescription(i) == value)
                     {
-                        Unit<T>.SelectedUnit = ( T ) i;
+                        Unit<T>.SelectedUnit = ( T ) (object) i;
                         break;
                     }
                 }
@@ -200,8 +200,8 @@ namespace NORROTIA.Framework.Units
             {
                 this.isUnitFixed = true;
                 this.selectedUnitFix = value;
-                this.convertCoeffFix = Toolbox.Toolbox.GetEnumValue(value);
-                this.precisionFix = Toolbox.Toolbox.GetEnumPrecision(value);
+                this.convertCoeffFix = Toolbox.GetEnumValue(value);
+                this.precisionFix = Toolbox.GetEnumPrecision(value);
                 this.OnUpdate();
             }
         }
@@ -210,15 +210,15 @@ namespace NORROTIA.Framework.Units
         {
             get
             {
-                return Toolbox.Toolbox.GetEnumDescription(this.selectedUnitFix);
+                return Toolbox.GetEnumDescription(this.selectedUnitFix);
             }
             set
             {
                 // The instance becomes fixed even when no member matches the abbreviation.
                 this.isUnitFixed = true;
-                foreach (System.IConvertible item in Toolbox.Toolbox.GetEnumItem(( T )default(T)))
+                foreach (System.IConvertible item in Toolbox.GetEnumItem(( T )default(T)))
                 {
-                    if (Toolbox.Toolbox.GetEnumDescription(item) == value)
+                    if (Toolbox.GetEnumDescription(item) == value)
                     {
                         this.SelectedUnitFix = ( T ) item;
                         break;

@@ -21,6 +21,12 @@ namespace NORROTIA.Framework.Units
         [Description("Short Ton")]
         [Value(0.0011023113f)]
         [Precision(3)]
-        ShortTon
+        ShortTon,
+
+        [UnitSystem(eUnitSystem.Imperial)]
+        [Description("lb")]
+        [Value(2.2046226f)]
+        [Precision(3)]
+        Pound
     }
 }

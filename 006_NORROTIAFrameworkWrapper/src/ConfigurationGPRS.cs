@@ -2,7 +2,7 @@ using System;
 using NORROTIA.Framework.Wrapper.Cloud;
 using System.Xml.Serialization;
 using System.IO;
-using NORROTIA.Framework.Toolbox;
+using NORROTIA.Framework;
 
 namespace NORROTIA.Framework.Wrapper
 {
@@ -173,7 +173,7 @@ namespace NORROTIA.Framework.Wrapper
 
         private string GetSimcardPath()
         {
-            return Toolbox.Toolbox.GetCurrentDirectory() + "\\simcard.uc";
+            return Toolbox.GetCurrentDirectory() + "\\simcard.uc";
         }
 
         private void Save()

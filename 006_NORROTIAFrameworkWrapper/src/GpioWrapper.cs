@@ -1,5 +1,5 @@
 using System;
-using NORROTIA.Framework.Toolbox;
+using NORROTIA.Framework;
 
 namespace NORROTIA.Framework.Wrapper
 {
@@ -29,7 +29,7 @@ namespace NORROTIA.Framework.Wrapper
         /// </summary>
         static GpioWrapper()
         {
-            if(Toolbox.Toolbox.IsWindowsCe())
+            if(Toolbox.IsWindowsCe())
             {
                 GpioWrapper.hGpio = gpio.Gpio_Init(null);
                 GpioWrapper.isInitialized = gpio.Gpio_Open(GpioWrapper.hGpio);
@@ -40,7 +40,7 @@ namespace NORROTIA.Framework.Wrapper
         #region Methods
         public static void SetDirectionAsInput(gpio.uIo io)
         {
-            if(Toolbox.Toolbox.IsWindowsCe())
+            if(Toolbox.IsWindowsCe())
             {
                 CheckInitialization();
                 gpio.Gpio_SetDir(GpioWrapper.hGpio, io, gpio.tIoDirection.ioInput);
@@ -49,7 +49,7 @@ namespace NORROTIA.Framework.Wrapper
 
         public static void SetDirectionAsOutput(gpio.uIo io)
         {
-            if(Toolbox.Toolbox.IsWindowsCe())
+            if(Toolbox.IsWindowsCe())
             {
                 CheckInitialization();
                 // The pin is switched to GPIO mode before its direction is set, since it may be
@@ -64,7 +64,7 @@ namespace NORROTIA.Framework.Wrapper
         /// </summary>
         public static gpio.tIoDirection GetDirection(gpio.uIo io)
         {
-            if(Toolbox.Toolbox.IsWindowsCe())
+            if(Toolbox.IsWindowsCe())
             {
                 return gpio.Gpio_GetDir(GpioWrapper.hGpio, io);
             }
@@ -75,7 +75,7 @@ namespace NORROTIA.Framework.Wrapper
 
         public static void SetLevelToHigh(gpio.uIo io)
         {
-            if(Toolbox.Toolbox.IsWindowsCe())
+            if(Toolbox.IsWindowsCe())
             {
                 CheckInitialization();
 
@@ -92,7 +92,7 @@ namespace NORROTIA.Framework.Wrapper
 
         public static void SetLevelToLow(gpio.uIo io)
         {
-            if(Toolbox.Toolbox.IsWindowsCe())
+            if(Toolbox.IsWindowsCe())
             {
                 CheckInitialization();
 
@@ -123,7 +123,7 @@ namespace NORROTIA.Framework.Wrapper
 
         public static Levels GetLevel(gpio.uIo io)
         {
-            if(Toolbox.Toolbox.IsWindowsCe())
+            if(Toolbox.IsWindowsCe())
             {
                 CheckInitialization();
 

@@ -1,6 +1,6 @@
 using System;
 using System.IO.Ports;
-using NORROTIA.Framework.Toolbox;
+using NORROTIA.Framework;
 
 namespace NORROTIA.Framework.Wrapper
 {
@@ -34,10 +34,10 @@ namespace NORROTIA.Framework.Wrapper
                 sp.Close();
 
             // Off Windows CE sp stays unset and Open below throws outside the try.
-            if (Toolbox.Toolbox.IsWindowsCe())
+            if (Toolbox.IsWindowsCe())
             {
                 // On this board the port name and parity arguments are ignored.
-                if (Toolbox.Toolbox.IsToradex())
+                if (Toolbox.IsToradex())
                     sp = new SerialPort("COM8", 9600, Parity.None, 8, stopbits);
                 else
                     sp = new SerialPort(com, 9600, parity, 8, stopbits);

@@ -1,6 +1,6 @@
 namespace NORROTIA.Framework.Wrapper
 {
-    using NORROTIA.Framework.Toolbox;
+    using NORROTIA.Framework;
     using System;
     using System.Collections.Generic;
     using System.IO.Ports;

@@ -167,7 +167,7 @@ namespace NORROTIA.Framework.Wrapper {
         }
 
         public static void UpdateRelays() {
-            if(Toolbox.Toolbox.IsToradex())
+            if(Toolbox.IsToradex())
             {
                 UpdateRelaysToradex();
             }

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using NORROTIA.Framework.Wrapper.Cloud;
-using NORROTIA.Framework.Toolbox;
+using NORROTIA.Framework;
 using System.Xml.Serialization;
 
 namespace NORROTIA.Framework.Wrapper

@@ -4,7 +4,7 @@ using System.Drawing;
 using NORROTIA.Framework.TouchScreenControl;
 using NORROTIA.Framework.TouchScreenControl.Exceptions;
 using System.Xml.Serialization;
-using NORROTIA.Framework.Toolbox;
+using NORROTIA.Framework;
 using Tools;
 
 namespace PRIRORA.Controls

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using NORROTIA.Framework.TouchScreenControl;
-using NORROTIA.Framework.Toolbox;
+using NORROTIA.Framework;
 
 namespace PRIRORA.Controls {
 	/// <summary>

@@ -1,4 +1,4 @@
-using NORROTIA.Framework.Toolbox;
+using NORROTIA.Framework;
 using NORROTIA.Framework.TouchScreenControl;
 using System;
 using System.ComponentModel;

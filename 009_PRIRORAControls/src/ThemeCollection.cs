@@ -5,7 +5,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using NORROTIA.Framework.Toolbox;
+using NORROTIA.Framework;
 
 namespace PRIRORA.Controls
 {

@@ -45,9 +45,9 @@ namespace NORROTIA.USI.Common
 		public ConfigApplication()
 		{
 			unitSystem = UnitSystem.Metric;
-			unitVolume = eUnitVolume.Liter;
+			unitVolume = eUnitVolume.Litre;
 			unitTemperature = eUnitTemperature.Celsius;
-			unitLength = eUnitDistance.Millimeter;
+			unitLength = eUnitDistance.Millimetre;
 			
 			logIntervalInMinutes = 2;
 			graphRangeInHour = 24;
@@ -177,7 +177,7 @@ namespace NORROTIA.USI.Common
 			// The abbreviation is applied to the shared unit even if no enum description matches.
 			Unit<eUnitVolume>.SelectedUnitAbbreviation = volumeUnit;
 			
-			foreach(eUnitVolume evt in Toolbox.GetEnumItem(eUnitVolume.Liter))
+			foreach(eUnitVolume evt in Toolbox.GetEnumItem(eUnitVolume.Litre))
 				if(Toolbox.GetEnumDescription(evt) == volumeUnit)
 					UnitVolume = evt;
 		}
@@ -204,7 +204,7 @@ namespace NORROTIA.USI.Common
 		{
 			Unit<eUnitDistance>.SelectedUnitAbbreviation = lengthUnit;
 			
-			foreach(eUnitDistance evt in Toolbox.GetEnumItem(eUnitDistance.Millimeter))
+			foreach(eUnitDistance evt in Toolbox.GetEnumItem(eUnitDistance.Millimetre))
 				if(Toolbox.GetEnumDescription(evt) == lengthUnit)
 					UnitLength = evt;
 		}

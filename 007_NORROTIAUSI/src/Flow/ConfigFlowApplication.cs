@@ -51,7 +51,7 @@ namespace NORROTIA.USI.Flow
 		{
 			Unit<eUnitFlow>.SelectedUnitAbbreviation = flowUnit;
 			
-			foreach(eUnitFlow evt in Toolbox.GetEnumItem(eUnitFlow.FlowGPM))
+			foreach(eUnitFlow evt in Toolbox.GetEnumItem(eUnitFlow.GallonPerMinute))
 				if(Toolbox.GetEnumDescription(evt) == flowUnit)
 					UnitFlow = evt;
 		}

@@ -3,7 +3,7 @@ using NORROTIA.USI.Common;
 using NORROTIA.Framework.Units;
 using NORROTIA.Framework.TouchScreenControl;
 using System.Xml.Serialization;
-using NORROTIA.Framework.Toolbox;
+using NORROTIA.Framework;
 
 namespace NORROTIA.USI.Flow
 {
@@ -102,7 +102,7 @@ namespace NORROTIA.USI.Flow
         internal double CalculateFlow(double level)
         {
             // n is the enum's stored value for the chosen material.
-            double n = NORROTIA.Framework.Toolbox.Toolbox.GetEnumValue(material.Value);
+            double n = NORROTIA.Framework.Toolbox.GetEnumValue(material.Value);
 
             float k = 1.0F;
             double _flow;
@@ -120,11 +120,11 @@ namespace NORROTIA.USI.Flow
                 // velocity back toward base units.
                 k = 1.486F;
                 _flow = k / n * System.Math.Pow(rh, 2.0 / 3.0) * System.Math.Pow(Slope, 0.5);
-                _flow = _flow / NORROTIA.Framework.Toolbox.Toolbox.GetEnumValue(eUnitDistance.Foot);
+                _flow = _flow / NORROTIA.Framework.Toolbox.GetEnumValue(eUnitDistance.Feet);
             }
 
             double _tempflow = _flow * channelArea;
-            return (_tempflow / NORROTIA.Framework.Toolbox.Toolbox.GetEnumValue(eUnitFlow.LitrePerSecond));
+            return (_tempflow / NORROTIA.Framework.Toolbox.GetEnumValue(eUnitFlow.LitrePerSecond));
 
         }
 

@@ -114,7 +114,7 @@ namespace NORROTIA.USI.Flow
 			}
 			// Example: 8 in at 100 mm is 2.537 × (0.328084 + 0.01456)^1.9724, then divided by the
 			// cubic foot per second factor.
-			return K*Math.Pow(distance* 0.00328084   + h0,n) / Toolbox.GetEnumValue(Framework.Units.eUnitFlow.CubeFootPerSecond);
+			return K*Math.Pow(distance* 0.00328084   + h0,n) / Toolbox.GetEnumValue(Framework.Units.eUnitFlow.CubicfeetPerSecond);
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using System;
 using NORROTIA.USI.Common;
 using NORROTIA.Framework.Units;
-using NORROTIA.Framework.Toolbox;
+using NORROTIA.Framework;
 
 namespace NORROTIA.USI.Flow
 {

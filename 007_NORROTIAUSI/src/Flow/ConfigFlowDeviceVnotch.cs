@@ -61,7 +61,7 @@ namespace NORROTIA.USI.Flow
 				flow=987.8*Math.Pow((level*0.001),2.5)*24;
 			}
 			
-			return flow/Toolbox.GetEnumValue(eUnitFlow.MCubePerDay);
+			return flow/Toolbox.GetEnumValue(eUnitFlow.CubicmeterPerDay);
 		}
 		
 		public void SetAngle(string s)

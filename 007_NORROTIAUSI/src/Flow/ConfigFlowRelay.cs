@@ -2,8 +2,7 @@ using System;
 using System.IO;
 using System.Xml.Serialization;
 using NORROTIA.USI.Common;
-using NORROTIA.Framework.Toolbox.Logging;
-using NORROTIA.Framework.Toolbox;
+using NORROTIA.Framework;
 
 namespace NORROTIA.USI.Flow
 {

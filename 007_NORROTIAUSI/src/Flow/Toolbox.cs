@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
+using NORROTIA.USI.Flow;
 
-namespace NORROTIA.USI.Flow
+namespace NORROTIA.Framework
 {
-    public static class Toolbox
+    public static partial class Toolbox
     {
         private static Dictionary<FlowInputs, String> inputsNickname;
         /// <summary>

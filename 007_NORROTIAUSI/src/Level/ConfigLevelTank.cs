@@ -2,8 +2,7 @@ using System;
 using System.Xml.Serialization;
 using NORROTIA.USI.Common;
 using NORROTIA.USI.Sensor;
-using NORROTIA.Framework.Toolbox;
-using NORROTIA.Framework.Toolbox.Logging;
+using NORROTIA.Framework;
 using NORROTIA.Framework.Server;
 using NORROTIA.USI;
 
