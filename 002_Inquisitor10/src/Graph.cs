@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
-using InqFileV82;
-using NORROTIA.USI.Configuration;
+using NORROTIA.Inquisitor8.FileV82;
+using NORROTIA.USI.Common;
 using Inquisitor10.License;
 
 
@@ -72,14 +72,14 @@ namespace Inquisitor10
         /// Assign the license settings.
         /// </summary>
         /// <remarks>
-        /// If trial expired disable printing.
+        /// If the licence expired disable printing.
         /// </remarks>
         /// <param name="license"></param>
         public void SetLicense(LicenseSettings license)
         {
-            // Only an expired trial disables export; every other status re-enables both buttons,
+            // Only an expired licence disables export; every other status re-enables both buttons,
             // so calling this again after a licence change restores them.
-            btPdf.Enabled = btPrint.Enabled = !(license.GetLicenseStatus() == LicenseStatus.TrialExpired);
+            btPdf.Enabled = btPrint.Enabled = !(license.GetLicenseStatus() == LicenseStatus.Expired);
 
             chartsWrapper1.SetLicense(license);
         }
@@ -112,7 +112,7 @@ namespace Inquisitor10
                     pdfDocument.Save(fileName);
                     
                     // Opens the saved file in the default PDF viewer, so it must follow Save.
-                    System.Diagnostics.Process.Start(fileName);
+                    PdfSharpBridge.OpenPdf(fileName);
                 }
             }
         }
@@ -142,6 +142,7 @@ namespace Inquisitor10
                 // false, the job ends.
                 e.HasMorePages = true;
             }
+            graphics.DrawOn(e.Graphics, e.PageBounds);
         }
     }
 }
