@@ -157,7 +157,7 @@ namespace NORROTIA.USI.IO
             ((Control)this.lbAddress).Name = "lbAddress";
             ((Control)this.lbAddress).Size = new Size(100, 50);
             ((Control)this.lbAddress).TabIndex = 0x1b;
-            this.lbAddress.TextAlignment = PRIRORA.Controls.TextAlignment.Left;
+            this.lbAddress.TextAlignment = PRIRORA.Controls.TextAlignment.CenterLeft;
             this.lbAddress.TextDesignerOnly = "Address";
             this.lbAddress.UseBaseHeight = false;
             this.lbAddress.UsesTheme = true;
@@ -175,7 +175,7 @@ namespace NORROTIA.USI.IO
             ((Control)this.lbType).Name = "lbType";
             ((Control)this.lbType).Size = new Size(100, 20);
             ((Control)this.lbType).TabIndex = 0x1c;
-            this.lbType.TextAlignment = PRIRORA.Controls.TextAlignment.Left;
+            this.lbType.TextAlignment = PRIRORA.Controls.TextAlignment.CenterLeft;
             this.lbType.TextDesignerOnly = "Probe Type ";
             this.lbType.UseBaseHeight = false;
             this.lbType.UsesTheme = true;
@@ -193,7 +193,7 @@ namespace NORROTIA.USI.IO
             ((Control)this.lbSerNum).Name = "lbSerNum";
             ((Control)this.lbSerNum).Size = new Size(100, 20);
             ((Control)this.lbSerNum).TabIndex = 0x1d;
-            this.lbSerNum.TextAlignment = PRIRORA.Controls.TextAlignment.Left;
+            this.lbSerNum.TextAlignment = PRIRORA.Controls.TextAlignment.CenterLeft;
             this.lbSerNum.TextDesignerOnly = "Serial Number";
             this.lbSerNum.UseBaseHeight = false;
             this.lbSerNum.UsesTheme = true;
@@ -211,7 +211,7 @@ namespace NORROTIA.USI.IO
             ((Control)this.lbParam).Name = "lbParam";
             ((Control)this.lbParam).Size = new Size(100, 50);
             ((Control)this.lbParam).TabIndex = 30;
-            this.lbParam.TextAlignment = PRIRORA.Controls.TextAlignment.Left;
+            this.lbParam.TextAlignment = PRIRORA.Controls.TextAlignment.CenterLeft;
             this.lbParam.TextDesignerOnly = "Parameter";
             this.lbParam.UseBaseHeight = false;
             this.lbParam.UsesTheme = true;
@@ -229,7 +229,7 @@ namespace NORROTIA.USI.IO
             ((Control)this.lbLength).Name = "lbLength";
             ((Control)this.lbLength).Size = new Size(100, 50);
             ((Control)this.lbLength).TabIndex = 0x1f;
-            this.lbLength.TextAlignment = PRIRORA.Controls.TextAlignment.Left;
+            this.lbLength.TextAlignment = PRIRORA.Controls.TextAlignment.CenterLeft;
             this.lbLength.TextDesignerOnly = "Filter Length";
             this.lbLength.UseBaseHeight = false;
             this.lbLength.UsesTheme = true;
@@ -363,7 +363,7 @@ namespace NORROTIA.USI.IO
             ((Control)this.lbTypeVal).Name = "lbTypeVal";
             ((Control)this.lbTypeVal).Size = new Size(0x9f, 20);
             ((Control)this.lbTypeVal).TabIndex = 40;
-            this.lbTypeVal.TextAlignment = PRIRORA.Controls.TextAlignment.Right;
+            this.lbTypeVal.TextAlignment = PRIRORA.Controls.TextAlignment.CenterRight;
             this.lbTypeVal.TextDesignerOnly = "No probe detected ";
             this.lbTypeVal.UseBaseHeight = false;
             this.lbTypeVal.UsesTheme = true;
@@ -381,7 +381,7 @@ namespace NORROTIA.USI.IO
             ((Control)this.lbSerNumVal).Name = "lbSerNumVal";
             ((Control)this.lbSerNumVal).Size = new Size(0x9f, 20);
             ((Control)this.lbSerNumVal).TabIndex = 0x29;
-            this.lbSerNumVal.TextAlignment = PRIRORA.Controls.TextAlignment.Right;
+            this.lbSerNumVal.TextAlignment = PRIRORA.Controls.TextAlignment.CenterRight;
             this.lbSerNumVal.TextDesignerOnly = "12345678 ";
             this.lbSerNumVal.UseBaseHeight = false;
             this.lbSerNumVal.UsesTheme = true;

@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using NORROTIA.Framework.TouchScreenControl;
-using NORROTIA.Framework.TouchScreenControl.Exceptions;
 using System.Xml.Serialization;
 using NORROTIA.Framework;
-using Tools;
 
 namespace PRIRORA.Controls
 {

@@ -108,6 +108,9 @@ namespace PRIRORA.Controls
         Eyedropper = 0xF1FB,
         Undo = 0xF0E2,
         PencilSquareO = 0xF044,
+
+        MarkerOff = 0xF10C,     // = fa-circle-o, the marker of an unselected item
+        disable = 0xF05E,       // = fa-ban
     }
 
     /// <summary>
@@ -147,28 +150,6 @@ namespace PRIRORA.Controls
     }
 
     /// <summary>
-    /// Defines the nine settings for a particular text alignment
-    /// </summary>
-    public enum TextAlignment
-    {
-        /// <summary>
-        /// Values run 0 to 8 in row-major order, so row is value / 3 and column is value % 3;
-        /// CenterRight is 5, giving row 1, column 2.
-        /// </summary>
-        TopLeft = 0,
-        TopCenter,
-        TopRight,
-
-        CenterLeft,
-        CenterCenter,
-        CenterRight,
-
-        BottomLeft,
-        BottomCenter,
-        BottomRight,
-    }
-
-    /// <summary>
     /// Defines the component of an application that should be used as the root
     /// of a hierarchy.
     /// </summary>
@@ -196,7 +177,12 @@ namespace PRIRORA.Controls
         /// Uses a Child-Level Order (an Order whose OrderID property DOES have a ParentOrderID) as the
         /// root of the hierarchy.
         /// </summary>
-        Secondary
+        Secondary,
+
+        /// <summary>
+        /// Controls laid inside a container (a dialog or a panel); themes style them like Primary.
+        /// </summary>
+        Container
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using System.Drawing;
-using NORROTIA.Framework.Tools;
 
 namespace PRIRORA.Controls
 {

@@ -4,6 +4,14 @@ using System.Collections.Generic;
 namespace PRIRORA.Controls
 {
     /// <summary>
+    /// A keypad shown in its own modal window.
+    /// </summary>
+    public interface IKeypad
+    {
+        System.Windows.Forms.DialogResult ShowDialog();
+    }
+
+    /// <summary>
     /// The enum overloads are constrained to struct, IComparable, IConvertible, IFormattable, the
     /// usual bound for passing an enum value whose members fill the list.
     /// </summary>

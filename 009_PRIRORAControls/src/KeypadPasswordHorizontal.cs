@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using NORROTIA.Framework.TouchScreenControl;
-using NORROTIA.Framework.TouchScreenControl.Exceptions;
-using Tools;
 
 namespace PRIRORA.Controls
 {
@@ -12,7 +10,7 @@ namespace PRIRORA.Controls
     /// Keypad laid out for a horizontal strip: four password fields on top, two rows of five digit
     /// keys below them, and enter and cancel down the right edge.
     /// </summary>
-    public class KeypadPasswordHorizontal : firstNTransparentParent
+    public class KeypadPasswordHorizontal : ABS_KeypadPassword
     {
         private System.ComponentModel.IContainer components;
 

@@ -5,7 +5,7 @@ namespace PRIRORA.Controls
 	/// <summary>
 	/// Only repositions and resizes inherited fields and buttons. It adds no controls itself.
 	/// </summary>
-	public class KeypadPasswordVertical : firstNTransparentParent
+	public class KeypadPasswordVertical : ABS_KeypadPassword
 	{
 		private System.ComponentModel.IContainer components;
 

@@ -172,7 +172,7 @@ namespace PRIRORA.Controls
             this.lbPresent = new PRIRORA.Controls.CustomLabel();
             this.lbHasSignal = new PRIRORA.Controls.CustomLabel();
             this.lbRegister = new PRIRORA.Controls.CustomLabel();
-            this.gprsSignalMeter = new PRIRORA.Controls.GprsSignalMeter();
+            this.gprsSignalMeter = new NORROTIA.Framework.Wrapper.GprsSignalMeter();
             this.SuspendLayout();
             // 
             // label1

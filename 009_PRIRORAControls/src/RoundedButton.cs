@@ -218,7 +218,30 @@ namespace PRIRORA.Controls {
                     return;
 				var rectUnpressedShadow = new Rectangle(-location.X, -location.Y, Size.Width, Size.Height - ShadowHeight);
 				var rectUnpressed = new Rectangle(-location.X, -location.Y + ShadowHeight, Size.Width, Size.Height - ShadowHeight);
+				// The darker copy lowered by ShadowHeight shows below the face as its shadow.
+				DrawRoundedRectangle(graphics, rectUnpressed, color2.ToColor());
+				DrawFace(graphics, rectUnpressedShadow, color);
             }
+			else {
+				// Pressed, the face sinks onto its shadow.
+				DrawFace(graphics, new Rectangle(-location.X, -location.Y + ShadowHeight, Size.Width, Size.Height - ShadowHeight), color);
+			}
+
+			// The label and icon of the hidden customLabelWithIcon1 are drawn where it lays them out.
+			Point offset = new Point(customLabelWithIcon1.Left - location.X, customLabelWithIcon1.Top - location.Y + (IsPressed ? ShadowHeight : 0));
+			icon.Draw(graphics, new Point(offset.X + icon.Left, offset.Y + icon.Top));
+			label.Draw(graphics, new Point(offset.X + label.Left, offset.Y + label.Top));
+		}
+
+		/// <summary>
+		/// The face, inside a one pixel frame of borderColor when the button has a border.
+		/// </summary>
+		void DrawFace(Graphics graphics, Rectangle rectangle, ColorHSL borderColor) {
+			if (HasBorder) {
+				DrawRoundedRectangle(graphics, rectangle, borderColor.ToColor());
+				rectangle.Inflate(-1, -1);
+			}
+			DrawRoundedRectangle(graphics, rectangle, BackColor);
 		}
 
 		void DrawRoundedRectangle(Graphics graphics, Rectangle rectangle, Color color) {
@@ -232,6 +255,7 @@ namespace PRIRORA.Controls {
 				color2 = new ColorHSL(color);
 				color2.SubstractLuminosity(20);
 			}
+			DrawingExtended.DrawRoundedRectangle4(graphics, color, rectangle, CornerRadius, color2.ToColor(), IsBackGradient, IsPressed ? GradientType.Dark : GradientType.Light, maxColorDelta);
 		}
 
 		#endregion

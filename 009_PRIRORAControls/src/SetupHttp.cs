@@ -41,8 +41,6 @@ namespace PRIRORA.Controls
             lbURLValue.TextChanged += new EventHandler(betUrl_TextChanged);
             lbURLValue.Text = this.http.Url;            
             lnPort.ValueChanged +=new EventHandler(benPort_TextChanged);
-            // lnPort's range is set to 0 to 100 in InitializeComponent; this code does not widen
-            // it before the port is loaded.
             lnPort.ValueInBase = this.http.Port;            
             // The password handler is attached only after the value is loaded, so this initial
             // load does not write back to http.Password.
@@ -273,7 +271,7 @@ namespace PRIRORA.Controls
             this.lnPort.IsFontSizeAdaptable = false;
             this.lnPort.Location = new System.Drawing.Point(111, 115);
             this.lnPort.MaxDeltaGradient = 15;
-            this.lnPort.Maximum = 100D;
+            this.lnPort.Maximum = 65535D;
             this.lnPort.Minimum = 0D;
             this.lnPort.Name = "lnPort";
             this.lnPort.Precision = 0;

@@ -3,9 +3,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
-using NORROTIA.Framework.Drawing;
-using NORROTIA.Framework.Tools;
-using NORROTIA.Framework.UI.Layout.TabableMenu;
 
 namespace PRIRORA.Controls
 {

@@ -178,10 +178,12 @@ namespace PRIRORA.Controls
         #endregion
 
         /// <summary>
-        /// Throws KeyNotFoundException for a type Initialize did not register.
+        /// Throws KeyNotFoundException for a type Initialize did not register. Container controls
+        /// take the Primary style.
         /// </summary>
         public StyleControl GetStyle(System.Type type, HierarchyUI hierarchyUI)
         {
+            if (hierarchyUI == HierarchyUI.Container) hierarchyUI = HierarchyUI.Primary;
             return styles[type.FullName][hierarchyUI.ToString()];
         }
 

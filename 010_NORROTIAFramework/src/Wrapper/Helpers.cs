@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+
+namespace NORROTIA.Framework.Wrapper.Helpers
+{
+    /// <summary>
+    /// Control extensions used by the touch-screen controls.
+    /// </summary>
+    public static class ControlExtensions
+    {
+        /// <summary>
+        /// The first control above <paramref name="control"/> whose back colour is not fully
+        /// transparent. The search starts at the parent and stops at the top-level control; a
+        /// control without a parent returns itself.
+        /// </summary>
+        public static Control GetFirstNonTransparentParent(this Control control)
+        {
+            Control parent = control.Parent == null ? control : control.Parent;
+            while (parent.BackColor.A == 0 && parent.Parent != null)
+            {
+                parent = parent.Parent;
+            }
+            return parent;
+        }
+    }
+}
