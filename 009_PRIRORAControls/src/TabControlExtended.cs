@@ -79,16 +79,35 @@ namespace PRIRORA.Controls
             base.OnResize(e);
         }
 
-        private void ShowEngineerPages(bool show)
+        /// <summary>
+        /// Coming into view, the menu is laid out again if the engineer pages have to be shown or
+        /// hidden since.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
         {
+            base.OnVisibleChanged(e);
+            if (Visible && ShowEngineerPages(Authentification.Instance.Account == AccountType.Engineer))
+            {
+                InvokeResize(new EventArgs());
+            }
+        }
+
+        /// <summary>
+        /// Shows or hides the buttons of the engineer pages; true when one changed.
+        /// </summary>
+        private bool ShowEngineerPages(bool show)
+        {
+            bool changed = false;
             foreach (TabPage page in pages)
             {
                 TabPageExtended pageExtended = page as TabPageExtended;
                 if (pageExtended != null && pageExtended.IsEngineerOnly && pageExtended.Button.IsDisplayed != show)
                 {
                     pageExtended.Button.IsDisplayed = show;
+                    changed = true;
                 }
             }
+            return changed;
         }
 
         /// <summary>

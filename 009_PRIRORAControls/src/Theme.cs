@@ -115,8 +115,8 @@ namespace PRIRORA.Controls
             if (styles.ContainsKey((typeof(EditableLabel)).FullName) == false)
             {
                 styles.Add((typeof(EditableLabel)).FullName, new SerializableDictionary<string, StyleControl>());
-                styles[(typeof(EditableLabel)).FullName].Add(HierarchyUI.Primary.ToString(), new StyleLinkableLabel(Color.Transparent, Color.Black, Color.Black, false));
-                styles[(typeof(EditableLabel)).FullName].Add(HierarchyUI.Secondary.ToString(), new StyleLinkableLabel(Color.Transparent, Color.Black, Color.Black, false));
+                styles[(typeof(EditableLabel)).FullName].Add(HierarchyUI.Primary.ToString(), new StyleLinkableLabel(Color.WhiteSmoke, Color.Black, Color.Black, false));
+                styles[(typeof(EditableLabel)).FullName].Add(HierarchyUI.Secondary.ToString(), new StyleLinkableLabel(Color.WhiteSmoke, Color.Black, Color.Black, false));
             }
 
             if (styles.ContainsKey((typeof(LevelPattern)).FullName) == false)
