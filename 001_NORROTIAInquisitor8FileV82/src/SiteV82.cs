@@ -312,10 +312,10 @@ namespace NORROTIA.Inquisitor8.FileV82
             }
             if (dataUnit == FEET)
             {
-                if (displayUnit == METRES) szConversion = 0.3058;
+                if (displayUnit == METRES) szConversion = 0.3048;
                 if (displayUnit == FEET) szConversion = 1;
                 if (displayUnit == INCHES) szConversion = 12;
-                if (displayUnit == MILLIMETRES) szConversion = 305.8;
+                if (displayUnit == MILLIMETRES) szConversion = 304.8;
             }
             if (dataUnit == INCHES)
             {
@@ -358,11 +358,11 @@ namespace NORROTIA.Inquisitor8.FileV82
             if (dataUnit == METRICTONNES)
             {
                 if (displayUnit == METRICTONNES) szConversion = 1;
-                if (displayUnit == USTONS) szConversion = 0.9072;
+                if (displayUnit == USTONS) szConversion = 1.102;
             }
             if (dataUnit == USTONS)
             {
-                if (displayUnit == METRICTONNES) szConversion = 1.102;
+                if (displayUnit == METRICTONNES) szConversion = 0.9072;
                 if (displayUnit == USTONS) szConversion = 1;
             }
             return szConversion;

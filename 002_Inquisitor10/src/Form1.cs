@@ -177,7 +177,7 @@ namespace Inquisitor10
             reportDetailed.SetLicense(Configuration.License);
             graph1.SetLicense(Configuration.License);                
 
-            if ((Configuration.License.GetLicenseStatus() == LicenseStatus.Expiring))
+            if ((Configuration.License.GetLicenseStatus() == LicenseStatus.AboutToExpire))
             {
                 var dlgResult = MessageBox.Show(String.Format("Warning:\r\nYour license will expire on the {0}." +
                                                "\r\nDo you want to update your license?" +

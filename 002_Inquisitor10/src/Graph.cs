@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
-using InqFileV82;
-using NORROTIA.USI.Configuration;
 using Inquisitor10.License;
 
 

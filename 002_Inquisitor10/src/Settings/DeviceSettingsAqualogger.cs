@@ -20,11 +20,11 @@ namespace Inquisitor10.Settings
 
             // Any unit not listed here falls through to l/s. The same text labels the primary
             // device units and the thresholds of flow relays.
-            var flowUnit = Header.WeirSetup.Units == DeviceUnits.DayM3 ? "m3/day"
-                        : Header.WeirSetup.Units == DeviceUnits.HrM3 ? "m3/hr"
-                        : Header.WeirSetup.Units == DeviceUnits.MinM3 ? "m3/min"
-                        : Header.WeirSetup.Units == DeviceUnits.SecM3 ? "m3/s"
-                        : Header.WeirSetup.Units == DeviceUnits.HrLiter ? "l/hr"
+            var flowUnit = Header.WeirSetup.Units == DeviceUnits.CubicMetrePerDay ? "m3/day"
+                        : Header.WeirSetup.Units == DeviceUnits.CubicMetrePerHour ? "m3/hr"
+                        : Header.WeirSetup.Units == DeviceUnits.CubicMetrePerMinute ? "m3/min"
+                        : Header.WeirSetup.Units == DeviceUnits.CubicMetrePerSecond ? "m3/s"
+                        : Header.WeirSetup.Units == DeviceUnits.LitrePerHour ? "l/hr"
                         :"l/s";
 
               
@@ -124,19 +124,19 @@ namespace Inquisitor10.Settings
 
             switch (aqlHeader.WeirSetup.DeviceType)
             {
-                case DeviceType.VNotch:
+                case DeviceType.VWeir:
                     category.Parameters.Add(new Setting("Device", "VNotch"));
                     category.Parameters.Add(new Setting("Angle", aqlHeader.WeirSetup.Param1 + "°"));
                     break;
 
-                case DeviceType.RFlume:
+                case DeviceType.RectFlume:
                     category.Parameters.Add(new Setting("Device", "Rectangular Flume"));
                     category.Parameters.Add(new Setting("Throat Width", aqlHeader.WeirSetup.Param1 + " mm"));
                     category.Parameters.Add(new Setting("Throat Length", aqlHeader.WeirSetup.Param2 + " mm"));
                     category.Parameters.Add(new Setting("Channel Width", aqlHeader.WeirSetup.Param3 + " mm"));
                     break;
 
-                case DeviceType.RWeir:
+                case DeviceType.RectWeir:
                     category.Parameters.Add(new Setting("Device", "Rectangular Weir"));
                     category.Parameters.Add(new Setting("Sill Width", aqlHeader.WeirSetup.Param1 + " mm"));
                     category.Parameters.Add(new Setting("Sill Height", aqlHeader.WeirSetup.Param2 + " mm"));

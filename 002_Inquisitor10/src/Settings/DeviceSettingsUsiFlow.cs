@@ -113,8 +113,8 @@ namespace Inquisitor10.Settings
                     {
                         new Setting("pH Internal  : Status ", USILoopsInputs.LoopsInputs[0].Type.ToString()),
                         new Setting("4-20mA Port 1: Status ", USILoopsInputs.LoopsInputs[1].Type.ToString()),
-                        new Setting("4-20mA Port 1: Status ", USILoopsInputs.LoopsInputs[2].Type.ToString()),
-                        new Setting("4-20mA Port 1: Status ", USILoopsInputs.LoopsInputs[3].Type.ToString()),
+                        new Setting("4-20mA Port 2: Status ", USILoopsInputs.LoopsInputs[2].Type.ToString()),
+                        new Setting("4-20mA Port 3: Status ", USILoopsInputs.LoopsInputs[3].Type.ToString()),
                     }
             };
         }

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using Inquisitor10.Configuration;
+using static Inquisitor10.Configuration;
 using Microsoft.VisualBasic.FileIO;
 
 namespace Inquisitor10.ReadFile.USIEV
@@ -22,6 +22,8 @@ namespace Inquisitor10.ReadFile.USIEV
                 using (TextFieldParser parser = new TextFieldParser(@path))
                 {
                     parser.SetDelimiters(@";");
+                    // The "USI-EV" line that identified the file comes before the headers.
+                    parser.ReadLine();
 
                     //process headers
                     var fields = parser.ReadFields();

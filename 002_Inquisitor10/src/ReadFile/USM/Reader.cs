@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Inquisitor10.Configuration;
+using static Inquisitor10.Configuration;
 using Microsoft.VisualBasic.FileIO;
 using File = System.IO.File;
 
@@ -220,11 +220,9 @@ namespace Inquisitor10.ReadFile.USM
                         DateTime timestamp;
                         // assign values to all values
                         timestamp = dt;
-                        // Measure 0 is titled AVG but gets the max value and measure 2 titled MAX
-                        // gets the average, so the stored value follows file order, not the title.
-                        detailedReport.Measures[0].AddValue(timestamp, maxVal);
+                        detailedReport.Measures[0].AddValue(timestamp, avgVal);
                         detailedReport.Measures[1].AddValue(timestamp, minVal);
-                        detailedReport.Measures[2].AddValue(timestamp, avgVal);
+                        detailedReport.Measures[2].AddValue(timestamp, maxVal);
                         // From here each value lands one measure later than its name suggests: t1
                         // goes to the analog temperature measure and analog4 to the third digital
                         // label.

@@ -14,6 +14,7 @@ namespace NORROTIA.Framework.TouchScreenControl
         private Label label1;
 
         public delegate void DgIV(int parameter);
+        public delegate void DgSV(string parameter);
 
         public ProgressBarForm()
         {
@@ -58,6 +59,20 @@ namespace NORROTIA.Framework.TouchScreenControl
             progressBar1.Value = value;
 
             label1.Text = value + "/" + progressBar1.Maximum;
+        }
+
+        /// <summary>
+        /// Sets the caption; like SetValue, it can be called from any thread.
+        /// </summary>
+        public void SetText(string text)
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new DgSV(SetText), text);
+                return;
+            }
+
+            Text = text;
         }
 
         protected override void Dispose(bool disposing)

@@ -106,6 +106,16 @@ namespace NORROTIA.Framework.TouchScreenControl
         }
 
         /// <summary>
+        /// Sets the caption of the progress bar.
+        /// </summary>
+        public static void SetText(string text)
+        {
+            if (dpbForm == null) { return; }
+
+            dpbForm.SetText(text);
+        }
+
+        /// <summary>
         /// Shows the progress bar thread.
         /// </summary>
         private static void ShowThread()
