@@ -61,6 +61,7 @@ namespace Inquisitor10
             btCancel = new Button();
             SuspendLayout();
 
+            lbFiles.BackColor = SystemColors.Window;
             lbFiles.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             lbFiles.HorizontalScrollbar = true;
             lbFiles.IntegralHeight = false;
@@ -68,13 +69,13 @@ namespace Inquisitor10
             lbFiles.Name = "lbFiles";
             lbFiles.SelectionMode = SelectionMode.MultiExtended;
             lbFiles.Size = new Size(440, 200);
-            lbFiles.TabIndex = 0;
+            lbFiles.TabIndex = 4;
 
             btAdd.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             btAdd.Location = new Point(462, 12);
             btAdd.Name = "btAdd";
             btAdd.Size = new Size(100, 27);
-            btAdd.TabIndex = 1;
+            btAdd.TabIndex = 0;
             btAdd.Text = "Add files...";
             btAdd.Click += BtAdd_Click;
 
@@ -82,7 +83,7 @@ namespace Inquisitor10
             btRemove.Location = new Point(462, 45);
             btRemove.Name = "btRemove";
             btRemove.Size = new Size(100, 27);
-            btRemove.TabIndex = 2;
+            btRemove.TabIndex = 1;
             btRemove.Text = "Remove";
             btRemove.Click += BtRemove_Click;
 
@@ -91,7 +92,7 @@ namespace Inquisitor10
             btOpen.Location = new Point(462, 152);
             btOpen.Name = "btOpen";
             btOpen.Size = new Size(100, 27);
-            btOpen.TabIndex = 3;
+            btOpen.TabIndex = 2;
             btOpen.Text = "Open";
             btOpen.Click += BtOpen_Click;
 
@@ -100,7 +101,7 @@ namespace Inquisitor10
             btCancel.Location = new Point(462, 185);
             btCancel.Name = "btCancel";
             btCancel.Size = new Size(100, 27);
-            btCancel.TabIndex = 4;
+            btCancel.TabIndex = 3;
             btCancel.Text = "Cancel";
 
             AcceptButton = btOpen;

@@ -48,6 +48,7 @@ namespace Inquisitor10
             // 
             // clbGroups
             // 
+            this.clbGroups.BackColor = System.Drawing.SystemColors.Window;
             this.clbGroups.CheckOnClick = true;
             this.clbGroups.Dock = System.Windows.Forms.DockStyle.Left;
             this.clbGroups.IntegralHeight = false;

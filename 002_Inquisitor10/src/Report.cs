@@ -134,7 +134,9 @@ namespace Inquisitor10
             dataGridView1.Columns.Clear();
 
             table.Columns.Add("Date", typeof(DateTime));
-            AddGridColumn("Date", dateFormat, true).Frozen = true;
+            var dateColumn = AddGridColumn("Date", dateFormat, true);
+            dateColumn.Frozen = true;
+            dateColumn.Width = 130;
             var rows = new SortedList<DateTime, DataRow>();
             foreach (var column in columns)
             {
