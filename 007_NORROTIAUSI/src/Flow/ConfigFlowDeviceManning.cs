@@ -143,7 +143,7 @@ namespace NORROTIA.USI.Flow
                 wettedPerimter = _width + (2 * level);
 
             }
-            else if (type.Value == DeviceManningType.Circular)
+            else if (type.Value == DeviceManningType.Pipe)
             {
                 double _turn;
                 double radius = diametre.ValueBase * 0.001 / 2;

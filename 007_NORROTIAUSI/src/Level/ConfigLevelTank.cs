@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using NORROTIA.USI.Common;
-using NORROTIA.USI.Sensor;
 using NORROTIA.Framework;
 using NORROTIA.Framework.Server;
 using NORROTIA.USI;
