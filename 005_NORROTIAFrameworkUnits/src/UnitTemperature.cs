@@ -43,8 +43,8 @@ namespace NORROTIA.Framework.Units
         {
             get
             {
-                // Checks only the shared unit, not a fixed unit of this instance.
-                if (Unit<eUnitTemperature>.selectedUnit == eUnitTemperature.Celsius)
+                // The instance's fixed unit, else the shared one, decides the offset.
+                if ((this.IsUnitFixed ? this.SelectedUnitFix : Unit<eUnitTemperature>.selectedUnit) == eUnitTemperature.Celsius)
                 {
                     return base.ValueUnit;
                 }
@@ -56,7 +56,7 @@ namespace NORROTIA.Framework.Units
             }
             set
             {
-                if (Unit<eUnitTemperature>.selectedUnit == eUnitTemperature.Celsius)
+                if ((this.IsUnitFixed ? this.SelectedUnitFix : Unit<eUnitTemperature>.selectedUnit) == eUnitTemperature.Celsius)
                 {
                     base.ValueUnit = value;
                 }
