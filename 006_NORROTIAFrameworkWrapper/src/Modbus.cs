@@ -159,9 +159,8 @@ namespace NORROTIA.Framework.Wrapper
         }
         public static byte[] Transaction(byte[] packet)
         {
-            // With int.MaxValue the wait loop always times out, so this overload only sends and
-            // never reads.
-            return Transaction(packet, int.MaxValue); ;
+            // Sends only: no reply is awaited or read.
+            return Transaction(packet, 0);
         }
         public static byte[] Transaction(byte address, byte fn, byte reg1, byte reg2, byte val1, byte val2)
         {

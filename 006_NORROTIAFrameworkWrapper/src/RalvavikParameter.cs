@@ -1,4 +1,5 @@
 using System;
+using NORROTIA.USI.IO.Modbus;
 
 namespace NORROTIA.Framework.Wrapper
 {

@@ -25,19 +25,19 @@ namespace NORROTIA.Framework.Wrapper
         /// </summary>
         private void InitializeComponent()
         {
-            this.chEnabled = new NORROTIA.Framework.TouchScreenControl.CheckBoxTS();
+            this.chEnabled = new PRIRORA.Controls.CheckboxIcon();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
-            this.betIpaddress = new NORROTIA.Framework.TouchScreenControl.ButtonEditableText2();
-            this.betPort = new NORROTIA.Framework.TouchScreenControl.ButtonEditableNumeric2();
-            this.betUsername = new NORROTIA.Framework.TouchScreenControl.ButtonEditableText2();
-            this.betPassword = new NORROTIA.Framework.TouchScreenControl.ButtonEditableText2();
+            this.betIpaddress = new PRIRORA.Controls.EditableLabel();
+            this.betPort = new PRIRORA.Controls.LinkableLabelNumUnit();
+            this.betUsername = new PRIRORA.Controls.EditableLabel();
+            this.betPassword = new PRIRORA.Controls.EditableLabel();
             this.btClose = new System.Windows.Forms.Button();
             this.label6 = new System.Windows.Forms.Label();
-            this.benBillingIncrement = new NORROTIA.Framework.TouchScreenControl.ButtonEditableNumeric2();
+            this.benBillingIncrement = new PRIRORA.Controls.LinkableLabelNumUnit();
             this.SuspendLayout();
             // 
             // chEnabled
@@ -100,6 +100,7 @@ namespace NORROTIA.Framework.Wrapper
             this.betPort.Location = new System.Drawing.Point(112, 115);
             this.betPort.Name = "betPort";
             this.betPort.Size = new System.Drawing.Size(100, 50);
+            this.betPort.Maximum = 65535D;
             this.betPort.TabIndex = 9;
             // 
             // betUsername
@@ -140,6 +141,7 @@ namespace NORROTIA.Framework.Wrapper
             this.benBillingIncrement.Size = new System.Drawing.Size(100, 50);
             this.benBillingIncrement.TabIndex = 9;
             this.benBillingIncrement.Unit = "kB";
+            this.benBillingIncrement.Maximum = int.MaxValue;
             // 
             // SetupFtp
             // 
@@ -166,18 +168,18 @@ namespace NORROTIA.Framework.Wrapper
         }
 
         #endregion
-        private TouchScreenControl.CheckBoxTS chEnabled;
+        private PRIRORA.Controls.CheckboxIcon chEnabled;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label5;
-        private TouchScreenControl.ButtonEditableText2 betIpaddress;
-        private TouchScreenControl.ButtonEditableNumeric2 betPort;
-        private TouchScreenControl.ButtonEditableText2 betUsername;
-        private TouchScreenControl.ButtonEditableText2 betPassword;
+        private PRIRORA.Controls.EditableLabel betIpaddress;
+        private PRIRORA.Controls.LinkableLabelNumUnit betPort;
+        private PRIRORA.Controls.EditableLabel betUsername;
+        private PRIRORA.Controls.EditableLabel betPassword;
         private System.Windows.Forms.Button btClose;
         private System.Windows.Forms.Label label6;
-        private TouchScreenControl.ButtonEditableNumeric2 benBillingIncrement;
+        private PRIRORA.Controls.LinkableLabelNumUnit benBillingIncrement;
     }
 }

@@ -12,7 +12,7 @@ namespace NORROTIA.Framework.Wrapper
             this.ftp = ftp;
             // Two keypads share one spot at the right edge; each editable field opens the one
             // matching its content.
-            TouchScreenControl.KeypadTS2 keypad = new TouchScreenControl.KeypadTS2();
+            PRIRORA.Controls.KeypadText keypad = new PRIRORA.Controls.KeypadText();
             keypad.Visible = false;
             keypad.Size = new System.Drawing.Size(233, 328);
             keypad.Top = 2;
@@ -21,7 +21,7 @@ namespace NORROTIA.Framework.Wrapper
             // Brought to front so the keypad covers the form fields when shown.
             keypad.BringToFront();
 
-            TouchScreenControl.KeyPadNumericTS2 numericKeypad = new TouchScreenControl.KeyPadNumericTS2();
+            PRIRORA.Controls.KeypadNumber numericKeypad = new PRIRORA.Controls.KeypadNumber();
             numericKeypad.Visible = false;
             numericKeypad.Size = new System.Drawing.Size(233, 328);
             numericKeypad.Top = 2;
@@ -29,10 +29,12 @@ namespace NORROTIA.Framework.Wrapper
             this.Controls.Add(numericKeypad);
             numericKeypad.BringToFront();
 
-            betIpaddress.Keypad = betUsername.Keypad = betPassword.Keypad = keypad;
-            betPort.Keypad = numericKeypad;
+            betIpaddress.SetKeypad(keypad);
+            betUsername.SetKeypad(keypad);
+            betPassword.SetKeypad(keypad);
+            betPort.SetKeypad(numericKeypad);
 
-            chEnabled.CheckedState = this.ftp.IsEnabled;
+            chEnabled.Checked = this.ftp.IsEnabled;
             chEnabled.CheckedStateChanged += new EventHandler(ChEnabled_CheckedStateChanged);
             betIpaddress.TextChanged += new EventHandler(BetIpaddress_TextChanged);
             // The address handler is attached before the text is set, so loading writes the same
@@ -63,7 +65,7 @@ namespace NORROTIA.Framework.Wrapper
         #region Event handlers
         private void ChEnabled_CheckedStateChanged(object sender, EventArgs e)
         {
-            ftp.IsEnabled = chEnabled.CheckedState;
+            ftp.IsEnabled = chEnabled.Checked;
         }
 
 

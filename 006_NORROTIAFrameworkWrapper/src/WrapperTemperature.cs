@@ -78,7 +78,9 @@ namespace NORROTIA.Framework.Wrapper
 
             // For example, adc 2000 gives index 64 (2002). (2000-2002)/(2048-2002) + 64 - 40 is
             // about 23.96 degrees.
-            return Convert.ToSingle((adc - lookuptableTemperature[index]) * (1f / (lookuptableTemperature[index + 1] - lookuptableTemperature[index])) + index - 40f);
+            // The last entry has no segment above it, so it takes the one below.
+            int next = Math.Min(index + 1, lookuptableTemperature.Length - 1);
+            return Convert.ToSingle((adc - lookuptableTemperature[index]) * (1f / (lookuptableTemperature[next] - lookuptableTemperature[next - 1])) + index - 40f);
         }
 
         /// <summary>

@@ -3,7 +3,7 @@ using System.Text;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Threading;
-using NORROTIA.Framework.TouchScreenControl;
+using PRIRORA.Controls;
 
 namespace NORROTIA.Framework.Server.Modbus.MSP430
 {
@@ -205,7 +205,7 @@ namespace NORROTIA.Framework.Server.Modbus.MSP430
             }
             catch (Exception)
             {
-                MessageBoxTS.ShowDialog("The server can not be started", "Server can not start", ButtonType.OK);
+                MessageForm.ShowDialog("The server can not be started", "Server can not start", ButtonType.Close);
             }
 
             return result;

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using TdxCommon;
+using static NORROTIA.Framework.Wrapper.TdxCommon;
 
 namespace NORROTIA.Framework.Wrapper.I2C
 {
@@ -116,7 +116,6 @@ namespace NORROTIA.Framework.Wrapper.I2C
         /// <param name="DACValue"></param>
         public static void DAC2Test(int DACValue)
         {
-            // Writes to the same device address as DAC1Test.
             DACValue = (int)((float)DACValue * 124.45);
             
             byte byte1, byte2, byteAddress;
@@ -125,7 +124,7 @@ namespace NORROTIA.Framework.Wrapper.I2C
             byte2 = (byte)(DACValue & 0x00ff);
 
             byte[] values = new byte[2] { byte1, byte2 };
-            byteAddress = 0x60;
+            byteAddress = 0x61;
             WriteData(byteAddress, values);
         }
 
