@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
-using NORROTIA.Inquisitor8.FileV82;
-using NORROTIA.USI.Common;
 using Inquisitor10.License;
 
 
