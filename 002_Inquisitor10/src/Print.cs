@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -67,8 +68,8 @@ namespace Inquisitor10
                 pageLeft = true;
             }
             // startColumn has already been pushed past hidden columns by DrawDailyReport, so this
-            // test sees the real next column.
-            if (numberOfColumnPerPage + startColumn < dgv.Columns.Count)
+            // test looks for a visible column from the real next one on.
+            if (dgv.Columns.Cast<DataGridViewColumn>().Skip(numberOfColumnPerPage + startColumn).Any(c => c.Visible))
             {
                 pageLeft = true;
                 startColumn = startColumn + numberOfColumnPerPage;

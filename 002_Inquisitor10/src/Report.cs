@@ -1,9 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Globalization;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Inquisitor10.License;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
 
 namespace Inquisitor10
 {
@@ -208,6 +213,53 @@ namespace Inquisitor10
             if (groupCollection.TryGetValue((string)clbGroups.Items[e.Index], out titles))
                 foreach (var title in titles)
                     ChangeColumnVisibility(title, e.NewValue == CheckState.Checked);
+        }
+
+        /// <summary>
+        /// Prints the grid as shown (visible columns, rows in range) on A4 pages, as the Graph tab
+        /// prints its charts.
+        /// </summary>
+        private void BtPdf_Click(object sender, EventArgs e)
+        {
+            var reportType = daily ? ReportTypes.Daily : ReportTypes.Detailed;
+            var fileName = reportType + " Report - " + Configuration.Site.SiteFullName + " - " + DateTime.Now.ToString("yyyy-MM-dd") + ".pdf";
+            Print.Reset();
+
+            if (Toolbox.OpenPdfSaveDialog(Configuration.FilesDirectory, ref fileName))
+            {
+                using (var pdfDocument = new PdfDocument())
+                {
+                    PdfPage page = pdfDocument.AddPage();
+                    double wFactor = page.Width.Point / page.Width.Inch;
+                    var pageDimension = new PageDimension(new SizeF(21f, 29.7f), 72, wFactor, XGraphics.FromPdfPage(page));
+
+                    while (Print.DrawDataGridView1(pageDimension, dataGridView1, reportType, Configuration.Site, true))
+                    {
+                        page = pdfDocument.AddPage();
+                        pageDimension = new PageDimension(new SizeF(21f, 29.7f), 72, wFactor, XGraphics.FromPdfPage(page));
+                    }
+
+                    pdfDocument.Save(fileName);
+                    PdfSharpBridge.OpenPdf(fileName);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the grid as shown: the visible columns and the rows in range, as formatted.
+        /// </summary>
+        private void BtCsv_Click(object sender, EventArgs e)
+        {
+            var fileName = (daily ? ReportTypes.Daily : ReportTypes.Detailed) + " Report - " + Configuration.Site.SiteFullName + " - " + DateTime.Now.ToString("yyyy-MM-dd") + ".csv";
+
+            if (Toolbox.OpenCsvSaveDialog(Configuration.FilesDirectory, ref fileName))
+            {
+                var columns = dataGridView1.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList();
+                var lines = new List<string> { string.Join(",", columns.Select(c => c.HeaderText)) };
+                foreach (DataGridViewRow row in dataGridView1.Rows)
+                    lines.Add(string.Join(",", columns.Select(c => row.Cells[c.Index].FormattedValue)));
+                File.WriteAllLines(fileName, lines);
+            }
         }
     }
 }
