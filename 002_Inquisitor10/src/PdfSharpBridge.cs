@@ -1,6 +1,7 @@
 // Bridge from the PDFsharp 1.x GDI+ members this program calls onto PDFsharp 6 (Core build):
 // XFontStyle, the RectangleF overloads, XImage.FromGdiPlusImage, XGraphics.FromGraphics, and a font
-// resolver over Debian's font packages (fonts-liberation, fonts-dejavu-core).
+// resolver over Debian's font packages (fonts-liberation, fonts-dejavu-core); and the opening of a
+// saved PDF on the desktop.
 global using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using System;
 using System.Diagnostics;
