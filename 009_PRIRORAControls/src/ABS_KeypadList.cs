@@ -212,6 +212,7 @@ namespace PRIRORA.Controls {
 			// listBox
 			// 
 			this.listBox.BackColor = Color.White;
+			this.listBox.ForeColor = Color.Black;
 			this.listBox.Location = new Point(3, 3);
 			this.listBox.Name = "listBox";
 			this.listBox.Size = new Size(317, 146);

@@ -170,6 +170,7 @@ namespace PRIRORA.Controls
             | System.Windows.Forms.AnchorStyles.Left
             | System.Windows.Forms.AnchorStyles.Right;
             this.listBox1.Items.Add("123456789a123456789b123456789c123456789d123456789e123456789f");
+            this.listBox1.ForeColor = System.Drawing.Color.Black;
             this.listBox1.Location = new System.Drawing.Point(3, 35);
             this.listBox1.Name = "listBox1";
             this.listBox1.Size = new System.Drawing.Size(217, 226);

@@ -179,6 +179,7 @@ namespace PRIRORA.Controls
             // listBox
             // 
             this.listBox.Font = new System.Drawing.Font("Leelawadee", 10F, System.Drawing.FontStyle.Bold);
+            this.listBox.ForeColor = System.Drawing.Color.Black;
             this.listBox.Location = new System.Drawing.Point(4, 4);
             this.listBox.Name = "listBox";
             this.listBox.Size = new System.Drawing.Size(210, 290);
