@@ -19,7 +19,10 @@ namespace PRIRORA.Controls
         /// </summary>
         public static int StratDisplay = 3;
 
-        public static List<double>[] StratTime = new List<double>[4];
+        /// <summary>
+        /// Milliseconds each paint took, one list per StratDisplay variant.
+        /// </summary>
+        public static List<double>[] StratTime = { new List<double>(), new List<double>(), new List<double>(), new List<double>() };
 
         private bool isPressed;
 
@@ -271,6 +274,7 @@ namespace PRIRORA.Controls
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            DateTime start = DateTime.Now;
             // Everything is drawn off-screen and copied with one DrawImage, so the visible surface
             // changes once per paint. A zero Width or Height makes the Bitmap constructor throw.
             using (Bitmap bitmap = new Bitmap(this.Width, this.Height))
@@ -409,6 +413,11 @@ namespace PRIRORA.Controls
                 }
 
                 e.Graphics.DrawImage(bitmap, 0, 0);
+            }
+
+            if (StratDisplay >= 0 && StratDisplay < StratTime.Length)
+            {
+                StratTime[StratDisplay].Add((DateTime.Now - start).TotalMilliseconds);
             }
         }
 
