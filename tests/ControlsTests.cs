@@ -1,0 +1,235 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using NORROTIA.Framework;
+using NORROTIA.Framework.Wrapper;
+using PRIRORA.Controls;
+using PRIRORA.Framework.Contacts;
+
+namespace Tests
+{
+    /// <summary>
+    /// The PRIRORA touch-screen controls (009): themes, the password gate of the tab pages, the
+    /// keypads and their fields, the contacts. Run under Xvfb.
+    /// </summary>
+    [TestClass]
+    public class ControlsTests
+    {
+        private static readonly MethodInfo OnClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        /// <summary>A tap on a touch button.</summary>
+        private static void Tap(Control button)
+        {
+            OnClick.Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        private static void RunSta(ThreadStart body)
+        {
+            Exception failure = null;
+            Thread thread = new Thread(() => { try { body(); } catch (Exception e) { failure = e; } });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null)
+            {
+                throw new AssertFailedException(failure.Message, failure);
+            }
+        }
+
+        [TestMethod]
+        public void ThemesSaveAndLoadBackThroughThemesXml()
+        {
+            string file = Path.Combine(Toolbox.GetCurrentDirectory(), "Themes.xml");
+            File.Delete(file);
+            File.Delete(Path.Combine(Toolbox.GetCurrentDirectory(), "SelectedTheme.html"));
+
+            ThemeCollection themes = ThemeCollection.Load();
+            Assert.IsTrue(File.Exists(file));
+            themes.Themes[2].Name = "Garden";
+            ((StyleRoundedButton)themes.Themes[2].GetStyle(typeof(RoundedButton), HierarchyUI.Secondary)).CornerRadiusPressed = 9;
+            ((StyleMenuButton)themes.Themes[2].GetStyle(typeof(MenuButton), HierarchyUI.Primary)).GradientSettingsVerticalPressed.MaxColorDelta = 33;
+            themes.CurrentThemeIndex = 2;
+            themes.Save();
+
+            ThemeCollection loaded = ThemeCollection.Load();
+            Assert.AreEqual(4, loaded.Themes.Count);
+            Assert.AreEqual(2, loaded.CurrentThemeIndex);
+            Assert.AreEqual("Garden", loaded.CurrentTheme.Name);
+            Assert.AreEqual(9, ((StyleRoundedButton)loaded.GetStyle(typeof(RoundedButton), HierarchyUI.Secondary)).CornerRadiusPressed);
+            Assert.AreEqual(33, ((StyleMenuButton)loaded.GetStyle(typeof(MenuButton), HierarchyUI.Primary)).GradientSettingsVerticalPressed.MaxColorDelta);
+            Assert.IsInstanceOfType(loaded.GetStyle(typeof(CheckboxIcon), HierarchyUI.Primary), typeof(StyleCheckBox));
+            Assert.IsInstanceOfType(loaded.GetStyle(typeof(EditableLabel), HierarchyUI.Container), typeof(StyleLinkableLabel));
+        }
+
+        /// <summary>
+        /// Answers the password dialogs as they open: each code is typed and entered, and the
+        /// IncorrectPasswordForm that may follow is closed.
+        /// </summary>
+        private static System.Windows.Forms.Timer AnswerPasswords(Queue<string> codes, List<string> seen)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                {
+                    ABS_KeypadPassword keypad = form.Controls.OfType<ABS_KeypadPassword>().FirstOrDefault();
+                    if (keypad != null && codes.Count > 0)
+                    {
+                        seen.Add("keypad");
+                        foreach (char digit in codes.Dequeue())
+                        {
+                            Tap(keypad.Controls["button" + digit]);
+                        }
+                        Tap(keypad.Controls["enterButton"]);
+                    }
+                    else if (form is IncorrectPasswordForm)
+                    {
+                        seen.Add("incorrect");
+                        form.Close();
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [TestMethod]
+        public void PasswordPageOpensOnlyForTheRightPassword()
+        {
+            RunSta(() =>
+            {
+                Authentification.Instance.Account = AccountType.None;
+                TabControlExtended tabs = new TabControlExtended();
+                tabs.AddPage(new TabPageExtended("RUN") { LogoutOnEnter = true });
+                tabs.AddPage(new TabPageExtended("SETUP") { PasswordRequired = true });
+                tabs.AddPage(new TabPageExtended("LOGGER") { IsEngineerOnly = true });
+                List<string> seen = new List<string>();
+                using (AnswerPasswords(new Queue<string>(new[] { "1234", "0001", "0001", "2010" }), seen))
+                {
+                    tabs.CurrentPageIndex = 1;
+                    Assert.AreEqual(0, tabs.CurrentPageIndex);
+                    Assert.AreEqual(AccountType.None, Authentification.Instance.Account);
+
+                    tabs.CurrentPageIndex = 1;
+                    Assert.AreEqual(1, tabs.CurrentPageIndex);
+                    Assert.AreEqual(AccountType.User, Authentification.Instance.Account);
+
+                    // The user password does not open an engineer page; the engineer's does.
+                    tabs.CurrentPageIndex = 2;
+                    Assert.AreEqual(1, tabs.CurrentPageIndex);
+                    tabs.CurrentPageIndex = 2;
+                    Assert.AreEqual(2, tabs.CurrentPageIndex);
+                    Assert.AreEqual(AccountType.Engineer, Authentification.Instance.Account);
+
+                    tabs.CurrentPageIndex = 0;
+                    Assert.AreEqual(AccountType.None, Authentification.Instance.Account);
+                }
+                CollectionAssert.AreEqual(new[] { "keypad", "incorrect", "keypad", "keypad", "incorrect", "keypad" }, seen);
+                tabs.Dispose();
+            });
+        }
+
+        /// <summary>A form holding a number field and its keypad, the field in edit mode.</summary>
+        private static KeypadNumber EditNumber(LinkableLabelNumUnit field)
+        {
+            Form form = new Form();
+            KeypadNumber keypad = new KeypadNumber { Visible = false };
+            form.Controls.Add(keypad);
+            form.Controls.Add(field);
+            field.SetKeypad(keypad);
+            field.EditMode = true;
+            return keypad;
+        }
+
+        private static void Type(KeypadNumber keypad, string keys)
+        {
+            foreach (char key in keys)
+            {
+                Tap(keypad.Controls[key == '.' ? "btDot" : key == '-' ? "btMinus" : "bt" + key]);
+            }
+        }
+
+        [TestMethod]
+        public void NumberKeypadEditsItsField()
+        {
+            LinkableLabelNumUnit field = new LinkableLabelNumUnit(0, 20, 100) { Precision = 1 };
+            int changes = 0;
+            field.ValueChanged += (s, e) => changes++;
+            KeypadNumber keypad = EditNumber(field);
+            Assert.AreEqual(20, keypad.Value);
+
+            Type(keypad, "55.5");
+            Tap(keypad.Controls["btEnter"]);
+
+            Assert.AreEqual(55.5, field.ValueInBase);
+            Assert.AreEqual(1, changes);
+            Assert.IsFalse(field.EditMode);
+        }
+
+        [TestMethod]
+        public void NumberKeypadHoldsTheFieldLimitsAndCancels()
+        {
+            LinkableLabelNumUnit field = new LinkableLabelNumUnit(-10, 20, 100) { Precision = 0 };
+            KeypadNumber keypad = EditNumber(field);
+            Type(keypad, "250");
+            keypad.Saved();
+            Assert.AreEqual(100, field.ValueInBase);
+
+            field.EditMode = true;
+            Type(keypad, "-");
+            Type(keypad, "75");
+            keypad.Saved();
+            Assert.AreEqual(-10, field.ValueInBase);
+
+            field.EditMode = true;
+            Type(keypad, "42");
+            Tap(keypad.Controls["btCancel"]);
+            Assert.AreEqual(-10, field.ValueInBase);
+            Assert.IsFalse(field.EditMode);
+        }
+
+        [TestMethod]
+        public void SetupHttpKeepsARealPort()
+        {
+            ConfigurationHttp http = new ConfigurationHttp();
+            http.Port = 8080;
+            using (new SetupHttp(http))
+            {
+                Assert.AreEqual(8080, http.Port);
+            }
+        }
+
+        [TestMethod]
+        public void ContactBookAddsEditsAndRemovesContacts()
+        {
+            ContactDetails.InitializeId(5);
+            List<ContactDetails> contacts = new List<ContactDetails> { new ContactDetails("Ann", "0123"), new ContactDetails("Bob", "0456") };
+            using (ContactBook book = new ContactBook(contacts))
+            {
+                Tap(book.Controls["btAdd"]);
+                Assert.AreEqual(3, contacts.Count);
+                Assert.AreEqual(7, contacts[2].Id);
+
+                // The new contact is in the editor: its name field is edited through the keypad.
+                Control editor = book.Controls["editContact1"];
+                EditableLabel name = (EditableLabel)editor.Controls["lbNameValue"];
+                KeypadText keypad = (KeypadText)book.Controls["keypadText"];
+                keypad.SetButtonText(name);
+                keypad.Text = "Carl";
+                keypad.Saved();
+                Assert.AreEqual("Carl", contacts[2].Name);
+                ListBox list = (ListBox)book.Controls["displayContactList1"].Controls["listBox1"];
+                Assert.AreEqual("Carl(7)", list.Items[2]);
+
+                list.SelectedIndex = 0;
+                Tap(book.Controls["btRemove"]);
+                CollectionAssert.AreEqual(new[] { "Bob", "Carl" }, contacts.Select(c => c.Name).ToArray());
+            }
+        }
+    }
+}
