@@ -283,7 +283,7 @@ namespace PRIRORA.Controls
                     {
                         using (StreamWriter swBug = new StreamWriter(Toolbox.GetCurrentDirectory() + "\\WrongSelectedTheme"))
                         {
-                            swBug.WriteLine("Selected Theme : " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss : " + boolean));
+                            swBug.WriteLine("Selected Theme : " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " : " + boolean);
                         }
                     }
                 }
