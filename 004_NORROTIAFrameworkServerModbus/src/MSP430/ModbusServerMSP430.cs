@@ -263,7 +263,7 @@ namespace NORROTIA.Framework.Server.Modbus.MSP430
 
             if (port.IsOpen)
             {
-                port.ReadExisting();
+                port.DiscardInBuffer();
                 port.Write(ba, 0, ba.Length);
                 Thread.Sleep(3 * sleepShort);
 
