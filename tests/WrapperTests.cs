@@ -160,10 +160,10 @@ namespace Tests
                 var billing = (PRIRORA.Controls.LinkableLabelNumUnit)dialog.Controls["buttonEditableNumeric21"];
                 Assert.AreEqual(21, port.ValueInBase);
                 Assert.AreEqual(4, billing.ValueInUnit);
-                Assert.AreEqual("data-upload.example", dialog.Controls["betIpaddress"].Text);
+                Assert.AreEqual("data-upload.example", ((PRIRORA.Controls.EditableLabel)dialog.Controls["betIpaddress"]).Text);
 
                 port.ValueInBase = 2121;
-                dialog.Controls["betUsername"].Text = "logger";
+                ((PRIRORA.Controls.EditableLabel)dialog.Controls["betUsername"]).Text = "logger";
                 ((PRIRORA.Controls.CheckboxIcon)dialog.Controls["chEnabled"]).Checked = true;
                 Assert.AreEqual(2121, ftp.Address.Port);
                 Assert.AreEqual("logger", ftp.Login.Username);
