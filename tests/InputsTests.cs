@@ -79,6 +79,35 @@ namespace Tests
         }
 
         [TestMethod, Timeout(60000)]
+        public void ProbeDialogShowsTheProbeAndSetsParameterLengthAndAddress()
+        {
+            StandIns.SerialLine("COM24");
+            using (StandIns.Device probe = StandIns.Start("probe", "COM24.dev", "SN-PODO-0020", "6"))
+            {
+                RalvavikWrapper wrapper = new RalvavikWrapper();
+                wrapper.UnitAddress = 6;
+                using (InputModbusConfigure2 dialog = new InputModbusConfigure2(wrapper))
+                {
+                    dialog.Show();
+                    Assert.AreEqual("DO", ((PRIRORA.Controls.CustomLabel)dialog.Controls["lbTypeVal"]).Text);
+                    var param = (PRIRORA.Controls.LinkableLabelString)dialog.Controls["lsParam"];
+                    CollectionAssert.AreEqual(new[] { "Temperature (degC)", "Oxygen (%Sat)", "Oxygen (mg/L)", "Oxygen (ppm)" },
+                        param.GetDataSource());
+
+                    param.SelectedIndex = 2;
+                    Assert.AreEqual(2, wrapper.SelectedParam);
+                    ((PRIRORA.Controls.LinkableLabelNumUnit)dialog.Controls["lnLength"]).ValueInBase = 10;
+                    Assert.AreEqual(10, wrapper.GetAverageLength());
+
+                    ((PRIRORA.Controls.LinkableLabelNumUnit)dialog.Controls["lnAddress"]).ValueInBase = 7;
+                    Assert.AreEqual(7, wrapper.UnitAddress);
+                    Assert.AreEqual("No probe detected", ((PRIRORA.Controls.CustomLabel)dialog.Controls["lbTypeVal"]).Text);
+                    Assert.IsFalse(param.Visible);
+                }
+            }
+        }
+
+        [TestMethod, Timeout(60000)]
         public void TurbidityProbeIsReadInTwoCycles()
         {
             StandIns.SerialLine("COM24");
