@@ -116,15 +116,16 @@ namespace NORROTIA.USI.Flow
             }
             else
             {
-                // 1.486 is the imperial Manning constant. Dividing by the foot factor converts the
-                // velocity back toward base units.
+                // 1.486 is the imperial Manning constant: the radius is taken in feet and the
+                // velocity comes out in ft/s, turned back into m/s by the feet-per-metre factor.
                 k = 1.486F;
-                _flow = k / n * System.Math.Pow(rh, 2.0 / 3.0) * System.Math.Pow(Slope, 0.5);
-                _flow = _flow / NORROTIA.Framework.Toolbox.GetEnumValue(eUnitDistance.Feet);
+                double feetPerMetre = 1000 * NORROTIA.Framework.Toolbox.GetEnumValue(eUnitDistance.Feet);
+                _flow = k / n * System.Math.Pow(rh * feetPerMetre, 2.0 / 3.0) * System.Math.Pow(Slope, 0.5);
+                _flow = _flow / feetPerMetre;
             }
 
             double _tempflow = _flow * channelArea;
-            return (_tempflow / NORROTIA.Framework.Toolbox.GetEnumValue(eUnitFlow.LitrePerSecond));
+            return (_tempflow / NORROTIA.Framework.Toolbox.GetEnumValue(eUnitFlow.CubicmeterPerSecond));
 
         }
 

@@ -5,8 +5,8 @@ using NORROTIA.Framework;
 namespace NORROTIA.USI.Flow
 {
     /// <summary>
-    /// Sizes named in feet use the US formula and give gallons per second after unit scaling.
-    /// Metric sizes use the other formula.
+    /// Sizes named in feet use the US formula, which gives cubic feet per second, turned into
+    /// L/s by the unit's factor. Metric sizes use the other formula, which gives L/s.
     /// </summary>
     public class ConfigFlowDeviceRectWeir
     {
@@ -96,9 +96,10 @@ namespace NORROTIA.USI.Flow
             else
             {
                 K = 3.33f;
-                // The head is scaled into feet before the 1.5 power. The result is then scaled by
-                // the gallons-per-second factor.
-                return K * B * Math.Pow(distance * Framework.Toolbox.GetEnumValue(Framework.Units.eUnitDistance.Feet), 1.5) * Framework.Toolbox.GetEnumValue(Framework.Units.eUnitFlow.INTL_GalPerSecond);
+                // The head is scaled into feet before the 1.5 power, and the end contraction takes
+                // 0.2 times the head off the width. The result in ft3/s is divided by its factor.
+                double head = distance * Framework.Toolbox.GetEnumValue(Framework.Units.eUnitDistance.Feet);
+                return K * (B - 0.2 * head) * Math.Pow(head, 1.5) / Framework.Toolbox.GetEnumValue(Framework.Units.eUnitFlow.CubicfeetPerSecond);
             }
         }
 
@@ -140,7 +141,7 @@ namespace NORROTIA.USI.Flow
             else
             {
                 K = 3.33f;
-               return K * B * Math.Pow(distance * Framework.Toolbox.GetEnumValue(Framework.Units.eUnitDistance.Feet), 1.5) * Framework.Toolbox.GetEnumValue(Framework.Units.eUnitFlow.INTL_GalPerSecond);
+               return K * B * Math.Pow(distance * Framework.Toolbox.GetEnumValue(Framework.Units.eUnitDistance.Feet), 1.5) / Framework.Toolbox.GetEnumValue(Framework.Units.eUnitFlow.CubicfeetPerSecond);
             }
         }
         #endregion Methods

@@ -141,9 +141,8 @@ namespace NORROTIA.USI.Flow
                 }
 
                 if (f1 < 0.0d) { f1 = 0.0d; }
-                // The result in m3/s is divided by the enum's stored factor to convert it to the
-                // flow unit.
-                return (f1 / Toolbox.GetEnumValue(eUnitFlow.LitrePerSecond));
+                // The result in m3/s is divided by the m3/s factor to give L/s, the base unit.
+                return (f1 / Toolbox.GetEnumValue(eUnitFlow.CubicmeterPerSecond));
             }
             else
             {

@@ -84,7 +84,7 @@ namespace NORROTIA.USI.Flow
                 // 2.952965 is taken as the constant factor of the weir equation in metres. Flow
                 // grows with head to the power 1.5.
                 f3 = Cd * 2.952965 * (double)(SillWidth.ValueBase * 0.001D) * System.Math.Pow(h1, 1.5d);
-                return (f3 / Toolbox.GetEnumValue(eUnitFlow.LitrePerSecond));
+                return (f3 / Toolbox.GetEnumValue(eUnitFlow.CubicmeterPerSecond));
             }
             else
             {

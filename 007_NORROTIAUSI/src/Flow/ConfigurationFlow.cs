@@ -445,8 +445,8 @@ namespace NORROTIA.USI.Flow
         }
 
         /// <summary>
-        /// Flips the pause flag. Note that PauseReading sets it false, which lets the loop read,
-        /// and ResumeReading sets it true, which stops it.
+        /// Flips the pause flag. PauseReading sets it true, which stops the loop reading, and
+        /// ResumeReading sets it false, which lets it read again.
         /// </summary>
         public void PauseReadProbe()
         {
@@ -455,12 +455,12 @@ namespace NORROTIA.USI.Flow
 
         public void PauseReading()
         {
-            this.readThreadPause = false;
+            this.readThreadPause = true;
         }
 
         public void ResumeReading()
         {
-            this.readThreadPause = true;
+            this.readThreadPause = false;
         }
 
         /// <summary>

@@ -462,7 +462,7 @@ namespace NORROTIA.USI.Level
             else if ((shape == eTankShape.RectangleOblique) || (shape == eTankShape.RectangleChute))
             {
                 // Above the chute height the bottom is a wedge of half the full section. Below it
-                // the volume grows with the cube of the level.
+                // the wetted width grows with the level, so the volume grows with its square.
                 if (l2 > j)
                 {
                     float v1 = c * h3 * j / 2;
@@ -473,10 +473,10 @@ namespace NORROTIA.USI.Level
                 {
                     if (j != 0)
                     {
-                        // At l2 = j the cubic gives c*h3*j/2, which equals the wedge volume used
+                        // At l2 = j this gives c*h3*j/2, which equals the wedge volume used
                         // above j. The two branches therefore meet at that point.
-                        float alpha = c * h3 / (j * j) / 2;
-                        vol = l2 * l2 * l2 * alpha;
+                        float alpha = c * h3 / j / 2;
+                        vol = l2 * l2 * alpha;
                     }
                     else { vol = 0; }
 
@@ -632,22 +632,23 @@ namespace NORROTIA.USI.Level
 
         /// <summary>
         /// The cone counts one third of a cylinder of the same height, and the part above the cone
-        /// counts as a full cylinder. The result parameter is added to, so callers pass their
-        /// running volume.
+        /// counts as a full cylinder; a level within the cone fills a smaller cone whose radius
+        /// grows with the level. The result parameter is added to, so callers pass their running
+        /// volume.
         /// </summary>
         private static float CalculateVolumeCylinderVerticalCone(float dimensionConeHeight, float pirad2, float level, float result)
         {
             float nystab;
             float avant;
 
-            if (level > dimensionConeHeight)
+            if (level >= dimensionConeHeight)
             {
                 nystab = dimensionConeHeight;
                 avant = level - dimensionConeHeight;
             }
             else
             {
-                nystab = level;
+                nystab = level * level * level / (dimensionConeHeight * dimensionConeHeight);
                 avant = 0;
             }
 
