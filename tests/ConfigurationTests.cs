@@ -329,7 +329,7 @@ namespace Tests
                 Assert.IsTrue(ethernet.Enabled);
                 using (TcpClient client = new TcpClient())
                 {
-                    client.Connect(IPAddress.Loopback, 15680);
+                    client.Connect(ethernet.Ipaddress, 15680);
                     Assert.IsTrue(client.Connected);
                 }
             }
