@@ -162,6 +162,7 @@ namespace Tests
                 // ISO 4359 flume b=0.3 m, B=0.6 m, L=0.6 m: 1.7049·Cv·Cd·b·h^1.5 m³/s.
                 (eDeviceType.RectangularFlume, d => { }, 100, 16.5380),
                 (eDeviceType.RectangularFlume, d => { }, 200, 47.4209),
+                (eDeviceType.RectangularFlume, d => d.DeviceRectangularFlume.ThroatWidth.ValueBase = 0, 200, -1),
                 // Parshall 1 ft: 690.9·h^1.522 L/s, h in m.
                 (eDeviceType.ParshallFlume, d => { }, 100, 20.7690),
                 (eDeviceType.ParshallFlume, d => { }, 200, 59.6462),
@@ -183,7 +184,7 @@ namespace Tests
                 ConfigFlowDevice device = new ConfigFlowDevice();
                 device.Type.Value = row.type;
                 row.setUp(device);
-                Assert.AreEqual(row.flow, device.CalculateFlow(row.level), row.flow * 2e-5, row.type + " at " + row.level);
+                Assert.AreEqual(row.flow, device.CalculateFlow(row.level), Math.Abs(row.flow) * 2e-5, row.type + " at " + row.level);
             }
 
             // Imperial units give the same channel the same flow.
