@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using Inquisitor10.License;
 using Inquisitor10.ReadFile;
 using CODE_DATA = Inquisitor10.ReadFile.UsiFlow.CODE_DATA;
@@ -10,6 +11,7 @@ using Inquisitor10.Settings;
 using InquisitorV8;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using NORROTIA.Inquisitor8.FileV82;
+using NORROTIA.USI.Flow;
 
 namespace Inquisitor10
 {
@@ -86,11 +88,7 @@ namespace Inquisitor10
         public void BinaryLogsAreKnownByTheirExtension()
         {
             Read(FileType.UsiFenbedex, "Flow L/s", 0, 1.5, Binary("f.emd", w => { w.Write('h'); w.Write("header"); w.Write('d'); w.Write("1501010000,100,1500,7.0,7.1"); }));
-            Read(FileType.UsiFlow, "Totaliser", 0, 12, Binary("u.ufd", w =>
-            {
-                new HEADER("USI Flow", "1.0.0", "Site", "42").Write(w);
-                w.Write('d'); w.Write(-1L); w.Write("150101000000"); w.Write(12000.0); w.Write(1); w.Write((byte)CODE_DATA.Flow); w.Write(5.5f);
-            }));
+            Read(FileType.UsiFlow, "Totaliser", 0, 12, Binary("u.ufd", WriteUfd));
             // The pH record holds min, max, avg: each goes to its own measure.
             var ph = Read(FileType.UsmPH, "MAX [pH]", 0, 8, Binary("1234.usp", w =>
             {
@@ -123,6 +121,29 @@ namespace Inquisitor10
                 for (int i = 1; i <= 15; i++) w.Write((float)i);
                 w.Write(0);
             }));
+        }
+
+        private static void WriteUfd(BinaryWriter w)
+        {
+            new HEADER("USI Flow", "1.0.0", "Site", "42").Write(w);
+            w.Write('d'); w.Write(-1L); w.Write("150101000000"); w.Write(12000.0); w.Write(1); w.Write((byte)CODE_DATA.Flow); w.Write(5.5f);
+        }
+
+        [TestMethod]
+        public void UfdTakesTheSettingsOfTheConfXmlBesideIt()
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "ufd"));
+            var path = Binary(Path.Combine("ufd", "u.ufd"), WriteUfd);
+            using (var writer = new StreamWriter(Path.Combine(dir, "ufd", "conf.xml")))
+                new XmlSerializer(typeof(ConfigurationFlow)).Serialize(writer, ConfigurationFlow.LoadXML(Path.Combine(dir, "none.xml")));
+
+            DeviceSettings settings;
+            DetailedReport detailed;
+            DailyReport daily;
+            Configuration.Site = new ConfigurationSite("", "");
+            Reader.ReadFiles(new[] { path }, out detailed, out daily, out settings);
+            var inputs = settings.Categories.Single(c => c.Title == "Inputs").Parameters.Select(p => p.Title.Trim()).ToArray();
+            CollectionAssert.AreEqual(new[] { "pH Internal  : Status", "4-20mA Port 1: Status", "4-20mA Port 2: Status", "4-20mA Port 3: Status" }, inputs);
         }
 
         [TestMethod]

@@ -53,7 +53,7 @@ namespace Inquisitor10
             Configuration.Initialize(filePath[0]);
 
             //Some default
-            string[] temp = filePath[0].Split('\\');
+            string[] temp = filePath[0].Split('\\', '/');
             string[] typeFile = temp[temp.Length - 1].Split('.');
 
             SplashScreen.SplashScreenManager.Progress(val, "Reading file...");

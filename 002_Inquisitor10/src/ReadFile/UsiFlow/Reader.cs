@@ -68,12 +68,12 @@ namespace Inquisitor10.ReadFile.UsiFlow
 			// Without conf.xml the caller receives a null-object settings instance, not null.
 			setting = new DeviceSettingsNull();
 
-			if( File.Exists(Path.GetDirectoryName(path) + "\\conf.xml" ) )
+			if( File.Exists(Path.Combine(Path.GetDirectoryName(path), "conf.xml")) )
 			{
 				string readPath = Path.GetDirectoryName(path);
 				setting = new DeviceSettingsUsiFlow();
 				var x = new ConfigurationFlow();
-				x = ConfigurationFlow.LoadXML(readPath + "\\conf.xml");
+				x = ConfigurationFlow.LoadXML(Path.Combine(readPath, "conf.xml"));
 				( (DeviceSettingsUsiFlow)setting).Header = x;
 
 				((DeviceSettingsUsiFlow)setting).UpdateSettings();
