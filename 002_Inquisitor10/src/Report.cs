@@ -136,6 +136,7 @@ namespace Inquisitor10
             table.Columns.Add("Date", typeof(DateTime));
             var dateColumn = AddGridColumn("Date", dateFormat, true);
             dateColumn.Frozen = true;
+            dateColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
             dateColumn.Width = 130;
             var rows = new SortedList<DateTime, DataRow>();
             foreach (var column in columns)
