@@ -18,11 +18,16 @@ namespace Inquisitor10.VALVIRO.Aqualogger
         private TextBox[,] tbaRelayN = new TextBox[4, 3];
         private bool changeFlag = true;
 
+        /// <summary>
+        /// The relay combo items in RelayStatus order (Disabled, FlowHigh, FlowLow, PhHigh, PhLow,
+        /// Sampler).
+        /// </summary>
+        private static readonly string[] relayItems = { "Disabled", "Flow - High", "Flow - Low", "pH - High", "pH - Low", "Sample" };
+
         public EnterHeader(DeviceSettingsAqualogger deviceSetting)
         {
             InitializeComponent();
             this.deviceSetting = deviceSetting;
-            UpdateFields();
             lbaRelayN[0, 0] = lbRelay1At;
             lbaRelayN[0, 1] = lbRelay1Off;
             lbaRelayN[0, 2] = lbRelay1On;
@@ -64,20 +69,23 @@ namespace Inquisitor10.VALVIRO.Aqualogger
                 lbaRelayN[i, 0].Top = lbaRelayN[i, 0].Top - 15;
                 tbaRelayN[i, 0].Top = tbaRelayN[i, 0].Top - 15;
             }
+            UpdateFields();
         }
 
         /// <summary>
-        /// Copies the current Header into the controls. Setting SelectedItem on a relay combo can
-        /// raise its SelectedIndexChanged handler, which uses the relay arrays.
+        /// Copies the current Header into the controls. Setting SelectedItem on a relay combo
+        /// raises its SelectedIndexChanged handler, which uses the relay arrays, so this runs after
+        /// they are filled. The device type and units items are in the order of their enums.
         /// </summary>
         private void UpdateFields()
         {
             tbHeadtype.Text = deviceSetting.Header.HeadType;
             tbOffset.Text = deviceSetting.Header.Offset.ToString();
             tbDeadband.Text = deviceSetting.Header.DeadBand.ToString();
+            tbBlanking.Text = deviceSetting.Header.Blanking.ToString();
             
-            cbDeviceType.Text = deviceSetting.Header.WeirSetup.DeviceType.ToString();
-            cbDeviceUnits.Text = deviceSetting.Header.WeirSetup.Units.ToString();
+            cbDeviceType.SelectedIndex = (int)deviceSetting.Header.WeirSetup.DeviceType;
+            cbDeviceUnits.SelectedIndex = (int)deviceSetting.Header.WeirSetup.Units;
             tbDeviceMaxFlow.Text = deviceSetting.Header.WeirSetup.MaxFlow.ToString();
             tbDeviceNoFlow.Text = deviceSetting.Header.WeirSetup.NoFlow.ToString();
             tbDeviceParam1.Text = deviceSetting.Header.WeirSetup.Param1.ToString();
@@ -88,22 +96,22 @@ namespace Inquisitor10.VALVIRO.Aqualogger
             tbTemperature.Text = deviceSetting.Header.Temperature.ToString();
             tbSoundVelocity.Text = deviceSetting.Header.SoundVelocity.ToString();
             
-            cbRelay1DeviceType.SelectedItem = deviceSetting.Header.Relay1.Status;
+            cbRelay1DeviceType.SelectedItem = relayItems[(int)deviceSetting.Header.Relay1.Status];
             tbRelay1On.Text = deviceSetting.Header.Relay1.On.ToString();
             tbRelay1At.Text = deviceSetting.Header.Relay1.At.ToString();
             tbRelay1Off.Text = deviceSetting.Header.Relay1.Off.ToString();
             
-            cbRelay2DeviceType.SelectedItem = deviceSetting.Header.Relay2.Status;
+            cbRelay2DeviceType.SelectedItem = relayItems[(int)deviceSetting.Header.Relay2.Status];
             tbRelay2On.Text = deviceSetting.Header.Relay2.On.ToString();
             tbRelay2At.Text = deviceSetting.Header.Relay2.At.ToString();
             tbRelay2Off.Text = deviceSetting.Header.Relay2.Off.ToString();
             
-            cbRelay3DeviceType.SelectedItem = deviceSetting.Header.Relay3.Status;
+            cbRelay3DeviceType.SelectedItem = relayItems[(int)deviceSetting.Header.Relay3.Status];
             tbRelay3On.Text = deviceSetting.Header.Relay3.On.ToString();
             tbRelay3At.Text = deviceSetting.Header.Relay3.At.ToString();
             tbRelay3Off.Text = deviceSetting.Header.Relay3.Off.ToString();
             
-            cbRelay4DeviceType.SelectedItem = deviceSetting.Header.Relay4.Status;
+            cbRelay4DeviceType.SelectedItem = relayItems[(int)deviceSetting.Header.Relay4.Status];
             tbRelay4On.Text = deviceSetting.Header.Relay4.On.ToString();
             tbRelay4At.Text = deviceSetting.Header.Relay4.At.ToString();
             tbRelay4Off.Text = deviceSetting.Header.Relay4.Off.ToString();
@@ -146,7 +154,7 @@ namespace Inquisitor10.VALVIRO.Aqualogger
             // text, maps to Disabled. The same mapping is repeated for relays 2 to 4, so a change
             // here must be made in all four.
             relay1.Status = cbRelay1DeviceType.Text == "Disabled" ? RelayStatus.Disabled :
-                cbRelay1DeviceType.Text == "Sample" ? RelayStatus.Sample :
+                cbRelay1DeviceType.Text == "Sample" ? RelayStatus.Sampler :
                 cbRelay1DeviceType.Text == "Flow - High" ? RelayStatus.FlowHigh :
                 cbRelay1DeviceType.Text == "Flow - Low" ? RelayStatus.FlowLow :
                 cbRelay1DeviceType.Text == "pH - High" ? RelayStatus.PhHigh :
@@ -159,7 +167,7 @@ namespace Inquisitor10.VALVIRO.Aqualogger
             relay2.Off = ConvertToSingle(tbRelay2Off.Text);
             relay2.On = ConvertToSingle(tbRelay2On.Text);
             relay2.Status = cbRelay2DeviceType.Text == "Disabled" ? RelayStatus.Disabled :
-                cbRelay2DeviceType.Text == "Sample" ? RelayStatus.Sample :
+                cbRelay2DeviceType.Text == "Sample" ? RelayStatus.Sampler :
                 cbRelay2DeviceType.Text == "Flow - High" ? RelayStatus.FlowHigh :
                 cbRelay2DeviceType.Text == "Flow - Low" ? RelayStatus.FlowLow :
                 cbRelay2DeviceType.Text == "pH - High" ? RelayStatus.PhHigh :
@@ -172,7 +180,7 @@ namespace Inquisitor10.VALVIRO.Aqualogger
             relay3.Off = ConvertToSingle(tbRelay3Off.Text);
             relay3.On = ConvertToSingle(tbRelay3On.Text);
             relay3.Status = cbRelay3DeviceType.Text == "Disabled" ? RelayStatus.Disabled :
-                cbRelay3DeviceType.Text == "Sample" ? RelayStatus.Sample :
+                cbRelay3DeviceType.Text == "Sample" ? RelayStatus.Sampler :
                 cbRelay3DeviceType.Text == "Flow - High" ? RelayStatus.FlowHigh :
                 cbRelay3DeviceType.Text == "Flow - Low" ? RelayStatus.FlowLow :
                 cbRelay3DeviceType.Text == "pH - High" ? RelayStatus.PhHigh :
@@ -185,7 +193,7 @@ namespace Inquisitor10.VALVIRO.Aqualogger
             relay4.Off = ConvertToSingle(tbRelay4Off.Text);
             relay4.On = ConvertToSingle(tbRelay4On.Text);
             relay4.Status = cbRelay4DeviceType.Text == "Disabled" ? RelayStatus.Disabled :
-                cbRelay4DeviceType.Text == "Sample" ? RelayStatus.Sample :
+                cbRelay4DeviceType.Text == "Sample" ? RelayStatus.Sampler :
                 cbRelay4DeviceType.Text == "Flow - High" ? RelayStatus.FlowHigh :
                 cbRelay4DeviceType.Text == "Flow - Low" ? RelayStatus.FlowLow :
                 cbRelay4DeviceType.Text == "pH - High" ? RelayStatus.PhHigh :
@@ -206,10 +214,10 @@ namespace Inquisitor10.VALVIRO.Aqualogger
             deviceSetting.Header.TwentymA = ConvertToSingle(tb20mA.Text);
 
             DeviceSetup weirSetup = new DeviceSetup();
-            // Any text other than "V-Weir" or "Rectangular Flume" maps to RectangularWeir.
+            // Any text other than "V-Weir" or "Rectangular Flume" maps to RectWeir.
             weirSetup.DeviceType = cbDeviceType.Text == "V-Weir" ? DeviceType.VWeir :
-                cbDeviceType.Text == "Rectangular Flume" ? DeviceType.RectangularFlume :
-                DeviceType.RectangularWeir;
+                cbDeviceType.Text == "Rectangular Flume" ? DeviceType.RectFlume :
+                DeviceType.RectWeir;
 
             weirSetup.MaxFlow = ConvertToSingle(tbDeviceMaxFlow.Text);
             weirSetup.NoFlow = ConvertToSingle(tbDeviceNoFlow.Text);
@@ -220,13 +228,13 @@ namespace Inquisitor10.VALVIRO.Aqualogger
             weirSetup.Param2 = ConvertToSingle(tbDeviceParam2.Text);
             weirSetup.Param3 = ConvertToSingle(tbDeviceParam3.Text);
 
-            // Any text not listed, including "m3/min", maps to cumpm.
-            weirSetup.Units = cbDeviceUnits.Text == "L/s" ? DeviceUnits.lps :
-                cbDeviceUnits.Text == "m3/s" ? DeviceUnits.cumps :
-                cbDeviceUnits.Text == "L/hr" ? DeviceUnits.lph :
-                cbDeviceUnits.Text == "m3/hr" ? DeviceUnits.cumph :
-                cbDeviceUnits.Text == "m3/day" ? DeviceUnits.cumpd :
-                DeviceUnits.cumpm;
+            // Any text not listed, including "m3/min", maps to CubicMetrePerMinute.
+            weirSetup.Units = cbDeviceUnits.Text == "L/s" ? DeviceUnits.LitrePerSecond :
+                cbDeviceUnits.Text == "m3/s" ? DeviceUnits.CubicMetrePerSecond :
+                cbDeviceUnits.Text == "L/hr" ? DeviceUnits.LitrePerHour :
+                cbDeviceUnits.Text == "m3/hr" ? DeviceUnits.CubicMetrePerHour :
+                cbDeviceUnits.Text == "m3/day" ? DeviceUnits.CubicMetrePerDay :
+                DeviceUnits.CubicMetrePerMinute;
 
             deviceSetting.Header.WeirSetup = weirSetup;
 

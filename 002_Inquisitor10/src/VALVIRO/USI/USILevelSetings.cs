@@ -4,13 +4,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Inquisitor10.Settings;
+using NORROTIA.USI.Flow;
 
 
 namespace Inquisitor10.VALVIRO.USI
 {
     /// <summary>
-    /// This is the settings dialog for a DeviceSettingsUsiFlow device. Only the relay type combo
-    /// boxes are filled from the settings. No field is written back when the dialog closes.
+    /// This is the settings dialog for a DeviceSettingsUsiFlow device. Only the types of relays 1
+    /// to 4 are filled from the settings and written back by Save.
     /// </summary>
     public class USILevelSetings : System.Windows.Forms.Form
     {
@@ -244,9 +245,7 @@ namespace Inquisitor10.VALVIRO.USI
         /// </summary>
         public void UpdateFields()
         {
-            // The selection only changes when Type.ToString() equals one of the item strings
-            // exactly, such as "Disabled" or "Flow - High". Otherwise the box keeps whatever it
-            // showed before.
+            // The relay combos list the names of eRelayType, so Type.ToString() selects its item.
             cbRelay1DeviceType.SelectedItem = deviceSetting.Header.Relays[0].Type.ToString();
             cbRelay2DeviceType.SelectedItem = deviceSetting.Header.Relays[1].Type.ToString();
             cbRelay3DeviceType.SelectedItem = deviceSetting.Header.Relays[2].Type.ToString();
@@ -262,12 +261,22 @@ namespace Inquisitor10.VALVIRO.USI
         }
 
         /// <summary>
-        /// btSave has no DialogResult set, so clicking it neither closes the dialog nor stores
-        /// anything.
+        /// Writes the relay types that UpdateFields shows back into the settings, rebuilds their
+        /// categories and closes. Text that names no relay type leaves that relay as it was.
         /// </summary>
         private void btSave_Click(object sender, EventArgs e)
         {
-          
+            ComboBox[] relayTypes = { cbRelay1DeviceType, cbRelay2DeviceType, cbRelay3DeviceType, cbRelay4DeviceType };
+            for (int i = 0; i < relayTypes.Length; i++)
+            {
+                eRelayType type;
+                if (Enum.TryParse(relayTypes[i].Text, out type))
+                {
+                    deviceSetting.Header.Relays[i].Type = type;
+                }
+            }
+            deviceSetting.UpdateSettings();
+            Close();
         }
 
         /// <summary>
@@ -1721,13 +1730,7 @@ namespace Inquisitor10.VALVIRO.USI
             // cbRelay1DeviceType
             // 
             this.cbRelay1DeviceType.FormattingEnabled = true;
-            this.cbRelay1DeviceType.Items.AddRange(new object[] {
-            "Disabled",
-            "Sample",
-            "Flow - High",
-            "Flow - Low",
-            "pH - High",
-            "pH - Low"});
+            this.cbRelay1DeviceType.Items.AddRange(Enum.GetNames(typeof(eRelayType)));
             this.cbRelay1DeviceType.Location = new Point(72, 129);
             this.cbRelay1DeviceType.Name = "cbRelay1DeviceType";
             this.cbRelay1DeviceType.Size = new Size(121, 21);
@@ -1738,13 +1741,7 @@ namespace Inquisitor10.VALVIRO.USI
             // cbRelay2DeviceType
             // 
             this.cbRelay2DeviceType.FormattingEnabled = true;
-            this.cbRelay2DeviceType.Items.AddRange(new object[] {
-            "Disabled",
-            "Sample",
-            "Flow - High",
-            "Flow - Low",
-            "pH - High",
-            "pH - Low"});
+            this.cbRelay2DeviceType.Items.AddRange(Enum.GetNames(typeof(eRelayType)));
             this.cbRelay2DeviceType.Location = new Point(269, 128);
             this.cbRelay2DeviceType.Name = "cbRelay2DeviceType";
             this.cbRelay2DeviceType.Size = new Size(121, 21);
@@ -1755,13 +1752,7 @@ namespace Inquisitor10.VALVIRO.USI
             // cbRelay3DeviceType
             // 
             this.cbRelay3DeviceType.FormattingEnabled = true;
-            this.cbRelay3DeviceType.Items.AddRange(new object[] {
-            "Disabled",
-            "Sample",
-            "Flow - High",
-            "Flow - Low",
-            "pH - High",
-            "pH - Low"});
+            this.cbRelay3DeviceType.Items.AddRange(Enum.GetNames(typeof(eRelayType)));
             this.cbRelay3DeviceType.Location = new Point(473, 128);
             this.cbRelay3DeviceType.Name = "cbRelay3DeviceType";
             this.cbRelay3DeviceType.Size = new Size(121, 21);
@@ -1772,13 +1763,7 @@ namespace Inquisitor10.VALVIRO.USI
             // cbRelay4DeviceType
             // 
             this.cbRelay4DeviceType.FormattingEnabled = true;
-            this.cbRelay4DeviceType.Items.AddRange(new object[] {
-            "Disabled",
-            "Sample",
-            "Flow - High",
-            "Flow - Low",
-            "pH - High",
-            "pH - Low"});
+            this.cbRelay4DeviceType.Items.AddRange(Enum.GetNames(typeof(eRelayType)));
             this.cbRelay4DeviceType.Location = new Point(72, 221);
             this.cbRelay4DeviceType.Name = "cbRelay4DeviceType";
             this.cbRelay4DeviceType.Size = new Size(121, 21);
