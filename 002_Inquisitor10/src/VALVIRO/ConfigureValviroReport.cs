@@ -1,7 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Inquisitor10.ReadFile;
@@ -115,7 +115,9 @@ namespace Inquisitor10.VALVIRO
                 var firstPage = new FirstPageDimension(XGraphics.FromPdfPage(page), new SizeF(21f, 29.7f), 72);
                 Print.DrawValviroFirstPage(firstPage, Configuration.Site, tbEngineer.Text, dtServiceDate.Value.ToString("dd MMMM yyyy"));
 
-                var comments = new List<ServiceComment>(serviceComments).ToArray();
+                // The number of comment pages is known only once they are drawn, so each page shows
+                // its own number as the total.
+                var comments = serviceComments.ToArray();
                 int start = 0;
                 int commentPage = 1;
                 PageDimension pageDimension = AddPage(pdfDocument);
@@ -127,7 +129,7 @@ namespace Inquisitor10.VALVIRO
                     Print.DrawServiceCommentsHeader(pageDimension, Configuration.Site, commentPage, commentPage);
                 }
 
-                // Each call draws one page on a new page and says whether another one follows.
+                // Each call fills a new page and says whether another one follows.
                 Print.Reset();
                 start = 0;
                 while (Print.DrawValviroSettings(AddPage(pdfDocument), deviceSettings, Configuration.Site, ref start))
