@@ -174,10 +174,12 @@ namespace Tests
         [TestMethod]
         public void RelayStateShowsTheRelaysSwitched()
         {
+            RelayLed.TurnAllOff();
+            RelayLed.TurnRelayOn(5);
             using (ShowState state = new ShowState())
             {
-                RelayLed.TurnAllOff();
-                RelayLed.TurnRelayOn(2, 5);
+                Assert.AreEqual(Color.Red, state.Controls["panel6"].BackColor);
+                RelayLed.TurnRelayOn(2);
                 Assert.AreEqual(Color.Red, state.Controls["panel3"].BackColor);
                 Assert.AreEqual(Color.Red, state.Controls["panel6"].BackColor);
                 Assert.AreEqual(Color.Black, state.Controls["panel1"].BackColor);

@@ -102,6 +102,8 @@ namespace NORROTIA.Framework.Wrapper
 			// The static event keeps this control referenced after it is disposed, because nothing
 			// unsubscribes.
 			RelayLed.Updated += new EventHandler(RelayLed_Updated);
+			// Shows the relays as they are now, not only from their next change.
+			UpdateState();
 		}
 
 		void RelayLed_Updated(object sender, EventArgs e)
