@@ -36,6 +36,18 @@ namespace Tests
                     // A register never published, and a function the server does not offer.
                     CollectionAssert.AreEqual(new byte[] { 0, 3, 0, 0, 0, 3, 1, 0x83, 2 }, Ask(stream, 3, 3, 11, 2));
                     CollectionAssert.AreEqual(new byte[] { 0, 4, 0, 0, 0, 3, 1, 0x85, 1 }, Ask(stream, 4, 5, 0, 1));
+
+                    // An extra command (protocol 01 00) is handed to the server's subscriber.
+                    File.WriteAllText("extract.txt", "abc");
+                    server.ExtraCommand += (sender, e) => server.SendFiles(e, new[] { "extract.txt" });
+                    byte[] extra = { 0, 5, 1, 0, 0, 2, 1, 0x41 };
+                    stream.Write(extra, 0, extra.Length);
+                    byte[] files = new byte[16];
+                    for (int read = 0; read < files.Length; )
+                    {
+                        read += stream.Read(files, read, files.Length - read);
+                    }
+                    CollectionAssert.AreEqual(new byte[] { 0, 5, 1, 0, 0, 3, 1, 0x41, 1, 3, 0, 0, 0, (byte)'a', (byte)'b', (byte)'c' }, files);
                 }
 
                 server.ExtractHoldingRegister("holding.csv", 10);

@@ -114,6 +114,12 @@ namespace Tests
                 modem.CheckSignalPower();
                 Assert.AreEqual(-113, modem.SignalPower);
             }
+            using (var cloud = new NORROTIA.Framework.Wrapper.Cloud.ModemCloudWrapper(9,
+                new NORROTIA.Framework.Wrapper.Cloud.ConfigurationGprs(), new NORROTIA.Framework.Wrapper.Cloud.ConfigurationFtp()))
+            {
+                cloud.FtpAppend(file, "4;3.5\r\n");
+            }
+            StringAssert.EndsWith(File.ReadAllText(file), "3;3.0\r\n4;3.5\r\n");
         }
 
         [TestMethod]
