@@ -20,10 +20,21 @@ namespace Tests
     public class StandIns
     {
         private static readonly Dictionary<string, Process> lines = new Dictionary<string, Process>();
-        private static bool pseudoTerminalsAllowed;
 
         [DllImport("__Internal")]
         private static extern void mono_dllmap_insert(IntPtr assembly, string dll, string func, string tdll, string tfunc);
+
+        /// <summary>
+        /// A pseudo-terminal has no modem lines and no line settings: Mono 6.8's SerialPort sets
+        /// both on Open and fails there (TIOCMGET: ENOTTY; parity: EINVAL), so those two calls are
+        /// answered by isatty. Done before any test, as Mono binds each call once.
+        /// </summary>
+        [AssemblyInitialize]
+        public static void AllowPseudoTerminals(TestContext context)
+        {
+            mono_dllmap_insert(IntPtr.Zero, "MonoPosixHelper", "set_signal", "libMonoPosixHelper.so", "isatty");
+            mono_dllmap_insert(IntPtr.Zero, "MonoPosixHelper", "set_attributes", "libMonoPosixHelper.so", "isatty");
+        }
 
         /// <summary>
         /// Opens a serial line NAME (the code's side) / NAME.dev (the device's side). A line stays
@@ -31,18 +42,13 @@ namespace Tests
         /// </summary>
         public static void SerialLine(string name)
         {
-            if (!pseudoTerminalsAllowed)
-            {
-                // A pseudo-terminal has no modem lines and no line settings: Mono 6.8's SerialPort
-                // sets both on Open and fails there (TIOCMGET: ENOTTY; parity: EINVAL), so those two
-                // calls are answered by isatty.
-                mono_dllmap_insert(IntPtr.Zero, "MonoPosixHelper", "set_signal", "libMonoPosixHelper.so", "isatty");
-                mono_dllmap_insert(IntPtr.Zero, "MonoPosixHelper", "set_attributes", "libMonoPosixHelper.so", "isatty");
-                pseudoTerminalsAllowed = true;
-            }
-            if (lines.ContainsKey(name) && !lines[name].HasExited)
+            if (lines.ContainsKey(name) && !lines[name].HasExited && File.Exists(name) && File.Exists(name + ".dev"))
             {
                 return;
+            }
+            if (lines.ContainsKey(name))
+            {
+                Stop(lines[name]);
             }
             File.Delete(name);
             File.Delete(name + ".dev");
