@@ -178,6 +178,19 @@ namespace Tests
         }
 
         [TestMethod]
+        public void SignalMeterShowsThePowerAndItsBand()
+        {
+            using (GprsSignalMeter meter = new GprsSignalMeter())
+            {
+                meter.SetSignalPower(-95);
+                Assert.AreEqual(Color.Yellow, meter.BackColor);
+                Assert.AreEqual("-95 dBm", meter.Controls["label1"].Text);
+                meter.SetSignalPower(-120);
+                Assert.AreEqual(Color.Red, meter.BackColor);
+            }
+        }
+
+        [TestMethod]
         public void RelayStateShowsTheRelaysSwitched()
         {
             RelayLed.TurnAllOff();
