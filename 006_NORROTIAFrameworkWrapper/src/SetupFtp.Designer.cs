@@ -47,6 +47,7 @@ namespace NORROTIA.Framework.Wrapper
             this.chEnabled.Size = new System.Drawing.Size(50, 50);
             this.chEnabled.TabIndex = 0;
             this.chEnabled.Text = "checkBoxTS1";
+            this.chEnabled.UsesTheme = true;
             // 
             // label1
             // 
@@ -94,6 +95,7 @@ namespace NORROTIA.Framework.Wrapper
             this.betIpaddress.Name = "betIpaddress";
             this.betIpaddress.Size = new System.Drawing.Size(100, 50);
             this.betIpaddress.TabIndex = 8;
+            this.betIpaddress.UsesTheme = true;
             // 
             // betPort
             // 
@@ -102,6 +104,7 @@ namespace NORROTIA.Framework.Wrapper
             this.betPort.Size = new System.Drawing.Size(100, 50);
             this.betPort.Maximum = 65535D;
             this.betPort.TabIndex = 9;
+            this.betPort.UsesTheme = true;
             // 
             // betUsername
             // 
@@ -109,6 +112,7 @@ namespace NORROTIA.Framework.Wrapper
             this.betUsername.Name = "betUsername";
             this.betUsername.Size = new System.Drawing.Size(100, 50);
             this.betUsername.TabIndex = 8;
+            this.betUsername.UsesTheme = true;
             // 
             // betPassword
             // 
@@ -116,6 +120,7 @@ namespace NORROTIA.Framework.Wrapper
             this.betPassword.Name = "betPassword";
             this.betPassword.Size = new System.Drawing.Size(100, 50);
             this.betPassword.TabIndex = 8;
+            this.betPassword.UsesTheme = true;
             // 
             // btClose
             // 
@@ -140,6 +145,7 @@ namespace NORROTIA.Framework.Wrapper
             this.benBillingIncrement.Name = "buttonEditableNumeric21";
             this.benBillingIncrement.Size = new System.Drawing.Size(100, 50);
             this.benBillingIncrement.TabIndex = 9;
+            this.benBillingIncrement.UsesTheme = true;
             this.benBillingIncrement.Unit = "kB";
             this.benBillingIncrement.Maximum = int.MaxValue;
             // 

@@ -33,6 +33,7 @@ namespace NORROTIA.Framework.Wrapper
             betUsername.SetKeypad(keypad);
             betPassword.SetKeypad(keypad);
             betPort.SetKeypad(numericKeypad);
+            keypad.UsesTheme = numericKeypad.UsesTheme = true;
 
             chEnabled.Checked = this.ftp.IsEnabled;
             chEnabled.CheckedStateChanged += new EventHandler(ChEnabled_CheckedStateChanged);
