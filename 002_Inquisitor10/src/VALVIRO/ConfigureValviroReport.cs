@@ -99,7 +99,7 @@ namespace Inquisitor10.VALVIRO
             if (Toolbox.OpenPdfSaveDialog(Configuration.FilesDirectory, ref fileName))
             {
                 WriteServiceReport(fileName);
-                System.Diagnostics.Process.Start(fileName);
+                PdfSharpBridge.OpenPdf(fileName);
             }
         }
 
