@@ -114,6 +114,12 @@ namespace Tests
                 modem.CheckSignalPower();
                 Assert.AreEqual(-113, modem.SignalPower);
             }
+            using (var cloud = new NORROTIA.Framework.Wrapper.Cloud.ModemCloudWrapper(9,
+                new NORROTIA.Framework.Wrapper.Cloud.ConfigurationGprs(), new NORROTIA.Framework.Wrapper.Cloud.ConfigurationFtp()))
+            {
+                cloud.FtpAppend(file, "4;3.5\r\n");
+            }
+            StringAssert.EndsWith(File.ReadAllText(file), "3;3.0\r\n4;3.5\r\n");
         }
 
         [TestMethod]
@@ -172,12 +178,27 @@ namespace Tests
         }
 
         [TestMethod]
+        public void SignalMeterShowsThePowerAndItsBand()
+        {
+            using (GprsSignalMeter meter = new GprsSignalMeter())
+            {
+                meter.SetSignalPower(-95);
+                Assert.AreEqual(Color.Yellow, meter.BackColor);
+                Assert.AreEqual("-95 dBm", meter.Controls["label1"].Text);
+                meter.SetSignalPower(-120);
+                Assert.AreEqual(Color.Red, meter.BackColor);
+            }
+        }
+
+        [TestMethod]
         public void RelayStateShowsTheRelaysSwitched()
         {
+            RelayLed.TurnAllOff();
+            RelayLed.TurnRelayOn(5);
             using (ShowState state = new ShowState())
             {
-                RelayLed.TurnAllOff();
-                RelayLed.TurnRelayOn(2, 5);
+                Assert.AreEqual(Color.Red, state.Controls["panel6"].BackColor);
+                RelayLed.TurnRelayOn(2);
                 Assert.AreEqual(Color.Red, state.Controls["panel3"].BackColor);
                 Assert.AreEqual(Color.Red, state.Controls["panel6"].BackColor);
                 Assert.AreEqual(Color.Black, state.Controls["panel1"].BackColor);
