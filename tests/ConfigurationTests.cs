@@ -1,10 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.IO.Ports;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using NORROTIA.Framework;
 using NORROTIA.USI.Common;
@@ -344,71 +342,18 @@ namespace Tests
         [TestMethod, Timeout(60000)]
         public void ModbusSlaveStartsAndStopsItsSerialServerOnCom2()
         {
-            // COM2 in the working folder is one end of a socat pair; the other end acknowledges
-            // every 4-byte request with {0x55, 0x11, 0x11, 0xAA}. A spare byte goes ahead of and
-            // after each answer, because Mono's ReadExisting, which opens every transaction,
-            // waits for data when there is none.
-            string com2 = Path.Combine(Environment.CurrentDirectory, "COM2");
-            string peer = com2 + "peer";
-            File.Delete(com2);
-            File.Delete(peer);
-            Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + com2 + " pty,raw,echo=0,link=" + peer) { UseShellExecute = false });
-            try
+            StandIns.SerialLine("COM2");
+            using (StandIns.Device msp430 = StandIns.Start("msp430", "COM2.dev"))
             {
-                for (int i = 0; i < 50 && !File.Exists(peer); i++)
-                {
-                    Thread.Sleep(100);
-                }
-                using (SerialPort responder = new SerialPort(peer))
-                {
-                    // Where Mono cannot open a pseudo-terminal as a serial port, the server's
-                    // failure dialog would wait for a click: fail here instead.
-                    try
-                    {
-                        responder.Open();
-                    }
-                    catch (IOException e)
-                    {
-                        Assert.Fail("Mono cannot open a pseudo-terminal as a serial port (" + e.Message + "); run with the serial stand-in.");
-                    }
-                    int requests = 0;
-                    responder.Write(new byte[] { 0 }, 0, 1);
-                    Thread answer = new Thread(() =>
-                    {
-                        byte[] request = new byte[4];
-                        try
-                        {
-                            while (true)
-                            {
-                                for (int n = 0; n < 4;)
-                                {
-                                    n += responder.Read(request, n, 4 - n);
-                                }
-                                Interlocked.Increment(ref requests);
-                                responder.Write(new byte[] { 0x55, 0x11, 0x11, 0xAA, 0 }, 0, 5);
-                            }
-                        }
-                        catch (Exception)
-                        {
-                        }
-                    }) { IsBackground = true };
-                    answer.Start();
+                ConfigModbusSlave slave = new ConfigModbusSlave();
+                slave.Enabled = true;
+                Assert.IsTrue(slave.Enabled);
+                Assert.IsTrue(slave.State);
+                slave.Enabled = false;
+                Assert.IsFalse(slave.Enabled);
 
-                    ConfigModbusSlave slave = new ConfigModbusSlave();
-                    slave.Enabled = true;
-                    Assert.IsTrue(slave.Enabled);
-                    Assert.IsTrue(slave.State);
-                    slave.Enabled = false;
-                    Assert.IsFalse(slave.Enabled);
-                    Assert.AreEqual(2, requests);
-                }
-            }
-            finally
-            {
-                socat.Kill();
-                socat.WaitForExit();
-                File.Delete(com2);
-                File.Delete(peer);
+                Assert.IsTrue(msp430.WaitFor("stop"));
+                StringAssert.Contains(msp430.Output, "start");
             }
         }
 
