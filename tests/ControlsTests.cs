@@ -33,8 +33,12 @@ namespace Tests
             Exception failure = null;
             Thread thread = new Thread(() => { try { body(); } catch (Exception e) { failure = e; } });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            if (!thread.Join(60000))
+            {
+                throw new AssertFailedException("no answer within a minute (a dialog left open?)");
+            }
             if (failure != null)
             {
                 throw new AssertFailedException(failure.Message, failure);

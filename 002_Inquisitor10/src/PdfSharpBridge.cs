@@ -29,7 +29,10 @@ namespace Inquisitor10
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void UseFontResolver()
         {
-            GlobalFontSettings.FontResolver = new FontResolver();
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                GlobalFontSettings.UseWindowsFontsUnderWindows = true;
+            else
+                GlobalFontSettings.FontResolver = new FontResolver();
         }
 
         public static void DrawString(this XGraphics gfx, string text, XFont font, XBrush brush, RectangleF rectangle, XStringFormat format)
@@ -51,7 +54,8 @@ namespace Inquisitor10
             public static XImage FromGdiPlusImage(Image image)
             {
                 var stream = new MemoryStream();
-                new Bitmap(image).Save(stream, ImageFormat.Bmp);
+                using (var bitmap = new Bitmap(image))
+                    bitmap.Save(stream, ImageFormat.Bmp);
                 stream.Position = 0;
                 return XImage.FromStream(stream);
             }

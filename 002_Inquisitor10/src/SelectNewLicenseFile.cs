@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using Inquisitor10.License;
 
@@ -8,8 +7,7 @@ namespace Inquisitor10
 {
     /// <summary>
     /// Asks for another licence file and reads it. A licence of type None cannot be taken; the
-    /// one taken is copied where the program reads its licence at start (the user's
-    /// application-data folder) and is returned by CurrentLicense.
+    /// one taken is returned by CurrentLicense.
     /// </summary>
     public class SelectNewLicenseFile : Form
     {
@@ -50,18 +48,6 @@ namespace Inquisitor10
             else
                 lbStatus.Text = "Status: " + CurrentLicense.GetLicenseStatus();
             btOk.Enabled = CurrentLicense.LicenseType != LicenseTypes.None;
-        }
-
-        private void BtOk_Click(object sender, EventArgs e)
-        {
-            string directory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PelroVik", "Inquisitor10");
-            string installed = Path.Combine(directory, "inquisitor10.license");
-            if (Path.GetFullPath(tbPath.Text) != Path.GetFullPath(installed))
-            {
-                Directory.CreateDirectory(directory);
-                File.Copy(tbPath.Text, installed, true);
-            }
-            DialogResult = DialogResult.OK;
         }
 
         private void InitializeComponent()
@@ -108,7 +94,7 @@ namespace Inquisitor10
             btOk.Size = new Size(80, 27);
             btOk.TabIndex = 2;
             btOk.Text = "OK";
-            btOk.Click += BtOk_Click;
+            btOk.DialogResult = DialogResult.OK;
 
             btCancel.DialogResult = DialogResult.Cancel;
             btCancel.Location = new Point(352, 190);

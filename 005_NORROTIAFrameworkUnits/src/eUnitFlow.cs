@@ -75,15 +75,6 @@ namespace NORROTIA.Framework.Units
         [UnitSystem(eUnitSystem.Imperial)]
         [Value(0.035314668f)]
         [Precision(3)]
-        CubicfeetPerSecond,
-
-        /// <summary>
-        /// US gallons per second: 1 L/s is 1 / 3.785411784 gal/s.
-        /// </summary>
-        [Description("GPS")]
-        [UnitSystem(eUnitSystem.Imperial)]
-        [Value(0.26417205f)]
-        [Precision(3)]
-        INTL_GalPerSecond
+        CubicfeetPerSecond
     }
 }

@@ -14,12 +14,7 @@ namespace NORROTIA.Framework.Wrapper.Helpers
         /// </summary>
         public static Control GetFirstNonTransparentParent(this Control control)
         {
-            Control parent = control.Parent == null ? control : control.Parent;
-            while (parent.BackColor.A == 0 && parent.Parent != null)
-            {
-                parent = parent.Parent;
-            }
-            return parent;
+            return PRIRORA.Controls.DrawingExtended.GetFirstNonTransparentParent(control.Parent ?? control);
         }
     }
 }
