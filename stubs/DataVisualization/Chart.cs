@@ -1,15 +1,14 @@
 // Stand-in for MS Chart (System.Windows.Forms.DataVisualization) that draws through ZedGraph.
 // The Chart control and its printing manager.
-using System.ComponentModel;
 using System.Drawing;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
     /// <summary>
-    /// A control that draws its series in its chart areas, with titles and legends, by building
-    /// ZedGraph panes each time it paints.
+    /// A control that draws its series in its chart areas, with titles, by building ZedGraph panes
+    /// each time it paints.
     /// </summary>
-    public class Chart : Control, ISupportInitialize
+    public class Chart : Control
     {
         public Chart()
         {
@@ -20,7 +19,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             ChartAreas = new ChartAreaCollection(this);
             Series = new SeriesCollection(this);
             Titles = new TitleCollection(this);
-            Legends = new LegendCollection(this);
             Printing = new PrintingManager(this);
         }
 
@@ -30,18 +28,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public TitleCollection Titles { get; private set; }
 
-        public LegendCollection Legends { get; private set; }
-
         public PrintingManager Printing { get; private set; }
-
-        public void BeginInit()
-        {
-        }
-
-        public void EndInit()
-        {
-            Invalidate();
-        }
 
         protected override void OnPaint(PaintEventArgs e)
         {

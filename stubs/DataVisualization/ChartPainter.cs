@@ -1,5 +1,5 @@
 // Stand-in for MS Chart (System.Windows.Forms.DataVisualization) that draws through ZedGraph.
-// Turns a Chart's areas, series, titles and legends into ZedGraph panes and draws them.
+// Turns a Chart's areas, series and titles into ZedGraph panes and draws them.
 using System.Drawing;
 using System.Linq;
 using ZedGraph;
@@ -46,10 +46,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         private static void FitLastXLabel(GraphPane pane, Graphics g)
         {
             Scale scale = pane.XAxis.Scale;
-            if (!scale.IsVisible || pane.Legend.IsVisible && pane.Legend.Position == LegendPos.Right)
-            {
-                return;
-            }
             string text = pane.XAxis.Type == AxisType.Date
                 ? XDate.ToString(scale.Max, scale.Format)
                 : scale.Max.ToString(scale.Format);
@@ -69,7 +65,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             pane.IsPenWidthScaled = false;
             pane.Border.IsVisible = false;
             pane.Fill = new Fill(chart.BackColor);
-            pane.Chart.Fill = new Fill(area.BackColor.IsEmpty ? chart.BackColor : area.BackColor);
+            pane.Chart.Fill = new Fill(chart.BackColor);
 
             ApplyTitles(pane, chart, first);
 
@@ -79,7 +75,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             for (int i = 0; i < chart.Series.Count; i++)
             {
                 Series series = chart.Series[i];
-                if (!series.Enabled || !InArea(chart, series, area, first))
+                if (!InArea(chart, series, area, first))
                 {
                     continue;
                 }
@@ -96,12 +92,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         yMax = Math.Max(yMax, y);
                     }
                 }
-                AddCurve(pane, series, points, series.Color.IsEmpty ? Palette[i % Palette.Length] : series.Color);
+                AddCurve(pane, series, points, Palette[i % Palette.Length]);
             }
 
             ApplyAxis(pane.XAxis, area.AxisX, xIsDate, double.MaxValue, double.MinValue);
             ApplyAxis(pane.YAxis, area.AxisY, false, yMin, yMax);
-            ApplyLegend(pane, chart);
+            pane.Legend.IsVisible = false;
             return pane;
         }
 
@@ -117,33 +113,15 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         private static void AddCurve(GraphPane pane, Series series, PointPairList points, Color color)
         {
-            string label = string.IsNullOrEmpty(series.LegendText) ? series.Name : series.LegendText;
-            LineItem curve = pane.AddCurve(label, points, color, SymbolType.None);
-            curve.Line.Width = Math.Max(1, series.BorderWidth);
+            LineItem curve = pane.AddCurve(series.Name, points, color, SymbolType.None);
+            curve.Line.Width = 1;
             curve.Line.IsAntiAlias = true;
-            curve.Label.IsVisible = series.IsVisibleInLegend;
-            switch (series.ChartType)
-            {
-                case SeriesChartType.Point:
-                case SeriesChartType.FastPoint:
-                    curve.Line.IsVisible = false;
-                    curve.Symbol.Type = SymbolType.Circle;
-                    curve.Symbol.Size = 5;
-                    curve.Symbol.Fill = new Fill(color);
-                    break;
-                case SeriesChartType.Spline:
-                    curve.Line.IsSmooth = true;
-                    break;
-                case SeriesChartType.StepLine:
-                    curve.Line.StepType = StepType.ForwardStep;
-                    break;
-            }
         }
 
         private static void ApplyTitles(GraphPane pane, Chart chart, bool first)
         {
             Title[] titles = first
-                ? chart.Titles.Where(t => t.Visible && !string.IsNullOrEmpty(t.Text)).ToArray()
+                ? chart.Titles.Where(t => !string.IsNullOrEmpty(t.Text)).ToArray()
                 : new Title[0];
             pane.Title.IsVisible = titles.Length > 0;
             if (titles.Length == 0)
@@ -151,34 +129,27 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 return;
             }
             pane.Title.Text = string.Join("\n", titles.Select(t => t.Text));
-            SetFont(pane.Title.FontSpec, titles[0].Font, titles[0].ForeColor);
+            SetFont(pane.Title.FontSpec);
         }
 
         private static void ApplyAxis(ZedGraph.Axis target, Axis source, bool isDate, double dataMin, double dataMax)
         {
             target.Type = isDate ? AxisType.Date : AxisType.Linear;
-            target.Title.Text = source.Title ?? string.Empty;
-            target.Title.IsVisible = !string.IsNullOrEmpty(source.Title);
-            SetFont(target.Title.FontSpec, null, Color.Black);
+            target.Title.IsVisible = false;
 
             // Ticks outside only and no minor ticks, as MS Chart draws them.
             target.MajorTic.IsInside = false;
             target.MajorTic.IsOpposite = false;
             target.MinorTic.IsAllTics = false;
-            target.MajorGrid.IsVisible = source.MajorGrid.Enabled;
-            target.MajorGrid.Color = source.MajorGrid.LineColor;
+            target.MajorGrid.IsVisible = true;
+            target.MajorGrid.Color = Color.Black;
             target.MajorGrid.DashOff = 0;
             target.MajorGrid.IsZeroLine = false;
 
             Scale scale = target.Scale;
-            scale.IsVisible = source.LabelStyle.Enabled;
             scale.MagAuto = false;
             scale.Mag = 0;
-            // ZedGraph draws the Y axis turned by 90 degrees and sets its label angle to match, so
-            // the MS angle (positive turns clockwise) is added to ZedGraph's own.
-            float baseAngle = scale.FontSpec.Angle;
-            SetFont(scale.FontSpec, source.LabelStyle.Font, Color.Black);
-            scale.FontSpec.Angle = baseAngle - source.LabelStyle.Angle;
+            SetFont(scale.FontSpec);
             if (!string.IsNullOrEmpty(source.LabelStyle.Format))
             {
                 scale.Format = source.LabelStyle.Format;
@@ -188,7 +159,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             {
                 scale.Min = source.Minimum;
             }
-            else if (!isDate && source.IsStartedFromZero && dataMin > 0 && dataMin <= dataMax)
+            // With automatic limits a number axis is stretched to include 0.
+            else if (!isDate && dataMin > 0 && dataMin <= dataMax)
             {
                 scale.Min = 0;
             }
@@ -196,88 +168,21 @@ namespace System.Windows.Forms.DataVisualization.Charting
             {
                 scale.Max = source.Maximum;
             }
-            else if (!isDate && source.IsStartedFromZero && dataMax < 0 && dataMin <= dataMax)
+            else if (!isDate && dataMax < 0 && dataMin <= dataMax)
             {
                 scale.Max = 0;
             }
-
-            if (source.Interval > 0)
-            {
-                double step = source.Interval;
-                DateUnit unit = DateUnit.Day;
-                if (isDate)
-                {
-                    unit = ToDateUnit(source.IntervalType);
-                    if (source.IntervalType == DateTimeIntervalType.Weeks)
-                    {
-                        step *= 7;
-                    }
-                }
-                scale.MajorStep = step;
-                scale.MinorStep = step;
-                scale.MajorUnit = unit;
-                scale.MinorUnit = unit;
-            }
         }
 
-        private static DateUnit ToDateUnit(DateTimeIntervalType type)
+        /// <summary>The 8 pt sans serif in black that MS Chart writes its texts in.</summary>
+        private static void SetFont(FontSpec spec)
         {
-            switch (type)
-            {
-                case DateTimeIntervalType.Years:
-                    return DateUnit.Year;
-                case DateTimeIntervalType.Months:
-                    return DateUnit.Month;
-                case DateTimeIntervalType.Hours:
-                    return DateUnit.Hour;
-                case DateTimeIntervalType.Minutes:
-                    return DateUnit.Minute;
-                case DateTimeIntervalType.Seconds:
-                    return DateUnit.Second;
-                case DateTimeIntervalType.Milliseconds:
-                    return DateUnit.Millisecond;
-                default:
-                    return DateUnit.Day;
-            }
-        }
-
-        /// <summary>Shows the first enabled legend, if any, listing the pane's series.</summary>
-        private static void ApplyLegend(GraphPane pane, Chart chart)
-        {
-            Legend legend = chart.Legends.FirstOrDefault(l => l.Enabled);
-            pane.Legend.IsVisible = legend != null;
-            if (legend == null)
-            {
-                return;
-            }
-            pane.Legend.Border.IsVisible = false;
-            pane.Legend.Fill = new Fill(Color.Transparent);
-            SetFont(pane.Legend.FontSpec, legend.Font, Color.Black);
-            switch (legend.Docking)
-            {
-                case Docking.Top:
-                    pane.Legend.Position = LegendPos.Top;
-                    break;
-                case Docking.Bottom:
-                    pane.Legend.Position = LegendPos.Bottom;
-                    break;
-                case Docking.Left:
-                    pane.Legend.Position = LegendPos.Left;
-                    break;
-                default:
-                    pane.Legend.Position = LegendPos.Right;
-                    break;
-            }
-        }
-
-        private static void SetFont(FontSpec spec, Font font, Color color)
-        {
-            spec.Family = font != null ? font.FontFamily.Name : "Microsoft Sans Serif";
-            spec.Size = font != null ? font.SizeInPoints : DefaultFontSize;
-            spec.IsBold = font != null && font.Bold;
-            spec.IsItalic = font != null && font.Italic;
-            spec.IsUnderline = font != null && font.Underline;
-            spec.FontColor = color;
+            spec.Family = "Microsoft Sans Serif";
+            spec.Size = DefaultFontSize;
+            spec.IsBold = false;
+            spec.IsItalic = false;
+            spec.IsUnderline = false;
+            spec.FontColor = Color.Black;
             spec.Border.IsVisible = false;
             spec.Fill.IsVisible = false;
         }

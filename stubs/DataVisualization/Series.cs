@@ -1,31 +1,19 @@
 // Stand-in for MS Chart (System.Windows.Forms.DataVisualization) that draws through ZedGraph.
 // A data series and its points.
 using System.Collections.ObjectModel;
-using System.Drawing;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
     /// <summary>A line of points drawn in the chart area named by ChartArea.</summary>
     public class Series : ChartNamedElement
     {
-        public Series()
+        public Series(string name)
         {
+            Name = name;
             Points = new DataPointCollection(this);
             ChartType = SeriesChartType.Line;
             XValueType = ChartValueType.Auto;
-            YValueType = ChartValueType.Auto;
-            Color = Color.Empty;
-            BorderWidth = 1;
             ChartArea = string.Empty;
-            Legend = string.Empty;
-            LegendText = string.Empty;
-            IsVisibleInLegend = true;
-            Enabled = true;
-        }
-
-        public Series(string name) : this()
-        {
-            Name = name;
         }
 
         public DataPointCollection Points { get; private set; }
@@ -34,33 +22,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public ChartValueType XValueType { get; set; }
 
-        public ChartValueType YValueType { get; set; }
-
-        /// <summary>Line colour; Color.Empty takes the next colour of the chart's palette.</summary>
-        public Color Color { get; set; }
-
-        /// <summary>Line width in pixels.</summary>
-        public int BorderWidth { get; set; }
-
         /// <summary>Name of the chart area; empty or unknown means the first area.</summary>
         public string ChartArea { get; set; }
-
-        /// <summary>Name of the legend; empty means the first legend.</summary>
-        public string Legend { get; set; }
-
-        /// <summary>Text in the legend; empty shows the series name.</summary>
-        public string LegendText { get; set; }
-
-        public bool IsVisibleInLegend { get; set; }
-
-        public bool Enabled { get; set; }
 
         internal bool IsXDate
         {
             get
             {
-                return XValueType == ChartValueType.DateTime || XValueType == ChartValueType.Date
-                    || XValueType == ChartValueType.Time || XValueType == ChartValueType.DateTimeOffset;
+                return XValueType == ChartValueType.DateTime;
             }
         }
     }
@@ -68,17 +37,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
     /// <summary>One point: an X value and one or more Y values, all as doubles.</summary>
     public class DataPoint
     {
-        public DataPoint()
-        {
-            YValues = new double[] { 0 };
-        }
-
-        public DataPoint(double xValue, double yValue)
-        {
-            XValue = xValue;
-            YValues = new double[] { yValue };
-        }
-
         public DataPoint(double xValue, double[] yValues)
         {
             XValue = xValue;
@@ -86,9 +44,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
 
         /// <summary>The X value; DateTime values are kept as OLE automation dates.</summary>
-        public double XValue { get; set; }
+        public double XValue { get; }
 
-        public double[] YValues { get; set; }
+        public double[] YValues { get; }
     }
 
     /// <summary>The points of a series.</summary>
@@ -99,13 +57,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal DataPointCollection(Series series)
         {
             this.series = series;
-        }
-
-        /// <summary>Adds a point and returns its index.</summary>
-        public int AddXY(double xValue, double yValue)
-        {
-            Add(new DataPoint(xValue, yValue));
-            return Count - 1;
         }
 
         /// <summary>
@@ -140,28 +91,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
             return Count - 1;
         }
 
-        /// <summary>Adds a point whose X is its number (1, 2, ...) and returns its index.</summary>
-        public int AddY(double yValue)
-        {
-            Add(new DataPoint(Count + 1, yValue));
-            return Count - 1;
-        }
-
         protected override void InsertItem(int index, DataPoint item)
         {
             base.InsertItem(index, item ?? throw new ArgumentNullException(nameof(item)));
-            series.Invalidate();
-        }
-
-        protected override void SetItem(int index, DataPoint item)
-        {
-            base.SetItem(index, item ?? throw new ArgumentNullException(nameof(item)));
-            series.Invalidate();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
             series.Invalidate();
         }
 
