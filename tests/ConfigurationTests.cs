@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using NORROTIA.Framework;
@@ -321,7 +320,6 @@ namespace Tests
         public void EthernetStartsAndStopsItsModbusTcpServer()
         {
             ConfigEthernet ethernet = new ConfigEthernet(15680);
-            ethernet.Server.Ipaddress = IPAddress.Loopback;
             ethernet.Enabled = true;
             try
             {

@@ -134,8 +134,10 @@ namespace Inquisitor10
         {
             Directory.CreateDirectory(Path.Combine(dir, "ufd"));
             var path = Binary(Path.Combine("ufd", "u.ufd"), WriteUfd);
+            var conf = ConfigurationFlow.LoadXML(Path.Combine(dir, "none.xml"));
+            conf.Alarms[0].SmsEnabled = true;
             using (var writer = new StreamWriter(Path.Combine(dir, "ufd", "conf.xml")))
-                new XmlSerializer(typeof(ConfigurationFlow)).Serialize(writer, ConfigurationFlow.LoadXML(Path.Combine(dir, "none.xml")));
+                new XmlSerializer(typeof(ConfigurationFlow)).Serialize(writer, conf);
 
             DeviceSettings settings;
             DetailedReport detailed;
@@ -144,6 +146,7 @@ namespace Inquisitor10
             Reader.ReadFiles(new[] { path }, out detailed, out daily, out settings);
             var inputs = settings.Categories.Single(c => c.Title == "Inputs").Parameters.Select(p => p.Title.Trim()).ToArray();
             CollectionAssert.AreEqual(new[] { "pH Internal  : Status", "4-20mA Port 1: Status", "4-20mA Port 2: Status", "4-20mA Port 3: Status" }, inputs);
+            Assert.AreEqual("Alarm 1 status", settings.Categories.Single(c => c.Title == "Alarms").Parameters[0].Title.Trim());
         }
 
         [TestMethod]
@@ -175,6 +178,19 @@ namespace Inquisitor10
             Assert.AreEqual(304.8, site.FcConversionRate("ft", "mm"));
             Assert.AreEqual(1.102, site.FcConversionRate("T", "usT"));
             Assert.AreEqual(0.9072, site.FcConversionRate("usT", "T"));
+        }
+
+        [TestMethod]
+        public void FlowRatesConvertBetweenEveryPair()
+        {
+            var site = new SiteV82();
+            Assert.AreEqual(0.001, site.FcConversionRateFlow("L/s", "m3/s"), 1e-9);
+            Assert.AreEqual(3.6, site.FcConversionRateFlow("L/s", "m3/hour"), 1e-9);
+            Assert.AreEqual(15.850, site.FcConversionRateFlow("L/s", "GPM"), 1e-3);
+            Assert.AreEqual(86400, site.FcConversionRateFlow("m3/s", "m3/day"), 1e-6);
+            Assert.AreEqual(227.12, site.FcConversionRateFlow("GPS", "L/min"), 1e-2);
+            Assert.AreEqual(0.26417, site.FcConversionRateFlow("L/min", "GPM"), 1e-5);
+            Assert.AreEqual(1 / 60.0, site.FcConversionRateFlow("L/min", "L/s"), 1e-9);
         }
 
         /// <summary>

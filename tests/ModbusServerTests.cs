@@ -21,7 +21,6 @@ namespace Tests
             free.Stop();
 
             Server server = new Server(port);
-            server.Ipaddress = IPAddress.Loopback;
             server.SetHoldingRegister(10, (short)1234, (short)-2);
             server.SetCoil(0, true, false, true);
             server.Start();

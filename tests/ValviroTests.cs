@@ -82,6 +82,7 @@ namespace Inquisitor10
             using (var form = new EnterHeader(settings))
             {
                 form.Show();
+                Assert.IsFalse(((CheckBox)form.Controls.Find("chTempAuto", true)[0]).Checked);
                 form.Controls.Find("tbDeviceMaxFlow", true)[0].Text = 475f.ToString();
                 ((Button)form.Controls.Find("btSave", true)[0]).PerformClick();
             }
@@ -89,6 +90,7 @@ namespace Inquisitor10
             var expected = Header();
             var saved = settings.Header;
             Assert.AreEqual(expected.Blanking, saved.Blanking);
+            Assert.AreEqual(expected.TempModeManual, saved.TempModeManual);
             Assert.AreEqual(expected.WeirSetup.DeviceType, saved.WeirSetup.DeviceType);
             Assert.AreEqual(expected.WeirSetup.Units, saved.WeirSetup.Units);
             CollectionAssert.AreEqual(new[] { expected.Relay1, expected.Relay2, expected.Relay3, expected.Relay4 },

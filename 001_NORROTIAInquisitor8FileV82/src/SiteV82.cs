@@ -376,16 +376,17 @@ namespace NORROTIA.Inquisitor8.FileV82
         public double FcConversionRateFlow(string dataUnit, string displayUnit)
         {
             double szConversion = 1;
+            bool perSecond = displayUnit == GALONPERSECONDE || displayUnit == LITRESPERSECOND || displayUnit == CUBICMETRESPERSECOND || displayUnit == CUBICFEETPERSECOND;
 
             // l/s
             if (dataUnit == displayUnit) szConversion = 1;
-            else if (dataUnit == GALONPERSECONDE)
+            else if (dataUnit == GALONPERSECONDE && perSecond)
             {
                 if (displayUnit == LITRESPERSECOND) szConversion = 3.785412;
                 if (displayUnit == CUBICMETRESPERSECOND) szConversion = 0.003785412;
                 if (displayUnit == CUBICFEETPERSECOND) szConversion = 0.1336806;
             }
-            else if (dataUnit == LITRESPERSECOND)
+            else if (dataUnit == LITRESPERSECOND && perSecond)
             {
                 // L/s to GPS is computed as the reciprocal of the listed GPS to L/s factor: 1 /
                 // 3.785412 ≈ 0.2642.
@@ -393,13 +394,13 @@ namespace NORROTIA.Inquisitor8.FileV82
                 if (displayUnit == CUBICMETRESPERSECOND) szConversion = 0.001;
                 if (displayUnit == CUBICFEETPERSECOND) szConversion = 0.03531467;
             }
-            else if (dataUnit == CUBICMETRESPERSECOND)
+            else if (dataUnit == CUBICMETRESPERSECOND && perSecond)
             {
                 if (displayUnit == GALONPERSECONDE) szConversion = 1 / FcConversionRateFlow(displayUnit, dataUnit);
                 if (displayUnit == LITRESPERSECOND) szConversion = 1 / FcConversionRateFlow(displayUnit, dataUnit);
                 if (displayUnit == CUBICFEETPERSECOND) szConversion = 35.31467;
             }
-            else if (dataUnit == CUBICFEETPERSECOND)
+            else if (dataUnit == CUBICFEETPERSECOND && perSecond)
             {
                 // ft3/s has no direct factors of its own. Each one is the reciprocal of the
                 // reverse pair; for example, ft3/s to L/s is 1 / 0.03531467 ≈ 28.317.
@@ -430,9 +431,10 @@ namespace NORROTIA.Inquisitor8.FileV82
             else if (displayUnit == LITRESPERDAY) szConversion = FcConversionRateFlow(dataUnit, LITRESPERSECOND) * 60 * 60 * 24;
             else if (displayUnit == CUBICMETRESPERDAY) szConversion = FcConversionRateFlow(dataUnit, CUBICMETRESPERSECOND) * 60 * 60 * 24;
 
-            // The per-minute, per-hour and per-day data units are checked before the display
-            // units. For example, L/min to L/s is FcConversionRateFlow(L/s, L/s) / 60, which is
-            // 1/60.
+            // Pairs of per-second units come first, then the per-minute, per-hour and per-day data
+            // units, then the display units. For example, L/min to L/s is
+            // FcConversionRateFlow(L/s, L/s) / 60, which is 1/60, and L/s to m3/hour is
+            // FcConversionRateFlow(L/s, m3/s) * 3600, which is 3.6.
             return szConversion;
         }
         

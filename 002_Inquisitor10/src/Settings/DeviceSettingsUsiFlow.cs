@@ -74,8 +74,8 @@ namespace Inquisitor10.Settings
         
 
         /// <summary>
-        /// Lists only the alarms that have SMS enabled, with four rows each, numbered from 0 by
-        /// loop index. When none is enabled, a single row says all ports are disabled, so the
+        /// Lists only the alarms that have SMS enabled, with four rows each, numbered from 1 as
+        /// the logger numbers them. When none is enabled, a single row says all ports are disabled, so the
         /// category is never empty.
         /// </summary>
         private Category BuildSettingAlarms(ConfigurationFlow USIAlarms)
@@ -86,7 +86,7 @@ namespace Inquisitor10.Settings
             {
                 if(USIAlarms.Alarms[i].SmsEnabled)
                 {
-                    SettingAlarms.Parameters.Add(new Setting("Alarm " + i.ToString() + " status ", USIAlarms.Alarms[i].SmsEnabled.ToString()));
+                    SettingAlarms.Parameters.Add(new Setting("Alarm " + (i + 1).ToString() + " status ", USIAlarms.Alarms[i].SmsEnabled.ToString()));
                     SettingAlarms.Parameters.Add(new Setting("Value", USIAlarms.Alarms[i].Value.ToString()));
                     SettingAlarms.Parameters.Add(new Setting("Delay", USIAlarms.Alarms[i].DelayTrigger.ToString()));
                     SettingAlarms.Parameters.Add(new Setting("Reset", USIAlarms.Alarms[i].DelayReset.ToString()));

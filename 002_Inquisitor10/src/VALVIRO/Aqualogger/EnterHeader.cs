@@ -92,7 +92,7 @@ namespace Inquisitor10.VALVIRO.Aqualogger
             tbDeviceParam2.Text = deviceSetting.Header.WeirSetup.Param2.ToString();
             tbDeviceParam3.Text = deviceSetting.Header.WeirSetup.Param3.ToString();
             
-            chTempAuto.Checked = deviceSetting.Header.TempModeManual;
+            chTempAuto.Checked = !deviceSetting.Header.TempModeManual;
             tbTemperature.Text = deviceSetting.Header.Temperature.ToString();
             tbSoundVelocity.Text = deviceSetting.Header.SoundVelocity.ToString();
             
@@ -207,7 +207,7 @@ namespace Inquisitor10.VALVIRO.Aqualogger
 
             deviceSetting.Header.SoundVelocity = ConvertToSingle(tbSoundVelocity.Text);
             deviceSetting.Header.Temperature = ConvertToSingle(tbTemperature.Text);
-            deviceSetting.Header.TempModeManual = chTempAuto.Checked;
+            deviceSetting.Header.TempModeManual = !chTempAuto.Checked;
 
             deviceSetting.Header.Totaliser = ConvertToSingle(tbTotal.Text);
 
