@@ -138,6 +138,20 @@ namespace Tests
             });
         }
 
+        [TestMethod]
+        public void LoggingOutHidesTheEngineerPages()
+        {
+            Authentification.Instance.Account = AccountType.Engineer;
+            using (TabControlExtended tabs = new TabControlExtended())
+            {
+                tabs.AddPage(new TabPageExtended("RUN"));
+                TabPageExtended logger = new TabPageExtended("LOGGER") { IsEngineerOnly = true };
+                tabs.AddPage(logger);
+                Authentification.Instance.Account = AccountType.None;
+                Assert.IsFalse(logger.Button.IsDisplayed);
+            }
+        }
+
         /// <summary>A form holding a number field and its keypad, the field in edit mode.</summary>
         private static KeypadNumber EditNumber(LinkableLabelNumUnit field)
         {

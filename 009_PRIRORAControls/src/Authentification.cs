@@ -48,14 +48,14 @@ namespace PRIRORA.Controls
             {
                 if (account != value)
                 {
-                    // Checked before the assignment so that leaving Engineer is reported before
-                    // the new account is stored.
-                    if (account == AccountType.Engineer && EngineerModeChanged != null)
+                    // The new account is stored first, so a handler of leaving Engineer reads it.
+                    AccountType previous = account;
+                    account = value;
+
+                    if (previous == AccountType.Engineer && EngineerModeChanged != null)
                     {
                         EngineerModeChanged(false);
                     }
-
-                    account = value;
 
                     if (account == AccountType.Engineer && EngineerModeChanged != null)
                     {
