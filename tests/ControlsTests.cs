@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -21,6 +22,7 @@ namespace Tests
     public class ControlsTests
     {
         private static readonly MethodInfo OnClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+        private static readonly MethodInfo OnPaintBackground = typeof(Control).GetMethod("OnPaintBackground", BindingFlags.NonPublic | BindingFlags.Instance);
 
         /// <summary>A tap on a touch button.</summary>
         private static void Tap(Control button)
@@ -136,6 +138,23 @@ namespace Tests
                 CollectionAssert.AreEqual(new[] { "keypad", "incorrect", "keypad", "keypad", "incorrect", "keypad" }, seen);
                 tabs.Dispose();
             });
+        }
+
+        [TestMethod]
+        [Timeout(60000)]
+        public void AFillerTakenOutOfTheMenuStillPaints()
+        {
+            using (TabControlExtended tabs = new TabControlExtended())
+            using (Bitmap bitmap = new Bitmap(90, 50))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                tabs.AddPage(new TabPageExtended("RUN"));
+                MenuButton filler = tabs.Controls["pnMenu"].Controls.OfType<MenuButton>().First(b => b.IsBlank);
+                // Centring takes the filler out of the menu; Mono still sends it its pending paint.
+                tabs.Alignment = PRIRORA.Controls.TabAlignment.Center;
+                Assert.IsNull(filler.Parent);
+                OnPaintBackground.Invoke(filler, new object[] { new PaintEventArgs(graphics, new Rectangle(0, 0, 90, 50)) });
+            }
         }
 
         [TestMethod]

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using NORROTIA.Framework.Wrapper.Helpers;
 
 namespace PRIRORA.Controls
 {
@@ -263,6 +264,18 @@ namespace PRIRORA.Controls
 			using (SolidBrush brush = new SolidBrush(BackColor))
 			{
 				graphics.FillRectangle(brush, -location.X, -location.Y, Width, Height);
+			}
+		}
+
+		/// <summary>
+		/// A button taken out of its panel still gets its pending paint under Mono; with no parent
+		/// there is no background to paint from.
+		/// </summary>
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			if (this.GetFirstNonTransparentParent() != null)
+			{
+				base.OnPaintBackground(e);
 			}
 		}
 

@@ -10,11 +10,11 @@ namespace NORROTIA.Framework.Wrapper.Helpers
         /// <summary>
         /// The first control above <paramref name="control"/> whose back colour is not fully
         /// transparent. The search starts at the parent and stops at the top-level control; a
-        /// control without a parent returns itself.
+        /// control without a parent has none, and gets null.
         /// </summary>
         public static Control GetFirstNonTransparentParent(this Control control)
         {
-            return PRIRORA.Controls.DrawingExtended.GetFirstNonTransparentParent(control.Parent ?? control);
+            return control.Parent == null ? null : PRIRORA.Controls.DrawingExtended.GetFirstNonTransparentParent(control.Parent);
         }
     }
 }
