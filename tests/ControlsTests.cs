@@ -158,6 +158,22 @@ namespace Tests
         }
 
         [TestMethod]
+        public void AMenuShowsEveryButtonOnceInView()
+        {
+            using (Form form = new Form())
+            {
+                TabControlExtended tabs = new TabControlExtended { Dock = DockStyle.Fill };
+                form.Controls.Add(tabs);
+                tabs.AddPage(new TabPageExtended("TEXT"));
+                TabPageExtended graph = new TabPageExtended("VIEWING GRAPH");
+                tabs.AddPage(graph);
+                form.Show();
+                MenuButton filler = tabs.Controls["pnMenu"].Controls.OfType<MenuButton>().First(b => b.IsBlank);
+                Assert.AreEqual(graph.Button.Bottom, filler.Top);
+            }
+        }
+
+        [TestMethod]
         public void LoggingOutHidesTheEngineerPages()
         {
             Authentification.Instance.Account = AccountType.Engineer;

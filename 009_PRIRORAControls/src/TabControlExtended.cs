@@ -80,13 +80,13 @@ namespace PRIRORA.Controls
         }
 
         /// <summary>
-        /// Coming into view, the menu is laid out again if the engineer pages have to be shown or
-        /// hidden since.
+        /// Coming into view, the menu is laid out again: a sub-menu gets no layout from its page
+        /// (TabPage.InvokeResize is empty), and the engineer pages may have to be shown or hidden.
         /// </summary>
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);
-            if (Visible && ShowEngineerPages(Authentification.Instance.Account == AccountType.Engineer))
+            if (Visible)
             {
                 InvokeResize(new EventArgs());
             }
