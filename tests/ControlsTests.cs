@@ -22,12 +22,27 @@ namespace Tests
     public class ControlsTests
     {
         private static readonly MethodInfo OnClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
-        private static readonly MethodInfo OnPaintBackground = typeof(Control).GetMethod("OnPaintBackground", BindingFlags.NonPublic | BindingFlags.Instance);
 
         /// <summary>A tap on a touch button.</summary>
         private static void Tap(Control button)
         {
             OnClick.Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Calls a control's On... method, as its window would.</summary>
+        private static void Raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        /// <summary>Paints a control (OnPaint), or only its background, on a bitmap of its size.</summary>
+        private static void Paint(Control control, string method)
+        {
+            using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                Raise(control, method, new PaintEventArgs(graphics, new Rectangle(Point.Empty, control.Size)));
+            }
         }
 
         private static void RunSta(ThreadStart body)
@@ -145,15 +160,13 @@ namespace Tests
         public void AFillerTakenOutOfTheMenuStillPaints()
         {
             using (TabControlExtended tabs = new TabControlExtended())
-            using (Bitmap bitmap = new Bitmap(90, 50))
-            using (Graphics graphics = Graphics.FromImage(bitmap))
             {
                 tabs.AddPage(new TabPageExtended("RUN"));
                 MenuButton filler = tabs.Controls["pnMenu"].Controls.OfType<MenuButton>().First(b => b.IsBlank);
                 // Centring takes the filler out of the menu; Mono still sends it its pending paint.
                 tabs.Alignment = PRIRORA.Controls.TabAlignment.Center;
                 Assert.IsNull(filler.Parent);
-                OnPaintBackground.Invoke(filler, new object[] { new PaintEventArgs(graphics, new Rectangle(0, 0, 90, 50)) });
+                Paint(filler, "OnPaintBackground");
             }
         }
 
@@ -184,6 +197,32 @@ namespace Tests
                 tabs.AddPage(logger);
                 Authentification.Instance.Account = AccountType.None;
                 Assert.IsFalse(logger.Button.IsDisplayed);
+            }
+        }
+
+        [TestMethod]
+        [Timeout(60000)]
+        public void DateFieldTakesTheDatePickedOnItsKeypad()
+        {
+            using (Form form = new Form())
+            {
+                DateKeypad keypad = new DateKeypad { Visible = false };
+                LinkableLabelDate field = new LinkableLabelDate();
+                form.Controls.Add(keypad);
+                form.Controls.Add(field);
+                field.SetKeypad(keypad);
+                form.Show();
+                Raise(field, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.IsTrue(keypad.Visible);
+                Paint(keypad, "OnPaint");
+
+                // The field starts on 2000/01/01, whose day grid starts on Monday 27 December:
+                // the third day of the third row is 12 January.
+                Control days = keypad.Controls["pnMonth"];
+                Raise(keypad, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, days.Left + days.Width * 5 / 14, days.Top + days.Height * 5 / 12, 0));
+                Tap(keypad.Controls["btEnter"]);
+                Assert.AreEqual(new DateTime(2000, 1, 12), field.Value);
+                Assert.IsFalse(keypad.Visible);
             }
         }
 

@@ -247,11 +247,12 @@ namespace PRIRORA.Controls
             // events place the labels, which are painted directly on this control.
             this.pnDecade.Visible = this.pnMonth.Visible = this.pnYear.Visible = false;
 
-            // These calls run the layout once, because the panels have not been resized yet when
-            // the handlers are attached.
+            // These calls run the layout once, because the panels and the keypad itself have not
+            // been resized yet when the handlers are attached.
             this.PnYear_Resize(this, new System.EventArgs());
             this.PnMonth_Resize(this, new System.EventArgs());
             this.PnDecade_Resize(this, new System.EventArgs());
+            this.DateTimePickerTS_Resize(this, new System.EventArgs());
         }
 
         /// <summary>
