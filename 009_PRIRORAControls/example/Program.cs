@@ -5,7 +5,7 @@ namespace PRIRORA.Controls
 {
     /// <summary>
     /// Opens a demo window of the controls: Main, or the one named as the first argument (Main2,
-    /// Main3, TestLevel, testDial).
+    /// Main3, TestLevel, testDial, Date).
     /// </summary>
     internal static class Program
     {
@@ -20,9 +20,22 @@ namespace PRIRORA.Controls
                 case "Main3": form = new Main3(); break;
                 case "TestLevel": form = new TestLevel(); break;
                 case "testDial": form = new PRIRORA.Controls.Test.testDial(); break;
+                case "Date": form = DateForm(); break;
                 default: form = new Main(); break;
             }
             Application.Run(form);
+        }
+
+        /// <summary>A date field with its keypad attached by SetKeypad, as a caller attaches it.</summary>
+        private static Form DateForm()
+        {
+            Form form = new Form { Width = 420, Height = 460 };
+            DateKeypad keypad = new DateKeypad { Left = 20, Top = 60, Visible = false, UsesTheme = true };
+            LinkableLabelDate field = new LinkableLabelDate { Left = 20, Top = 20, Width = 150, Height = 30, UsesTheme = true };
+            field.SetKeypad(keypad);
+            form.Controls.Add(keypad);
+            form.Controls.Add(field);
+            return form;
         }
     }
 }
