@@ -275,12 +275,12 @@ namespace PRIRORA.Controls
 					backgrounds[i] = new Bitmap(this.Width, 1);
 					Graphics g = Graphics.FromImage(backgrounds[i]);
 					// On Windows CE the whole strip width is sampled; elsewhere the last column is
-					// left out.
+					// left out, and both rows are taken: libgdiplus paints almost none of a one-row part.
 					if (Tools.IsWindowsCe()) {
 						g.DrawImage(gradients[i], new Rectangle(areaValues, 0, this.Width - areaValues - 3, 1), new Rectangle(0, 0, gradients[i].Width, gradients[i].Height - 1), GraphicsUnit.Pixel);
 					}
 					else {
-						g.DrawImage(gradients[i], new Rectangle(areaValues, 0, this.Width - areaValues - 3, 1), new Rectangle(0, 0, gradients[i].Width - 1, gradients[i].Height - 1), GraphicsUnit.Pixel);
+						g.DrawImage(gradients[i], new Rectangle(areaValues, 0, this.Width - areaValues - 3, 1), new Rectangle(0, 0, gradients[i].Width - 1, gradients[i].Height), GraphicsUnit.Pixel);
 					}
 
 					// The one pixel high bitmap is tiled vertically by the texture brush, so every
