@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -26,6 +27,22 @@ namespace Tests
         private static void Tap(Control button)
         {
             OnClick.Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Calls a control's On... method, as its window would.</summary>
+        private static void Raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        /// <summary>Paints a control (OnPaint), or only its background, on a bitmap of its size.</summary>
+        private static void Paint(Control control, string method)
+        {
+            using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                Raise(control, method, new PaintEventArgs(graphics, new Rectangle(Point.Empty, control.Size)));
+            }
         }
 
         private static void RunSta(ThreadStart body)
@@ -136,6 +153,77 @@ namespace Tests
                 CollectionAssert.AreEqual(new[] { "keypad", "incorrect", "keypad", "keypad", "incorrect", "keypad" }, seen);
                 tabs.Dispose();
             });
+        }
+
+        [TestMethod]
+        [Timeout(60000)]
+        public void AFillerTakenOutOfTheMenuStillPaints()
+        {
+            using (TabControlExtended tabs = new TabControlExtended())
+            {
+                tabs.AddPage(new TabPageExtended("RUN"));
+                MenuButton filler = tabs.Controls["pnMenu"].Controls.OfType<MenuButton>().First(b => b.IsBlank);
+                // Centring takes the filler out of the menu; Mono still sends it its pending paint.
+                tabs.Alignment = PRIRORA.Controls.TabAlignment.Center;
+                Assert.IsNull(filler.Parent);
+                Paint(filler, "OnPaintBackground");
+            }
+        }
+
+        [TestMethod]
+        public void AMenuShowsEveryButtonOnceInView()
+        {
+            using (Form form = new Form())
+            {
+                TabControlExtended tabs = new TabControlExtended { Dock = DockStyle.Fill };
+                form.Controls.Add(tabs);
+                tabs.AddPage(new TabPageExtended("TEXT"));
+                TabPageExtended graph = new TabPageExtended("VIEWING GRAPH");
+                tabs.AddPage(graph);
+                form.Show();
+                MenuButton filler = tabs.Controls["pnMenu"].Controls.OfType<MenuButton>().First(b => b.IsBlank);
+                Assert.AreEqual(graph.Button.Bottom, filler.Top);
+            }
+        }
+
+        [TestMethod]
+        public void LoggingOutHidesTheEngineerPages()
+        {
+            Authentification.Instance.Account = AccountType.Engineer;
+            using (TabControlExtended tabs = new TabControlExtended())
+            {
+                tabs.AddPage(new TabPageExtended("RUN"));
+                TabPageExtended logger = new TabPageExtended("LOGGER") { IsEngineerOnly = true };
+                tabs.AddPage(logger);
+                Authentification.Instance.Account = AccountType.None;
+                Assert.IsFalse(logger.Button.IsDisplayed);
+            }
+        }
+
+        [TestMethod]
+        [Timeout(60000)]
+        public void DateFieldTakesTheDatePickedOnItsKeypad()
+        {
+            using (Form form = new Form())
+            {
+                DateKeypad keypad = new DateKeypad { Visible = false };
+                LinkableLabelDate field = new LinkableLabelDate();
+                form.Controls.Add(keypad);
+                form.Controls.Add(field);
+                field.SetKeypad(keypad);
+                form.Show();
+                Raise(field, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.IsTrue(keypad.Visible);
+                Paint(keypad, "OnPaint");
+
+                // The field starts on 2000/01/01, whose day grid starts on Monday 27 December:
+                // the third day of the third row is 12 January.
+                Control days = keypad.Controls["pnMonth"];
+                Raise(keypad, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, days.Left + days.Width * 5 / 14, days.Top + days.Height * 5 / 12, 0));
+                Tap(keypad.Controls["btEnter"]);
+                Assert.AreEqual(new DateTime(2000, 1, 12), field.Value);
+                Assert.IsFalse(keypad.Visible);
+            }
         }
 
         /// <summary>A form holding a number field and its keypad, the field in edit mode.</summary>
