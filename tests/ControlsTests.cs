@@ -21,12 +21,10 @@ namespace Tests
     [TestClass]
     public class ControlsTests
     {
-        private static readonly MethodInfo OnClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
-
         /// <summary>A tap on a touch button.</summary>
         private static void Tap(Control button)
         {
-            OnClick.Invoke(button, new object[] { EventArgs.Empty });
+            Raise(button, "OnClick", EventArgs.Empty);
         }
 
         /// <summary>Calls a control's On... method, as its window would.</summary>

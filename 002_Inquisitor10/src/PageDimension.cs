@@ -1,5 +1,6 @@
 using System.Drawing;
 using PdfSharp.Drawing;
+using PdfSharp.Pdf;
 
 namespace Inquisitor10
 {
@@ -9,6 +10,17 @@ namespace Inquisitor10
     /// </summary>
     internal class PageDimension
     {
+        /// <summary>
+        /// Adds an A4 page to the document, laid out as Graph's PDF lays it out.
+        /// </summary>
+        internal static PageDimension AddA4Page(PdfDocument pdfDocument)
+        {
+            PdfPage page = pdfDocument.AddPage();
+            // Points per inch, which is 72 for any PDF page whatever its size.
+            double wFactor = page.Width.Point / page.Width.Inch;
+            return new PageDimension(new SizeF(21f, 29.7f), 72, wFactor, XGraphics.FromPdfPage(page));
+        }
+
         public PageDimension(SizeF pageSize, double dpi, double ppi, XGraphics gfx) 
         {
             // Converts point sizes, at 72 per inch, to the output dpi, e.g. 144 dpi gives 2.

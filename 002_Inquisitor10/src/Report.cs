@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Inquisitor10.License;
-using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 
 namespace Inquisitor10
@@ -230,14 +228,8 @@ namespace Inquisitor10
             {
                 using (var pdfDocument = new PdfDocument())
                 {
-                    PdfPage page = pdfDocument.AddPage();
-                    double wFactor = page.Width.Point / page.Width.Inch;
-                    var pageDimension = new PageDimension(new SizeF(21f, 29.7f), 72, wFactor, XGraphics.FromPdfPage(page));
-
-                    while (Print.DrawDataGridView1(pageDimension, dataGridView1, reportType, Configuration.Site, true))
+                    while (Print.DrawDataGridView1(PageDimension.AddA4Page(pdfDocument), dataGridView1, reportType, Configuration.Site, true))
                     {
-                        page = pdfDocument.AddPage();
-                        pageDimension = new PageDimension(new SizeF(21f, 29.7f), 72, wFactor, XGraphics.FromPdfPage(page));
                     }
 
                     pdfDocument.Save(fileName);

@@ -93,21 +93,18 @@ namespace PRIRORA.Controls
         }
 
         /// <summary>
-        /// Shows or hides the buttons of the engineer pages; true when one changed.
+        /// Shows or hides the buttons of the engineer pages.
         /// </summary>
-        private bool ShowEngineerPages(bool show)
+        private void ShowEngineerPages(bool show)
         {
-            bool changed = false;
             foreach (TabPage page in pages)
             {
                 TabPageExtended pageExtended = page as TabPageExtended;
                 if (pageExtended != null && pageExtended.IsEngineerOnly && pageExtended.Button.IsDisplayed != show)
                 {
                     pageExtended.Button.IsDisplayed = show;
-                    changed = true;
                 }
             }
-            return changed;
         }
 
         /// <summary>

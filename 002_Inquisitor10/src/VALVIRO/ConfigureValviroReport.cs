@@ -120,24 +120,24 @@ namespace Inquisitor10.VALVIRO
                 var comments = serviceComments.ToArray();
                 int start = 0;
                 int commentPage = 1;
-                PageDimension pageDimension = AddPage(pdfDocument);
+                PageDimension pageDimension = PageDimension.AddA4Page(pdfDocument);
                 Print.DrawServiceCommentsHeader(pageDimension, Configuration.Site, commentPage, commentPage);
                 while (Print.PrintServiceComment(pageDimension, comments, ref start))
                 {
                     commentPage++;
-                    pageDimension = AddPage(pdfDocument);
+                    pageDimension = PageDimension.AddA4Page(pdfDocument);
                     Print.DrawServiceCommentsHeader(pageDimension, Configuration.Site, commentPage, commentPage);
                 }
 
                 // Each call fills a new page and says whether another one follows.
                 Print.Reset();
                 start = 0;
-                while (Print.DrawValviroSettings(AddPage(pdfDocument), deviceSettings, Configuration.Site, ref start))
+                while (Print.DrawValviroSettings(PageDimension.AddA4Page(pdfDocument), deviceSettings, Configuration.Site, ref start))
                 {
                 }
 
                 Print.Reset();
-                while (Print.DrawDataGridView1(AddPage(pdfDocument), reportDaily.GetDataGridView(), ReportTypes.Daily, Configuration.Site, true))
+                while (Print.DrawDataGridView1(PageDimension.AddA4Page(pdfDocument), reportDaily.GetDataGridView(), ReportTypes.Daily, Configuration.Site, true))
                 {
                 }
 
@@ -145,28 +145,17 @@ namespace Inquisitor10.VALVIRO
                 Chart[] charts = graph.GetCharts();
                 if (charts.Length == 1)
                 {
-                    Print.DrawSingleChart(AddPage(pdfDocument), charts[0], Configuration.Site);
+                    Print.DrawSingleChart(PageDimension.AddA4Page(pdfDocument), charts[0], Configuration.Site);
                 }
                 else
                 {
-                    while (Print.DrawMultipleCharts(AddPage(pdfDocument), charts, Configuration.Site, true))
+                    while (Print.DrawMultipleCharts(PageDimension.AddA4Page(pdfDocument), charts, Configuration.Site, true))
                     {
                     }
                 }
 
                 pdfDocument.Save(fileName);
             }
-        }
-
-        /// <summary>
-        /// An A4 page laid out as Graph's PDF lays it out.
-        /// </summary>
-        private static PageDimension AddPage(PdfDocument pdfDocument)
-        {
-            PdfPage page = pdfDocument.AddPage();
-            // Points per inch, which is 72 for any PDF page whatever its size.
-            double wFactor = page.Width.Point / page.Width.Inch;
-            return new PageDimension(new SizeF(21f, 29.7f), 72, wFactor, XGraphics.FromPdfPage(page));
         }
 
         private void InitializeComponent()
