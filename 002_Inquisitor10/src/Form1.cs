@@ -134,10 +134,10 @@ namespace Inquisitor10
             SplashScreen.SplashScreenManager.Progress(val, "Check License...");
 
             //Set the serial number as site ID
-            if (typeFile[1].ToLower() == "usp" //Inquisitor 1 Pro and Tablet
+            if (typeFile.Length > 1 && (typeFile[1].ToLower() == "usp" //Inquisitor 1 Pro and Tablet
                 || typeFile[1].ToLower() == "usf" //Inquisitor 1 Flow
                 || typeFile[1].ToLower() == "usl" //Inquisitor 1 Light
-                || typeFile[1].ToLower() == "usv") //Virtual Inquisitor 1 Log Viewer
+                || typeFile[1].ToLower() == "usv")) //Virtual Inquisitor 1 Log Viewer
             {
                 co2title = "SN: " + temp[temp.Length - 1].Remove(4); //Get the 4 first lettre
                 Configuration.Site.Id = co2title;
