@@ -20,7 +20,7 @@ namespace Inquisitor10.ReadFile.Fenbedex
             detailedReport.Measures.Add(new Measure(Processors.MinAvgMax, "pH Meter", true, true));
 
             string currentLine;
-            using (var br = new BinaryReader(new FileStream(path, FileMode.OpenOrCreate)))
+            using (var br = new BinaryReader(new FileStream(path, FileMode.Open, FileAccess.Read)))
 		    {
                 while (br.BaseStream.Position < br.BaseStream.Length)
                 {

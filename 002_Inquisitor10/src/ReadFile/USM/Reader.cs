@@ -258,7 +258,7 @@ namespace Inquisitor10.ReadFile.USM
 
             if (File.Exists(path))
             {
-                using (var fileData = new BinaryReader(File.Open(@path, FileMode.Open)))
+                using (var fileData = new BinaryReader(File.Open(@path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
                     while (fileData.BaseStream.Position != fileData.BaseStream.Length)
                     {
@@ -323,7 +323,7 @@ namespace Inquisitor10.ReadFile.USM
 
             if (File.Exists(path))
             {
-                using (var fileData = new BinaryReader(File.Open(@path, FileMode.Open)))
+                using (var fileData = new BinaryReader(File.Open(@path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
                     while (fileData.BaseStream.Position != fileData.BaseStream.Length)
                     {
@@ -393,7 +393,7 @@ namespace Inquisitor10.ReadFile.USM
 
             if (File.Exists(path))
             {
-                using (var fileData = new BinaryReader(File.Open(@path, FileMode.Open)))
+                using (var fileData = new BinaryReader(File.Open(@path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
                     while (fileData.BaseStream.Position != fileData.BaseStream.Length)
                     {
@@ -468,7 +468,7 @@ namespace Inquisitor10.ReadFile.USM
             if (File.Exists(path))
             {
 
-                using (var fileData = new BinaryReader(File.Open(@path, FileMode.Open)))
+                using (var fileData = new BinaryReader(File.Open(@path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
 
                     while (fileData.BaseStream.Position != fileData.BaseStream.Length)
