@@ -9,6 +9,10 @@ namespace Inquisitor10.ReadFile.MagFlowLogger
     internal static class Reader
 	{
 	    /// <summary>
+	    /// Maps each data column of the current header to its measure index.
+	    /// </summary>
+	    private static System.Collections.Generic.List<int> _columnMap;
+	    /// <summary>
 	    /// Reads the specified path.
 	    /// </summary>
 	    /// <param name="path">The path.</param>
@@ -42,6 +46,7 @@ namespace Inquisitor10.ReadFile.MagFlowLogger
 	    {
 	        var line = string.Empty;
 	        var notYetStarted = true;
+	        _columnMap = null;
             var processedLines = new System.Collections.Generic.List<string>();
 			
 	        while ((line = reader.ReadLine()) != null)
@@ -74,7 +79,8 @@ namespace Inquisitor10.ReadFile.MagFlowLogger
 	            try
 	            {
 	                double variable = Convert.ToDouble(cells[i]);
-	                detailedReport.Measures[i - 1].AddValue(date, variable);
+	                var index = _columnMap != null && i - 1 < _columnMap.Count ? _columnMap[i - 1] : i - 1;
+	                detailedReport.Measures[index].AddValue(date, variable);
                 }
 	            catch (FormatException)
 	            {}
@@ -90,6 +96,7 @@ namespace Inquisitor10.ReadFile.MagFlowLogger
 	    /// <returns></returns>
 	    private static bool ProcessHeader(DetailedReport detailedReport, bool notYetStarted, string[] cells)
 	    {
+	        _columnMap = new System.Collections.Generic.List<int>();
 	        if (notYetStarted)
 	        {
 	            for (var i = 1; i < cells.Length; i++)
@@ -102,6 +109,7 @@ namespace Inquisitor10.ReadFile.MagFlowLogger
 	                {
 	                    detailedReport.Measures.Add(new Measure(Processors.MinAvgMax, cells[i], true, true));
 	                }
+	                _columnMap.Add(detailedReport.Measures.Count - 1);
 	            }
 
 	            notYetStarted = false;
@@ -111,6 +119,7 @@ namespace Inquisitor10.ReadFile.MagFlowLogger
 	            for (var i = 1; i < cells.Length; i++)
 	            {
 	                bool exists = false;
+	                int index = 0;
 	                foreach (var measure in detailedReport.Measures)
 	                {
 	                    if (measure.Title == cells[i])
@@ -118,6 +127,7 @@ namespace Inquisitor10.ReadFile.MagFlowLogger
 	                        exists = true;
 	                        break;
 	                    }
+	                    index++;
 	                }
 
 	                if (!exists)
@@ -131,6 +141,7 @@ namespace Inquisitor10.ReadFile.MagFlowLogger
 	                        detailedReport.Measures.Add(new Measure(Processors.MinAvgMax, cells[i], true, true));
 	                    }
 	                }
+	                _columnMap.Add(index);
 	            }
 	        }
 	        return notYetStarted;
