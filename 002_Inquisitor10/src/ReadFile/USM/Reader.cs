@@ -116,7 +116,7 @@ namespace Inquisitor10.ReadFile.USM
             bool first = false;
             if (File.Exists(path))
             {
-                using (var fileData = new BinaryReader(File.Open(@path, FileMode.Open)))
+                using (var fileData = new BinaryReader(File.Open(@path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
                     while (fileData.BaseStream.Position != fileData.BaseStream.Length)
                     {
@@ -309,6 +309,7 @@ namespace Inquisitor10.ReadFile.USM
         {
             detailedReport = new DetailedReport();
             Site.Site = "USM Flow";
+            int iter = 0;
             Site.Id = string.Empty;
 
             detailedReport.Measures.Add(new Measure(Processors.Difference, "Flow AVG [l/s]", true, true));
@@ -329,12 +330,15 @@ namespace Inquisitor10.ReadFile.USM
                     {
                         string chars = String.Join("", fileData.ReadChars(20));
                         DateTime dt;
-                        // Unlike ReadPH and ReadLevel there is no failure limit, so a damaged file
-                        // shows one message box per bad record until the stream ends.
+                        // Same bad-date handling as ReadPH: stops after the fourth failed date.
                         if (!DateTime.TryParse(chars, out dt))  // if data is not correct abort (current day)
                         {
+                            iter++;
                             MessageBox.Show("Error Decoding data!!");
-                            continue;
+                            if (iter > 3)
+                                break;
+                            else
+                                continue;
                         }
                         float AVG = fileData.ReadSingle();
                         float MAXF = fileData.ReadSingle();
@@ -376,6 +380,7 @@ namespace Inquisitor10.ReadFile.USM
         {
             detailedReport = new DetailedReport();
             Site.Site = "USM AV";
+            int iter = 0;
             Site.Id = string.Empty;
 
             // Measure 0 is the totaliser and measure 8 the temperature, so the add order below
@@ -401,8 +406,12 @@ namespace Inquisitor10.ReadFile.USM
                         DateTime dt;
                         if (!DateTime.TryParse(chars, out dt))  // if data is not correct abort (current day)
                         {
+                            iter++;
                             MessageBox.Show("Error Decoding data!!");
-                            continue;
+                            if (iter > 3)
+                                break;
+                            else
+                                continue;
                         }
 
                         // Read only to keep the offsets aligned; not stored.
@@ -445,6 +454,7 @@ namespace Inquisitor10.ReadFile.USM
             detailedReport = new DetailedReport();
 
             Site.Site = "USM UV254";
+            int iter = 0;
             Site.Id = string.Empty;
 
             // Measure index order must match the order the floats are read below.
@@ -482,8 +492,12 @@ namespace Inquisitor10.ReadFile.USM
                         DateTime dt;
                         if (!DateTime.TryParse(chars, out dt))  // if data is not correct abort (current day)
                         {
+                            iter++;
                             MessageBox.Show("Error Decoding data!!");
-                            continue;
+                            if (iter > 3)
+                                break;
+                            else
+                                continue;
                         }
 
                         float probeMinimum = fileData.ReadSingle();
