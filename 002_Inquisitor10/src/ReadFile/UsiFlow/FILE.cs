@@ -53,9 +53,18 @@ namespace Inquisitor10.ReadFile.UsiFlow
 		{
 			var debugFile = "readFile.csv";
 			// Recreates the CSV in the working directory with only a header row on every read.
-			using (StreamWriter writer = File.CreateText(debugFile))
+			try
 			{
-				writer.WriteLine("Date,Totaliser, Distance, Flow, Level, Temperature, Ph ");
+				using (StreamWriter writer = File.CreateText(debugFile))
+				{
+					writer.WriteLine("Date,Totaliser, Distance, Flow, Level, Temperature, Ph ");
+				}
+			}
+			catch (IOException)
+			{
+			}
+			catch (UnauthorizedAccessException)
+			{
 			}
 
 
