@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 
 namespace Inquisitor10.ReadFile.UsiFlow
@@ -42,7 +43,7 @@ namespace Inquisitor10.ReadFile.UsiFlow
 
 		/// <summary>
 		/// Takes the text up to the second dot, e.g. "2.3.7" gives 2.3; with no dot the result is
-		/// 1. A version with exactly one dot makes IndexOf return -1 and Substring throw.
+		/// 1. A version with exactly one dot is taken whole.
 		/// </summary>
 		public float VersionFloat
 		{
@@ -53,7 +54,8 @@ namespace Inquisitor10.ReadFile.UsiFlow
 				if (index >= 0)
 				{
 					index = Version.IndexOf('.', index + 1);
-					version = Convert.ToSingle(Version.Substring(0, index));
+					if (index < 0) index = Version.Length;
+					version = Convert.ToSingle(Version.Substring(0, index), CultureInfo.InvariantCulture);
 				}
 				return version;
 			}
