@@ -103,7 +103,7 @@ namespace Inquisitor10.ReadFile.UsiFlow
 		static FILE ReadData(string path, bool loadingbar)
 		{
 			FILE file;
-			using (var reader = new BinaryReader(new FileStream(path, FileMode.Open)))
+			using (var reader = new BinaryReader(new FileStream(path, FileMode.Open, FileAccess.Read)))
 			{
 				file = FILE.Read(reader);
 
