@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Windows.Forms;
 using Inquisitor10.Settings;
 
@@ -44,11 +45,11 @@ namespace Inquisitor10.ReadFile.UsiLevel
 						// that order; fewer than seven throws.
 						int index = Convert.ToInt32(values[i++]);
 						DateTime date = DateTime.ParseExact(values[i++], DateTimeFormat, null);
-						double level = Convert.ToDouble(values[i++]);
-						double dist = Convert.ToDouble(values[i++]);
-						double vol = Convert.ToDouble(values[i++]);
-						double mass = Convert.ToDouble(values[i++]);
-						double temp = Convert.ToDouble(values[i++]);
+						double level = Convert.ToDouble(values[i++], CultureInfo.InvariantCulture);
+						double dist = Convert.ToDouble(values[i++], CultureInfo.InvariantCulture);
+						double vol = Convert.ToDouble(values[i++], CultureInfo.InvariantCulture);
+						double mass = Convert.ToDouble(values[i++], CultureInfo.InvariantCulture);
+						double temp = Convert.ToDouble(values[i++], CultureInfo.InvariantCulture);
 
 						// A sensor index above 1 names a measure that was never added. Level,
 						// distance, volume and weight are divided by 1000, temperature is not;
