@@ -34,13 +34,13 @@ namespace Inquisitor10
             else
                 ValueAtEnd[date.Date] = value;
 
-            // The first value of a day gives 0; later values give the change from the previous
-            // day's end, or from the day's own start if the previous day is missing. With a
-            // previous end of 100 and a value of 130, the result is 30.
-            if (!Difference.ContainsKey(date.Date))
-                Difference.Add(date.Date, 0);
-            else if (ValueAtEnd.ContainsKey(date.Date.AddDays(-1)))
+            // Each value gives the change from the previous day's end; if the previous day is
+            // missing, the first value of a day gives 0 and later values give the change from the
+            // day's own start. With a previous end of 100 and a value of 130, the result is 30.
+            if (ValueAtEnd.ContainsKey(date.Date.AddDays(-1)))
                 Difference[date.Date] = value - ValueAtEnd[date.Date.AddDays(-1)];
+            else if (!Difference.ContainsKey(date.Date))
+                Difference.Add(date.Date, 0);
             else
                 Difference[date.Date] = value - ValueAtStart[date.Date];
         }
