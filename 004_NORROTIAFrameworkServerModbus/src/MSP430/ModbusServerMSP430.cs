@@ -202,9 +202,12 @@ namespace NORROTIA.Framework.Server.Modbus.MSP430
                 port.Open();
 
                 isRunning = result = TryTransaction(Function.Start);
+                if (!result)
+                    port.Close();
             }
             catch (Exception)
             {
+                port.Close();
                 MessageForm.ShowDialog("The server can not be started", "Server can not start", ButtonType.Close);
             }
 
