@@ -308,7 +308,14 @@ namespace NORROTIA.Framework.Server.Modbus.TCPIP
             returnArray.Add(functionNotSupported);
             returnArray.AddRange(value);
 
-            clientSocket.GetStream().Write(returnArray.ToArray(), 0, returnArray.ToArray().Length);
+            try
+            {
+                clientSocket.GetStream().Write(returnArray.ToArray(), 0, returnArray.ToArray().Length);
+            }
+            catch (IOException)
+            {
+                return;
+            }
             Debug.Instance.Display("Client " + Index1 + " received : " + BytesToString(request));
             Debug.Instance.Display("Client " + Index1 + " sent : " + BytesToString(returnArray.ToArray()));
         }
@@ -373,7 +380,7 @@ namespace NORROTIA.Framework.Server.Modbus.TCPIP
         {
             byte[] array = new byte[0];
             long length = new FileInfo(path).Length;
-            using (BinaryReader br = new BinaryReader(new FileStream(path, FileMode.Open)))
+            using (BinaryReader br = new BinaryReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
             {
                 array = br.ReadBytes((Int32)length);
             }
@@ -387,7 +394,13 @@ namespace NORROTIA.Framework.Server.Modbus.TCPIP
 
         private void SendPacket(Byte[] packet)
         {
-            clientSocket.GetStream().Write(packet, 0, packet.Length);
+            try
+            {
+                clientSocket.GetStream().Write(packet, 0, packet.Length);
+            }
+            catch (IOException)
+            {
+            }
         }
 
         public void SendAppType(ExtraCommandEventArgs e, AppType type)
