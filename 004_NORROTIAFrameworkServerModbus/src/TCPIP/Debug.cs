@@ -29,6 +29,10 @@ namespace NORROTIA.Framework.Server.Modbus.TCPIP
                 DisplayCallback callback = Display;
                 this.Invoke(callback, new object[] { text });
             }
+            else
+            {
+                textBox.AppendText(text);
+            }
         }
 
         private void BtReceiveClear_Click(object sender, EventArgs e)
