@@ -140,16 +140,26 @@ namespace NORROTIA.Framework.Server.Modbus.TCPIP
         private void RunThread()
         {
             // The listener binds to the address found in Start, not to all interfaces.
-            this.serverSocket = new TcpListener(this.Ipaddress, this.port);
-            this.serverSocket.Start();
+            TcpListener listener = new TcpListener(this.Ipaddress, this.port);
+            try
+            {
+                listener.Start();
+            }
+            catch (SocketException)
+            {
+                Debug.Instance.Display("   Start server: Failed to start server");
+                return;
+            }
+            this.serverSocket = listener;
             // IsRunning is set only once the listener is bound on this thread, so a second Start
             // called before then can still spawn another thread.
             this.IsRunning = true;
             while (this.isConnected && this.IsRunning)
             {
+                TcpClient client = null;
                 try
                 {
-                    TcpClient client = this.serverSocket.AcceptTcpClient();
+                    client = this.serverSocket.AcceptTcpClient();
                     // The listener may return from a pending accept after Stop has cleared the
                     // flag; such a connection is not registered.
                     if (this.isRunning)
@@ -170,6 +180,10 @@ namespace NORROTIA.Framework.Server.Modbus.TCPIP
                 }
                 catch (Exception)
                 {
+                    if (client != null)
+                    {
+                        client.Close();
+                    }
                 }
             }
             this.serverSocket.Stop();
