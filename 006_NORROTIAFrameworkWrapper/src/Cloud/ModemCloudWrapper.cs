@@ -72,6 +72,7 @@ namespace NORROTIA.Framework.Wrapper.Cloud
         /// then sets it itself before calling.
         /// </summary>
         bool isWritingToModem;
+        readonly object modemLock = new object();
         //Simple mutex to prevent any writing operations to be called while Modem DLL is writing data or busy
         Thread threadIsReady;
         bool isThreadIsReadyRunning;
@@ -145,6 +146,22 @@ namespace NORROTIA.Framework.Wrapper.Cloud
             Console.WriteLine(System.DateTime.Now.ToString("HH:mm:ss.fff") + " : " + message);
         }
 
+        private void WaitForModem()
+        {
+            while (true)
+            {
+                lock (modemLock)
+                {
+                    if (!isWritingToModem)
+                    {
+                        isWritingToModem = true;
+                        return;
+                    }
+                }
+                Thread.Sleep(200);
+            }
+        }
+
         private void Open(string comPort)
         {
             Debug("Open(" + comPort + ")");
@@ -194,11 +211,15 @@ namespace NORROTIA.Framework.Wrapper.Cloud
         /// </summary>
         private void StartAppendThread()
         {
-            if (!isAppendThreadRunning)
+            lock (dataAppends)
             {
-                threadAppend = new Thread(ThreadAppend);
-                threadAppend.IsBackground = true;
-                threadAppend.Start();
+                if (!isAppendThreadRunning)
+                {
+                    threadAppend = new Thread(ThreadAppend);
+                    threadAppend.IsBackground = true;
+                    isAppendThreadRunning = true;
+                    threadAppend.Start();
+                }
             }
         }
 
@@ -209,6 +230,19 @@ namespace NORROTIA.Framework.Wrapper.Cloud
                 // Gives the running pass 2 s before it is aborted.
                 Thread.Sleep(2000);
                 threadAppend.Abort();
+                threadAppend.Join();
+            }
+        }
+
+        private bool HasPendingAppend()
+        {
+            lock (dataAppends)
+            {
+                if (dataAppends.Count == 0)
+                {
+                    isAppendThreadRunning = false;
+                }
+                return dataAppends.Count > 0;
             }
         }
 
@@ -218,11 +252,10 @@ namespace NORROTIA.Framework.Wrapper.Cloud
         /// </summary>
         private void ThreadAppend()
         {
-            if (!isAppendThreadRunning)
+            if (isAppendThreadRunning)
             {
-                isAppendThreadRunning = true;
                 Debug("ThreadAppend() : " + dataAppends.Count);
-                while (dataAppends.Count>0)
+                while (HasPendingAppend())
                 {
 				
 
@@ -237,18 +270,15 @@ namespace NORROTIA.Framework.Wrapper.Cloud
                         Debug("Ready");
                     }
                     
-                    DataAppend dataAppend = dataAppends[0];
+                    DataAppend dataAppend;
+                    lock (dataAppends) { dataAppend = dataAppends[0]; }
 
                     // The APN is applied again before every single send.
                     SetAPN();
                     Debug("Sending " + dataAppend.Message);
                     int result = 0;
                     
-                    while (isWritingToModem)
-                    {
-                        Thread.Sleep(200);
-                    }
-                    isWritingToModem = true;
+                    WaitForModem();
                     // Lengths are character counts. ASCII encoding yields one byte per character,
                     // with non-ASCII characters becoming '?', so each count matches its byte
                     // array.
@@ -265,7 +295,7 @@ namespace NORROTIA.Framework.Wrapper.Cloud
                     if (result == 0)
                     {
                         // An item leaves the queue only after a send returns 0.
-                        dataAppends.RemoveAt(0);
+                        lock (dataAppends) { dataAppends.RemoveAt(0); }
                     }
                     else
                     {
@@ -276,7 +306,6 @@ namespace NORROTIA.Framework.Wrapper.Cloud
                     
                 }
 
-                isAppendThreadRunning = false;
             }
         }
         #endregion
@@ -293,6 +322,8 @@ namespace NORROTIA.Framework.Wrapper.Cloud
             Debug("Dispose()");
             if (dllExist)
             {
+                StopIsReadyThread();
+                StopThreadRead();
                 FtpModem_Destroy(modemHandle);
             }
         }
@@ -301,11 +332,7 @@ namespace NORROTIA.Framework.Wrapper.Cloud
             Debug("setAPN()");
             if (dllExist)
             {
-                while (isWritingToModem)
-                {
-                    Thread.Sleep(200);
-                }
-                isWritingToModem = true;
+                WaitForModem();
 
                     int result = FtpModem_setAPN(modemHandle,
                                System.Text.Encoding.ASCII.GetBytes(gprs.Apn), gprs.Apn.Length,
@@ -330,11 +357,7 @@ namespace NORROTIA.Framework.Wrapper.Cloud
             Debug("isPresent()");
             if (dllExist)
             {
-                while (isWritingToModem)
-                {
-                    Thread.Sleep(200);
-                }
-                isWritingToModem = true;
+                WaitForModem();
 
                 IsPresent = FtpModem_isPresent(modemHandle) == 1;
                 isWritingToModem = false;
@@ -351,11 +374,7 @@ namespace NORROTIA.Framework.Wrapper.Cloud
             Debug("hasSignal()");
             if (dllExist)
             {
-                while (isWritingToModem)
-                {
-                    Thread.Sleep(200);
-                }
-                isWritingToModem = true;
+                WaitForModem();
 
                 HasSignal = FtpModem_hasSignal(modemHandle) == 1;
                 isWritingToModem = false;
@@ -372,11 +391,7 @@ namespace NORROTIA.Framework.Wrapper.Cloud
             Debug("waitForRegistered()");
             if (dllExist)
             {
-                while (isWritingToModem)
-                {
-                    Thread.Sleep(200);
-                }
-                isWritingToModem = true;
+                WaitForModem();
 
                 IsRegistered = FtpModem_waitFoRegistered(modemHandle) == 1;
                 isWritingToModem = false;
@@ -397,11 +412,7 @@ namespace NORROTIA.Framework.Wrapper.Cloud
             int result = -113;
             if (dllExist)
             {
-                while (isWritingToModem)
-                {
-                    Thread.Sleep(200);
-                }
-                isWritingToModem = true;
+                WaitForModem();
 
                 result = FtpModem_getSignal(modemHandle);
                 isWritingToModem = false;
@@ -419,11 +430,7 @@ namespace NORROTIA.Framework.Wrapper.Cloud
             Debug("resetModem()");
             if (dllExist)
             {
-                while (isWritingToModem)
-                {
-                    Thread.Sleep(200);
-                }
-                isWritingToModem = true;
+                WaitForModem();
 
                 int result = FtpModem_resetModem(modemHandle);
                 isWritingToModem = false;
@@ -451,7 +458,7 @@ namespace NORROTIA.Framework.Wrapper.Cloud
             {
                 foreach (string item in message)
                 {
-                    dataAppends.Add(new DataAppend(filename, item));
+                    lock (dataAppends) { dataAppends.Add(new DataAppend(filename, item)); }
                 }
                 StartAppendThread();
             }
@@ -514,6 +521,7 @@ namespace NORROTIA.Framework.Wrapper.Cloud
             {
                 Thread.Sleep(2000);
                 threadIsReady.Abort();
+                threadIsReady.Join();
             }
         }
 
