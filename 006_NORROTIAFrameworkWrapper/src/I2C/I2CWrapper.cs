@@ -39,10 +39,12 @@ namespace NORROTIA.Framework.Wrapper.I2C
         }
         public static void ClosePort()
         {
-            // The handle is closed but isInitialized stays true, so a later OpenPort will not
-            // reopen it.
+            // The handle is closed and isInitialized is cleared, so a later OpenPort reopens it.
             if (isInitialized)
+            {
                 i2c.I2c_Close(hI2c);
+                isInitialized = false;
+            }
         }
 
         public static string GetVersion()
