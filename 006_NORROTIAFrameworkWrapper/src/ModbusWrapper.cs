@@ -12,6 +12,7 @@ namespace NORROTIA.Framework.Wrapper
         private static int timeout = 500;
         private static int sleep = 10;
         private static bool isSending;
+        private static readonly object sendLock = new object();
         private static bool debug;
 
         public static bool Debug
@@ -133,15 +134,18 @@ namespace NORROTIA.Framework.Wrapper
 
         private static TransactionStatus Broadcast(byte[] packet)
         {
-            if (OpenComPort())
+            lock (sendLock)
             {
-                port.DiscardInBuffer();
-                port.DiscardOutBuffer();
-                port.Write(packet, 0, packet.Length);
-                Thread.Sleep(100);
-                return TransactionStatus.Success;
+                if (OpenComPort())
+                {
+                    port.DiscardInBuffer();
+                    port.DiscardOutBuffer();
+                    port.Write(packet, 0, packet.Length);
+                    Thread.Sleep(100);
+                    return TransactionStatus.Success;
+                }
+                return TransactionStatus.PortClosed;
             }
-            return TransactionStatus.PortClosed;
         }
 
         private static byte[] BuildMultiplePacket(byte address, Function function, ushort dataAddress, params ushort[] values)
@@ -200,11 +204,14 @@ namespace NORROTIA.Framework.Wrapper
         protected static TransactionStatus Send(ref byte[] packet)
         {
             TransactionStatus none = TransactionStatus.None;
+            Monitor.Enter(sendLock);
             while (isSending)
             {
                 Thread.Sleep(10);
             }
             isSending = true;
+            try
+            {
             if (OpenComPort())
             {
                 port.DiscardInBuffer();
@@ -361,7 +368,12 @@ namespace NORROTIA.Framework.Wrapper
             {
                 none = TransactionStatus.PortClosed;
             }
-            isSending = false;
+            }
+            finally
+            {
+                isSending = false;
+                Monitor.Exit(sendLock);
+            }
             return none;
         }
 
