@@ -123,6 +123,7 @@ namespace NORROTIA.Framework.Wrapper
                 RelayLed.TurnOn(new int[] { relayIndex });
             else
                 RelayLed.TurnOff(new int[] { relayIndex });
+            OnRelayChanged(new EventArgs());
         }
     }
 }
