@@ -16,6 +16,8 @@ namespace NORROTIA.Framework.Wrapper
     {
         private const string SpiDllPath = "NORROTIA.USI.SPI.dll";
 
+        private static bool spiDllCopied;
+
         [DllImport(SpiDllPath)]
         private static extern bool ConfigureSPI(byte port);
 
@@ -45,7 +47,11 @@ namespace NORROTIA.Framework.Wrapper
                 {
                     // The native DLL is copied into \Windows before the first P/Invoke call loads
                     // it.
-                    File.Copy(Toolbox.GetCurrentDirectory() + "\\NORROTIA.USI.SPI.dll", "\\Windows\\NORROTIA.USI.SPI.dll", true);
+                    if (!spiDllCopied)
+                    {
+                        File.Copy(Toolbox.GetCurrentDirectory() + "\\NORROTIA.USI.SPI.dll", "\\Windows\\NORROTIA.USI.SPI.dll", true);
+                        spiDllCopied = true;
+                    }
 
                     return OpenSPI(port) && ConfigureSPI(port);
                 }
@@ -175,27 +181,31 @@ namespace NORROTIA.Framework.Wrapper
             {
                 temp = 0;
                 Debug.WriteLine("ADC1 write {0}", temp.ToString());
-                // The byte order comes from BitConverter, so on this platform it is little-endian,
-                // unlike the MSB-first SPI reply.
-                adcValue = BitConverter.GetBytes(ADCWrapper.ADCReadData(temp));
+                // The value is packed MSB-first, like the SPI reply.
+                adcValue = ToMsbFirst((int)ADCWrapper.ADCReadData(temp));
             }
             if ((command[1] ^ adc2read) == 0)
             {
                 temp = 1;
                 Debug.WriteLine("ADC2 write {0}", temp.ToString());
-                adcValue = BitConverter.GetBytes(ADCWrapper.ADCReadData(temp));
+                adcValue = ToMsbFirst((int)ADCWrapper.ADCReadData(temp));
             }
             if ((command[1] ^ adc3read) == 0)
             {
                 temp = 2;
-                adcValue = BitConverter.GetBytes(ADCWrapper.ADCReadData(temp));
+                adcValue = ToMsbFirst((int)ADCWrapper.ADCReadData(temp));
             }
             if ((command[1] ^ adc4read) == 0)
             {
                 temp = 3;
-                adcValue = BitConverter.GetBytes(ADCWrapper.ADCReadData(temp));
+                adcValue = ToMsbFirst((int)ADCWrapper.ADCReadData(temp));
             }
             return adcValue;
+        }
+
+        private static byte[] ToMsbFirst(int value)
+        {
+            return new byte[2] { (byte)(value >> 8), (byte)value };
         }
     }
 }
