@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -43,6 +44,7 @@ namespace NORROTIA.USI.Flow
         private List<ConfigAlarm<FlowInputs>> alarms;
 
         private bool readThreadPause = false;
+        private bool ioFailed = false;
 
         private Thread threadReadModbus;
         private bool isThreadReadModbusRunning = true;
@@ -184,9 +186,6 @@ namespace NORROTIA.USI.Flow
                     this.modbusInputs2[i].UnitAddress = 0x1;
                 }
             }
-            // The polling thread starts here on every call, before the relays and other sections
-            // exist.
-            StartThreadRead();
             //Relays
             if (this.relays == null)
             {
@@ -275,20 +274,24 @@ namespace NORROTIA.USI.Flow
         }
 
         /// <summary>
-        /// Overwrites conf.xml. If serialization fails the file has already been truncated, and the
+        /// Overwrites conf.xml. If serialization fails the existing file is left as it was, and the
         /// whole chain of inner exception messages is shown.
         /// </summary>
         public void SaveXML()
         {
-            using (System.IO.StreamWriter writer = new System.IO.StreamWriter(GetConfigFileName()))
+            using (MemoryStream buffer = new MemoryStream())
+            using (System.IO.StreamWriter writer = new System.IO.StreamWriter(buffer))
             {
                 try
                 {
                     XmlSerializer x = new XmlSerializer(this.GetType());
                     x.Serialize(writer, this);
+                    writer.Flush();
+                    File.WriteAllBytes(GetConfigFileName(), buffer.ToArray());
                 }
                 catch (Exception e)
                 {
+                    this.ioFailed = true;
                     string result = e.Message;
                     int i = 1;
                     while (e.InnerException != null)
@@ -500,9 +503,9 @@ namespace NORROTIA.USI.Flow
         }
 
         /// <summary>
-        /// A leftover conf.uf is first converted: it is loaded, deleted, saved as conf.xml, and
-        /// then conf.xml is read back below. The delete happens before the save, so if saving fails
-        /// the binary file is already gone.
+        /// A leftover conf.uf is first converted: it is loaded, saved as conf.xml, deleted only if
+        /// the save succeeded, and then conf.xml is read back below. Only the config returned here
+        /// polls the Modbus inputs.
         /// </summary>
         private static ConfigurationFlow LoadXML()
         {
@@ -511,8 +514,11 @@ namespace NORROTIA.USI.Flow
             {
                 config = new ConfigurationFlow();
                 config.Load(Toolbox.GetCurrentDirectory() + "\\conf.uf");
-                File.Delete(Toolbox.GetCurrentDirectory() + "\\conf.uf");
                 config.SaveXML();
+                if (!config.ioFailed)
+                {
+                    File.Delete(Toolbox.GetCurrentDirectory() + "\\conf.uf");
+                }
                 config = null;
             }
 
@@ -542,6 +548,7 @@ namespace NORROTIA.USI.Flow
                 config = new ConfigurationFlow();
             }
             config.InitializeXML();
+            config.StartThreadRead();
             return config;
         }
 
@@ -592,7 +599,7 @@ namespace NORROTIA.USI.Flow
 
         /// <summary>
         /// Keeps the text up to the second dot of the "V" part, so "V1.13.2" gives 1.13. Without a
-        /// second dot, IndexOf returns -1 and Substring throws. Convert.ToSingle uses the current
+        /// second dot, IndexOf returns -1 and Substring throws. Convert.ToSingle uses the invariant
         /// culture.
         /// </summary>
         private static float GetFileVersion(string header)
@@ -607,7 +614,7 @@ namespace NORROTIA.USI.Flow
                     string item = s.Substring(1);
                     int pos = item.IndexOf('.');
                     pos = item.IndexOf('.', pos + 1);
-                    version = Convert.ToSingle(item.Substring(0, pos));
+                    version = Convert.ToSingle(item.Substring(0, pos), CultureInfo.InvariantCulture);
                 }
             }
 
