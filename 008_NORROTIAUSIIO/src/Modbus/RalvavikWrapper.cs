@@ -386,14 +386,14 @@ namespace NORROTIA.USI.IO.Modbus
         }
 
         /// <summary>
-        /// Reports Success whatever the two cycles return.
+        /// Reports the first cycle's status if it did not succeed, otherwise the second cycle's.
         /// </summary>
         public ModbusWrapper.TransactionStatus ReadTurbidity()
         {
-            this.ReadTUrbidity1();
-            this.ReadTUrbidity2();
+            ModbusWrapper.TransactionStatus status1 = this.ReadTUrbidity1();
+            ModbusWrapper.TransactionStatus status2 = this.ReadTUrbidity2();
 
-            return ModbusWrapper.TransactionStatus.Success;
+            return status1 != ModbusWrapper.TransactionStatus.Success ? status1 : status2;
         }
 
         /// <summary>
