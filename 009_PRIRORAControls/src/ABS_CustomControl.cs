@@ -26,6 +26,11 @@ namespace PRIRORA.Controls
             // The components container exists only if designer components were added.
             if (disposing && (components != null))
                 components.Dispose();
+            if (disposing)
+            {
+                ThemeCollection.Instance.ThemeChanged -= new ThemeCollection.ThemeChangedEventHandler(ChangeColor);
+                ToBeRefresh = false;
+            }
             base.Dispose(disposing);
         }
 
