@@ -60,7 +60,9 @@ namespace PRIRORA.Controls {
 			listBox.DataSource = array;
 
 			SetSelectedItem(selectedItem);
-			ShowDialog();
+			if (ShowDialog() == System.Windows.Forms.DialogResult.Cancel) {
+				SetSelectedItem(selectedItem);
+			}
 
 			return GetAnswer<T>();
 		}
