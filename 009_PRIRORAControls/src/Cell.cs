@@ -133,7 +133,7 @@ namespace PRIRORA.Controls
                 // Cells covered by the span get span 0, which hides them.
                 for (int i = ColumnNumber+1; i < ColumnNumber + value; i++) {
                     try { siblings[RowNumber][i].ColumnSpan = 0; }
-                    catch (ArgumentOutOfRangeException) {}
+                    catch (IndexOutOfRangeException) {}
                 }
             }
         }
@@ -149,7 +149,7 @@ namespace PRIRORA.Controls
                 
                 for (int i = RowNumber+1; i < RowNumber + value; i++) {
                     try{ siblings[i][ColumnNumber].RowSpan = 0; }
-                    catch (ArgumentOutOfRangeException) {}
+                    catch (IndexOutOfRangeException) {}
                 }
             }
         }
@@ -225,29 +225,33 @@ namespace PRIRORA.Controls
             base.OnPaint(e);
             
             if (TopThickness > 0) {
-                Pen penTop = new Pen(ForeColor, TopThickness);
+                using (Pen penTop = new Pen(ForeColor, TopThickness)) {
 
                 // Top and leftmost borders move in one pixel so the outer edge of the table is not
                 // cut off.
                 if (IsTopMost) e.Graphics.DrawLine(penTop, 0, 1, Width, 1);
                 else           e.Graphics.DrawLine(penTop, 0, 0, Width, 0);
+                }
             }
             if (BottomThickness > 0) {
-                Pen penBottom = new Pen(ForeColor, BottomThickness);
+                using (Pen penBottom = new Pen(ForeColor, BottomThickness)) {
 
                 // Bottom and right borders sit on the last pixel row or column.
                 e.Graphics.DrawLine(penBottom, 0, Height-1, Width, Height-1);
+                }
             }
             if (LeftThickness > 0) {
-                Pen penLeft = new Pen(ForeColor, LeftThickness);
+                using (Pen penLeft = new Pen(ForeColor, LeftThickness)) {
 
                 if (IsLeftMost) e.Graphics.DrawLine(penLeft, 1, 0, 1, Height);
                 else            e.Graphics.DrawLine(penLeft, 0, 0, 0, Height);
+                }
             }
             if (RightThickness > 0) {
-                Pen penRight = new Pen(ForeColor, RightThickness);
+                using (Pen penRight = new Pen(ForeColor, RightThickness)) {
 
                 e.Graphics.DrawLine(penRight, Width-1, 0, Width-1, Height);
+                }
             }
         }
         #endregion
