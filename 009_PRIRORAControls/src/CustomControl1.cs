@@ -42,8 +42,15 @@ namespace PRIRORA.Controls
 
 				graph.DrawLine(pen, 0, i, test.Width, i);
 			}
-			// Writes test2.bmp to the current working directory on every construction.
-			test.Save("test2.bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+			// Writes test2.bmp to the current working directory on every construction; a folder
+			// that cannot be written leaves the file out.
+			try
+			{
+				test.Save("test2.bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+			}
+			catch (System.Exception)
+			{
+			}
 
 			test2 = new Bitmap(2, 5);
 
