@@ -275,10 +275,14 @@ namespace PRIRORA.Controls
                                 measureRect = DrawingExtended.MeasureString(graphics, textLine, Font, availableSpace);
                             }
                             while (measureRect.Width < this.Size.Width && j < word.Length);
-                            if (measureRect.Width >= this.Size.Width)
+                            if (measureRect.Width >= this.Size.Width && j > 1)
                             {
                                 textLine = textLine.Substring(0, textLine.Length - 1);
                                 words[i] = words[i].Substring(textLine.Length);
+                            }
+                            else if (j < word.Length)
+                            {
+                                words[i] = words[i].Substring(j);
                             }
                             else
                             {
