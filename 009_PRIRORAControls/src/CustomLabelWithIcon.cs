@@ -309,12 +309,12 @@ namespace PRIRORA.Controls {
 			// Integer halves centre the icon vertically: 52/2 - 42/2 = 5.
 			iconLocation.Y = Convert.ToInt32(Size.Height / 2 - iconSize.Height / 2);
 
-			// 204 - 42 - 5 - 5 = 152 for the label.
-			labelWidth = Width - iconSize.Width - Padding.Left - Padding.Right;
+			// 204 - 42 - 10 - 5 - 5 = 142 for the label.
+			labelWidth = Width - iconSize.Width - iconSize.Width / 4 - Padding.Left - Padding.Right;
 
 			// Nothing to show or no printing: Print in the middle
 			if (LabelForeColor.A == 0 || Label.Text == string.Empty)
-				iconLocation.X = labelWidth / 2 + Padding.Left;
+				iconLocation.X = (labelWidth + iconSize.Width / 4) / 2 + Padding.Left;
 
 			else {
 				Label.MinSize = DrawingExtended.MeasureString(
@@ -325,7 +325,7 @@ namespace PRIRORA.Controls {
 					labelSize.Width = Label.MinSize.Width;
 					// Text wider than the space widens the whole control. Setting Size re-enters
 					// OnResize with the new width.
-					Size = new Size(Label.MinSize.Width + iconSize.Width + Padding.Left + Padding.Right, Height);
+					Size = new Size(Label.MinSize.Width + iconSize.Width + iconSize.Width / 4 + Padding.Left + Padding.Right, Height);
 				}
 				else {
 					labelSize.Width = labelWidth;
