@@ -474,10 +474,12 @@ namespace PRIRORA.Controls {
 				else
 					gradientTopColor.Luminosity += maxColorDelta;
 
-				// The texture brush is anchored at the graphics origin, not at the rectangle. The
-				// cached bitmap lines up only when the rectangle starts at (0, 0).
+				// The texture brush is moved to the rectangle's top-left corner, so the cached
+				// bitmap lines up with the rectangle wherever it starts.
 				Bitmap temp = GenerateBackground(gradientTopColor.ToColor(), color, rectangle.Height, rectangle.Width);
-				brush = new TextureBrush(temp);
+				TextureBrush textureBrush = new TextureBrush(temp);
+				textureBrush.TranslateTransform(rectangle.X, rectangle.Y);
+				brush = textureBrush;
 			}
 			else {
 				brush = new SolidBrush(color);
@@ -600,6 +602,7 @@ namespace PRIRORA.Controls {
 						}
 
 						brush = new TextureBrush(bmp2);
+						((TextureBrush)brush).TranslateTransform(rectangle.X, rectangle.Y);
 						graphics.FillPolygon(brush, points.ToArray());
 					}
 				}
@@ -875,7 +878,7 @@ namespace PRIRORA.Controls {
 						for (j = 0; j < subTexts[i].Length; j++)
 						{
 							SizeF charSize = graphics.MeasureString(line + subTexts[i][j], font);
-							if (charSize.Width > area.Width)
+							if (charSize.Width > area.Width && j > 0)
 							{
 								break;
 							}
@@ -884,9 +887,11 @@ namespace PRIRORA.Controls {
 						}
 
 						// The rest of the word stays in place, and the outer loop continues with
-						// it on the next line. If not even one character fits, j is 0 and the same
-						// word comes back, which would repeat forever.
+						// it on the next line. At least one character is always taken, so the word
+						// gets shorter on every pass; a word used up is passed over.
 						subTexts[i] = subTexts[i].Substring(j);
+						if (subTexts[i] == string.Empty)
+							i++;
 					}
 
 					// Substring(1) drops the leading space that every line is built with.
