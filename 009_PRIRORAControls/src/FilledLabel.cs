@@ -397,8 +397,15 @@ namespace PRIRORA.Controls
     /// </summary>
     protected void Fill()
     {
+      // Measure the pattern when it has not been measured yet.
+      if ( this.fillPatternWidth <= 0 )
+      {
+        this.CalculateFillPatternSize();
+      }
+
       // Number of filled pattern.
-      int times = ( int )Math.Floor( 1f * this.fillLabel.Width / this.fillPatternWidth );
+      int times = this.fillPatternWidth > 0
+        ? ( int )Math.Floor( 1f * this.fillLabel.Width / this.fillPatternWidth ) : 0;
 
       // Fill.
       this.fillLabel.Text = string.Empty;
