@@ -287,6 +287,7 @@ namespace PRIRORA.Controls
             }
             catch (Exception)
             {
+                this.lockResize = false;
             }
         }
 
