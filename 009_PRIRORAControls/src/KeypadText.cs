@@ -346,6 +346,13 @@ namespace PRIRORA.Controls
             // the text has reached the limit.
             this.CheckSize();
 
+            // At the limit the key of the letter still cycling stays enabled, so that letter can
+            // still be changed; ThreadExit disables it once the letter is committed.
+            if (!this.isNumerical)
+            {
+                b.Enabled = true;
+            }
+
             // This key is remembered so the next tap can tell cycling on the same key apart from
             // switching to a new one.
             this.previousKey = b;
@@ -400,7 +407,7 @@ namespace PRIRORA.Controls
         /// </summary>
         private void CheckSize()
         {
-            // The keys stay enabled while Length <= maxLength. Backspace, Enter and Cancel are
+            // The keys stay enabled while Length < maxLength. Backspace, Enter and Cancel are
             // never disabled, so the user can always shorten or leave the text.
             this.bt0.Enabled =
             this.bt1.Enabled =
@@ -413,7 +420,7 @@ namespace PRIRORA.Controls
             this.bt8.Enabled =
             this.bt9.Enabled =
             this.btSpace.Enabled =
-            this.btDot.Enabled = this.currentText.Length <= maxLength;
+            this.btDot.Enabled = this.currentText.Length < maxLength;
         }
 
         /// <summary>
@@ -764,6 +771,7 @@ namespace PRIRORA.Controls
                 this.isRunning = false;
                 this.IsShifted = false;
                 this.previousKey = null;
+                this.CheckSize();
             }
         }
 
@@ -854,6 +862,7 @@ namespace PRIRORA.Controls
                 if (this.bet2.IsPassword)
                 {
                     this.Text = string.Empty;
+                    this.previousValue = this.bet2.Text;
                 }
                 else
                 {
