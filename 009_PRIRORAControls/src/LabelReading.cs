@@ -132,6 +132,10 @@ namespace PRIRORA.Controls
             try
             {
                 Font = new System.Drawing.Font(ThemeCollection.Instance.CurrentTheme.FontName, Font.Size, Font.Style);
+                fontTitle = new System.Drawing.Font(ThemeCollection.Instance.CurrentTheme.FontName, fontTitle.Size, fontTitle.Style);
+                fontFiller = new System.Drawing.Font(ThemeCollection.Instance.CurrentTheme.FontName, fontFiller.Size, fontFiller.Style);
+                fontValue = new System.Drawing.Font(ThemeCollection.Instance.CurrentTheme.FontName, fontValue.Size, fontValue.Style);
+                fontUnit = new System.Drawing.Font(ThemeCollection.Instance.CurrentTheme.FontName, fontUnit.Size, fontUnit.Style);
             }
             catch (NotSupportedException ex)
             {
@@ -155,6 +159,7 @@ namespace PRIRORA.Controls
             }
             else if (bmpOffscreen.Height != ClientSize.Height || bmpOffscreen.Width != ClientSize.Width)
             {
+                bmpOffscreen.Dispose();
                 bmpOffscreen = new Bitmap(ClientSize.Width, ClientSize.Height);
             }
 
