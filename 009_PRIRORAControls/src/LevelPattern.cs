@@ -34,6 +34,7 @@ namespace PRIRORA.Controls
 		/// <summary>A level showing pattern.</summary>
 		public LevelPattern() : base()
 		{
+			InitializeComponent();
 			this.UsesTheme = true;
 		}
 
