@@ -303,7 +303,8 @@ namespace PRIRORA.Controls
                         keypad.SetDataSource(null);
                         keypad.SetDataSource(listChoice);
 
-                        keypad.SelectedText = NORROTIA.Framework.Toolbox.GetEnumDescription(data);
+                        if (data != null)
+                            keypad.SelectedText = NORROTIA.Framework.Toolbox.GetEnumDescription(data);
 
                         isShowingKeypad = false;
                     }
@@ -368,6 +369,8 @@ namespace PRIRORA.Controls
         /// </summary>
         private void SetDataString(string s)
         {
+            if (data == null)
+                return;
             if (NORROTIA.Framework.Toolbox.GetEnumDescription(data) == s)
                 return;
             foreach (Enum e in NORROTIA.Framework.Toolbox.GetEnumItem(data))
