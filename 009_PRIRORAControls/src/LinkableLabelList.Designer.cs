@@ -331,7 +331,10 @@ namespace PRIRORA.Controls
         {
             if ( mode == Mode.Normal )
             {
-                ChangeMode(Mode.Edit);
+                if ( dataSource != null )
+                {
+                    ChangeMode(Mode.Edit);
+                }
             }
             else
             {
