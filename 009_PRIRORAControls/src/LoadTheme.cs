@@ -34,6 +34,7 @@ namespace PRIRORA.Controls
       {
         return;
       }
+      LoadTheme.ready.Reset();
       LoadTheme.thread = new Thread(new ThreadStart(ShowThread));
       // Background, so the loading thread never keeps the process alive.
       LoadTheme.thread.IsBackground = true;
@@ -42,8 +43,7 @@ namespace PRIRORA.Controls
       // For SLATE
       if (!Tools.IsWindowsCe())
       {
-        // CloseForm does nothing while form is still null, so this wait gives the new thread time
-        // to create it.
+        // This wait gives the new thread time to create the form.
         System.Threading.Thread.Sleep(1000);
       }
     }
@@ -62,6 +62,8 @@ namespace PRIRORA.Controls
       {
         return;
       }
+      // Waits until the loading thread has shown the form, so its handle exists.
+      LoadTheme.ready.WaitOne();
       if (LoadTheme.form == null)
       {
         return;
@@ -89,8 +91,14 @@ namespace PRIRORA.Controls
     {
       LoadTheme.form = new LoadingTheme();
       LoadTheme.form.Location = new Point(300, 150);
+      LoadTheme.form.Load += new EventHandler(FormLoaded);
       // Runs the form's message loop on this thread until the form closes.
       Application.Run(LoadTheme.form);
+    }
+
+    private static void FormLoaded(object sender, EventArgs e)
+    {
+      LoadTheme.ready.Set();
     }
     #endregion
 
@@ -100,6 +108,8 @@ namespace PRIRORA.Controls
     public static Bitmap After;
 
     private static Thread thread = null;
+
+    private static ManualResetEvent ready = new ManualResetEvent(false);
 
     static private LoadingTheme form = null;
 
