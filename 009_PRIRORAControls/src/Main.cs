@@ -224,19 +224,35 @@ namespace PRIRORA.Controls
 		{
 			// create thread
 			this.threadInstance = new System.Threading.Thread(this.ThreadMethod);
-			// A background thread does not keep the process alive, so the endless loop ends when
-			// the application exits.
+			// A background thread does not keep the process alive; the loop itself ends once the
+			// form is disposed.
 			this.threadInstance.IsBackground = true;
 			this.threadInstance.Start();
 		}
 		private void ThreadMethod()
 		{
-			while (true)
+			while (!this.IsDisposed)
 			{
 
 
 				// Refreshes the clock text about twice a second.
-				customLabel1.Text = DateTime.Now.ToLongTimeString();
+				if (this.IsHandleCreated)
+				{
+					try
+					{
+						this.BeginInvoke(new Action(() =>
+						{
+							if (!customLabel1.IsDisposed)
+							{
+								customLabel1.Text = DateTime.Now.ToLongTimeString();
+							}
+						}));
+					}
+					catch (InvalidOperationException)
+					{
+						// The window handle went away between the check and the call.
+					}
+				}
 				System.Threading.Thread.Sleep(500);
 			}
 		}
