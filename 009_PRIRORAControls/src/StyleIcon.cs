@@ -45,6 +45,7 @@ namespace PRIRORA.Controls
             : base(style)
         {
             FrameColor = new ColorHSL(style.FrameColor);
+            this.FrameStyle = style.FrameStyle;
         }
 
         private ColorHSL frameColor;
