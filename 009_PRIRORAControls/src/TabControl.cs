@@ -686,7 +686,7 @@ namespace PRIRORA.Controls
             {
                 // Later buttons go before the trailing filler when one exists, otherwise at the
                 // end.
-                if (this.alignment == TabAlignment.LeftOrTop || this.alignment == TabAlignment.Center)
+                if ((this.alignment == TabAlignment.LeftOrTop || this.alignment == TabAlignment.Center) && (int)buttons[buttons.Count - 1].Tag < 0)
                     buttons.Insert(buttons.Count - 1, button);
                 else
                     buttons.Add(button);
