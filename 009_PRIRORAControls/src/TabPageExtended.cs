@@ -23,7 +23,7 @@ namespace PRIRORA.Controls
         /// <summary>
         /// Sets the access flags after the designer setup.
         /// </summary>
-        public TabPageExtended(string title, IconCharset icon, bool isEngineerOnly, bool passwordRequired, bool logoutOnEnter)
+        public TabPageExtended(string title, IconCharset icon, bool isEngineerOnly, bool passwordRequired, bool logoutOnEnter) : base(title, icon)
         {
             InitializeComponent();
             IsEngineerOnly = isEngineerOnly;
