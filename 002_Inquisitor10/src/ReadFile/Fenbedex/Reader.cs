@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace Inquisitor10.ReadFile.Fenbedex
@@ -40,12 +41,12 @@ namespace Inquisitor10.ReadFile.Fenbedex
                                 {
                                     if (i == 2)
                                     {
-                                        detailedReport.Measures[i - 1].AddValue(dot, (Convert.ToDouble(cells[i])) / 1000);
+                                        detailedReport.Measures[i - 1].AddValue(dot, (Convert.ToDouble(cells[i], CultureInfo.InvariantCulture)) / 1000);
 
                                     }
                                     else
                                     {
-                                        detailedReport.Measures[i - 1].AddValue(dot, Convert.ToDouble(cells[i]));
+                                        detailedReport.Measures[i - 1].AddValue(dot, Convert.ToDouble(cells[i], CultureInfo.InvariantCulture));
 
                                     }
                                 }

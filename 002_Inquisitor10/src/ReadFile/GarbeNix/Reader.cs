@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace Inquisitor10.ReadFile.GarbeNix
@@ -48,7 +49,7 @@ namespace Inquisitor10.ReadFile.GarbeNix
 						for (int i = 1; i < cells.Length; i++)
 						{
 								
-							    detailedReport.Measures[i - 1].AddValue(date, Convert.ToDouble(cells[i]));
+							    detailedReport.Measures[i - 1].AddValue(date, Convert.ToDouble(cells[i], CultureInfo.InvariantCulture));
 
 						}
 					}

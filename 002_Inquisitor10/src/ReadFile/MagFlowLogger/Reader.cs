@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 
 namespace Inquisitor10.ReadFile.MagFlowLogger
@@ -78,7 +79,7 @@ namespace Inquisitor10.ReadFile.MagFlowLogger
 	        {
 	            try
 	            {
-	                double variable = Convert.ToDouble(cells[i]);
+	                double variable = Convert.ToDouble(cells[i], CultureInfo.InvariantCulture);
 	                var index = _columnMap != null && i - 1 < _columnMap.Count ? _columnMap[i - 1] : i - 1;
 	                detailedReport.Measures[index].AddValue(date, variable);
                 }
