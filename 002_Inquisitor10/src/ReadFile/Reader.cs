@@ -44,7 +44,7 @@ namespace Inquisitor10.ReadFile
             string line = string.Empty;
             // The file is opened only to read its header line and is closed before the
             // type-specific reader opens it again.
-            using (var streamReader = new StreamReader(path))
+            using (var streamReader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
             {
                 // Read one line from file
                 line = streamReader.ReadLine();
