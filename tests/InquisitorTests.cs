@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Inquisitor10.License;
@@ -71,6 +73,47 @@ namespace Inquisitor10
             Read(FileType.UsiLevel, "Sensor 2: Level", 0, 2.5, Text("l.txt", "USI-Level", "SiteName=S", "StartData", "Index,Date",
                 "1,2015-01-01T00:00:00,2500,1500,10000,12000,15.5"));
             Read(FileType.UsiEV, "Level", 0, 200, Text("e.txt", "USI-EV", "Time;Flow;Level", "2015-01-01 00:00:00;1.5;200"));
+        }
+
+        [TestMethod]
+        public void FileWithoutExtensionOpensTheMainForm()
+        {
+            var path = Text("magflow", "USI-MagFlowLogger", "SiteName=S", "StartData", "Date,Flow", "2015-01-01 00:00,1.5");
+            using (var form = new Form1(new LicenseSettings(), path))
+                Assert.AreEqual("Inquisitor11 - Site: S", form.Text);
+        }
+
+        [TestMethod]
+        public void LaterMagFlowHeaderKeepsValuesWithTheirColumns()
+        {
+            Read(FileType.UsiMagflowLogger, "Totaliser", 8, 125, Text("m2.txt", "USI-MagFlowLogger", "StartData",
+                "Date,Flow,Totaliser", "2015-01-01 00:00,1.5,100", "Date,Flow,Level,Totaliser", "2015-01-01 08:00,2.5,3,125"));
+        }
+
+        [TestMethod]
+        public void DotDecimalsAndOneDotVersionsAreReadOnACommaCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                Read(FileType.UsiLevel, "Sensor 2: Temperature", 0, 15.5, Text("l2.txt", "USI-Level", "StartData",
+                    "1,2015-01-01T00:00:00,2500,1500,10000,12000,15.5"));
+                Assert.AreEqual(2.3f, new HEADER("USI Flow", "2.3", "Site", "42").VersionFloat);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [TestMethod]
+        public void OneReadingADayGivesTheChangeFromThePreviousEnd()
+        {
+            var report = new SummaryReportDifference();
+            report.Add(Day1, 100);
+            report.Add(Day1.AddDays(1), 130);
+            Assert.AreEqual(30, report.Difference[Day1.AddDays(1)]);
         }
 
         [TestMethod]
