@@ -159,16 +159,19 @@ namespace NORROTIA.USI.Level
 		
 		/// <summary>
 		/// Errors are shown in a message box, not rethrown, so the caller cannot tell a save
-		/// failed; the file has already been truncated when the writer opened it.
+		/// failed; the existing file is then left as it was.
 		/// </summary>
 		public void SaveXML()
 		{
-			using(StreamWriter writer = new StreamWriter(GetConfigFileName()))
+			using(MemoryStream buffer = new MemoryStream())
+			using(StreamWriter writer = new StreamWriter(buffer))
 			{
 				try
 				{
 					XmlSerializer serializer = new XmlSerializer(this.GetType());
 					serializer.Serialize(writer, this);
+					writer.Flush();
+					File.WriteAllBytes(GetConfigFileName(), buffer.ToArray());
 				}
 				catch(Exception e)
 				{
