@@ -20,6 +20,7 @@ namespace NORROTIA.USI.IO.Modbus
 
         // preventing 2 threads from writing on the bus
         private static bool isSending = false;
+        private static readonly object sendLock = new object();
 
         /// <summary>
         /// Picks a default port name by platform, then opens it; the name only matters the first
@@ -216,17 +217,18 @@ namespace NORROTIA.USI.IO.Modbus
 
            TransactionStatus status = TransactionStatus.None;
 
-            // Spin wait on a plain static flag; the check and the set below are not atomic, so two
-            // threads can still pass together.
+            // sendLock keeps a second Send or a Broadcast off the bus until this one is done.
+            Monitor.Enter(sendLock);
             while (isSending)
             {
                 Thread.Sleep(10);
             }
 
-            // Must be cleared on every exit path; an exception from Write or ReadByte leaves it
-            // set and blocks every later Send forever.
+            // Cleared in the finally below, also when Write or ReadByte throws.
             isSending = true;
 
+            try
+            {
             if (OpenComPort())
             {
 
@@ -432,9 +434,12 @@ namespace NORROTIA.USI.IO.Modbus
             {
                 status = TransactionStatus.PortClosed;
             }
-
-
-            isSending = false;
+            }
+            finally
+            {
+                isSending = false;
+                Monitor.Exit(sendLock);
+            }
 
             return status;
 
@@ -482,7 +487,8 @@ namespace NORROTIA.USI.IO.Modbus
         /// </summary>
         private static TransactionStatus Broadcast(byte[] packet)
         {
-
+            lock (sendLock)
+            {
             if (OpenComPort())
             {
 
@@ -502,7 +508,7 @@ namespace NORROTIA.USI.IO.Modbus
             {
                 return TransactionStatus.PortClosed;
             }
-
+            }
         }
 
         /// <summary>
