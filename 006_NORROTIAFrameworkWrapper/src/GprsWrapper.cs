@@ -77,10 +77,11 @@ namespace NORROTIA.Framework.Wrapper
 
 		/// <summary>
 		/// Hand-rolled lock around every native modem call: callers spin in 200 ms sleeps until it
-		/// clears. The check and the set are separate steps, so two threads can both pass the wait
-		/// together.
+		/// clears, and WaitForModem checks and sets it under modemLock.
 		/// </summary>
 		private bool isWritingToModem;
+
+		private readonly object modemLock = new object();
 
 		private Thread threadIsReady;
 
@@ -265,11 +266,7 @@ namespace NORROTIA.Framework.Wrapper
 			{
 				// Same wait, set and clear pattern as every native call; the flag must be cleared
 				// on each path or all later modem calls wait forever.
-				while (isWritingToModem)
-				{
-					Thread.Sleep(200);
-				}
-				isWritingToModem = true;
+				WaitForModem();
 				// Lengths are character counts, which match the ASCII byte counts because each
 				// character encodes to one byte.
 				int result = FtpModem_setAPN(modemHandle, Encoding.ASCII.GetBytes(gprs.Apn), gprs.Apn.Length, Encoding.ASCII.GetBytes(gprs.Login.Username), gprs.Login.Username.Length, Encoding.ASCII.GetBytes(gprs.Login.Password), gprs.Login.Password.Length);
@@ -288,11 +285,7 @@ namespace NORROTIA.Framework.Wrapper
 			Debug("CheckIfPresent()", "");
 			if (dllExist)
 			{
-				while (isWritingToModem)
-				{
-					Thread.Sleep(200);
-				}
-				isWritingToModem = true;
+				WaitForModem();
 				IsPresent = (FtpModem_isPresent(modemHandle) == 1);
 				Debug("CheckIfPresent()", IsPresent.ToString());
 				isWritingToModem = false;
@@ -311,11 +304,7 @@ namespace NORROTIA.Framework.Wrapper
 			Debug("CheckHasSignal()", "");
 			if (dllExist)
 			{
-				while (isWritingToModem)
-				{
-					Thread.Sleep(200);
-				}
-				isWritingToModem = true;
+				WaitForModem();
 				HasSignal = (FtpModem_hasSignal(modemHandle) == 1);
 				isWritingToModem = false;
 				Debug("CheckHasSignal()", HasSignal.ToString());
@@ -333,11 +322,7 @@ namespace NORROTIA.Framework.Wrapper
 			Debug("CheckIsRegistered()", "");
 			if (dllExist)
 			{
-				while (isWritingToModem)
-				{
-					Thread.Sleep(200);
-				}
-				isWritingToModem = true;
+				WaitForModem();
 				// The native call waits for network registration, so this can block for as long as
 				// the library takes.
 				IsRegistered = (FtpModem_waitFoRegistered(modemHandle) == 1);
@@ -361,11 +346,7 @@ namespace NORROTIA.Framework.Wrapper
 			int result = -113;
 			if (dllExist)
 			{
-				while (isWritingToModem)
-				{
-					Thread.Sleep(200);
-				}
-				isWritingToModem = true;
+				WaitForModem();
 				result = FtpModem_getSignal(modemHandle);
 				Debug("CheckSignalPower()", result.ToString());
 				isWritingToModem = false;
@@ -382,11 +363,7 @@ namespace NORROTIA.Framework.Wrapper
 			Debug("ResetModem()", "");
 			if (dllExist)
 			{
-				while (isWritingToModem)
-				{
-					Thread.Sleep(200);
-				}
-				isWritingToModem = true;
+				WaitForModem();
 				int result = FtpModem_resetModem(modemHandle);
 				isWritingToModem = false;
 				Debug("ResetModem()", result.ToString());
@@ -409,7 +386,7 @@ namespace NORROTIA.Framework.Wrapper
 			{
 				foreach (string str in message)
 				{
-					dataFtp.Add(new DataAppend(filename, str));
+					lock (dataFtp) { dataFtp.Add(new DataAppend(filename, str)); }
 				}
 				StartAppendThread();
 			}
@@ -442,7 +419,7 @@ namespace NORROTIA.Framework.Wrapper
 			{
 				foreach (string i in data)
 				{
-					dataHttp.Add(i);
+					lock (dataFtp) { dataHttp.Add(i); }
 				}
 				StartAppendThread();
 			}
@@ -461,7 +438,7 @@ namespace NORROTIA.Framework.Wrapper
 			{
 				foreach (string number in numbers)
 				{
-					dataSMS.Add(new SMS(message, number));
+					lock (dataFtp) { dataSMS.Add(new SMS(message, number)); }
 				}
 				StartAppendThread();
 			}
@@ -534,13 +511,45 @@ namespace NORROTIA.Framework.Wrapper
 		#region Thread Append
 		private void StartAppendThread()
 		{
-			// Guarded by a flag that the new thread sets only once it runs, so two quick calls can
-			// both start a thread. The second then sees the flag set and exits at once.
-			if (!isAppendThreadRunning)
+			// The flag is set here, under the queue lock, before the thread starts, so two quick
+			// calls start one thread.
+			lock (dataFtp)
 			{
-				threadAppend = new Thread(ThreadAppend);
-				threadAppend.IsBackground = true;
-				threadAppend.Start();
+				if (!isAppendThreadRunning)
+				{
+					threadAppend = new Thread(ThreadAppend);
+					threadAppend.IsBackground = true;
+					isAppendThreadRunning = true;
+					threadAppend.Start();
+				}
+			}
+		}
+
+		private bool HasPendingAppend()
+		{
+			lock (dataFtp)
+			{
+				if (dataFtp.Count == 0 && dataHttp.Count == 0 && dataSMS.Count == 0)
+				{
+					isAppendThreadRunning = false;
+				}
+				return isAppendThreadRunning;
+			}
+		}
+
+		private void WaitForModem()
+		{
+			while (true)
+			{
+				lock (modemLock)
+				{
+					if (!isWritingToModem)
+					{
+						isWritingToModem = true;
+						return;
+					}
+				}
+				Thread.Sleep(200);
 			}
 		}
 
@@ -560,14 +569,10 @@ namespace NORROTIA.Framework.Wrapper
 		/// </summary>
 		private void ThreadAppend()
 		{
-			if (!isAppendThreadRunning)
+			if (isAppendThreadRunning)
 			{
-				isAppendThreadRunning = true;
 				Debug("ThreadAppend()", "FTP: " + dataFtp.Count.ToString() + " ; Http: " + dataHttp.Count + " ; SMS: " + dataSMS.Count);
-				while
-				(
-					dataFtp.Count > 0 || dataHttp.Count > 0 || dataSMS.Count > 0
-				)
+				while (HasPendingAppend())
 				{
 					if (!IsReady())
 					{
@@ -596,23 +601,19 @@ namespace NORROTIA.Framework.Wrapper
 						}
 					}
 				}
-				isAppendThreadRunning = false;
 			}
 		}
 
 		private void SendSms()
 		{
-			SMS sms = dataSMS[0];
+			SMS sms;
+			lock (dataFtp) { sms = dataSMS[0]; }
 			Debug("ThreadAppend()", "Sending SMS: " + sms.message + " to " + sms.number);
-			while (isWritingToModem)
-			{
-				Thread.Sleep(200);
-			}
-			isWritingToModem = true;
+			WaitForModem();
 			int result = FtpModem_SMS(modemHandle, Encoding.ASCII.GetBytes(sms.message), sms.message.Length, Encoding.ASCII.GetBytes(sms.number), sms.number.Length);
 			if (result == 0)
 			{
-				dataSMS.RemoveAt(0);
+				lock (dataFtp) { dataSMS.RemoveAt(0); }
 			}
 			else
 			{
@@ -627,24 +628,21 @@ namespace NORROTIA.Framework.Wrapper
 		private void SendHttpData()
 		{
 			Debug("ThreadAppend()", "Sending Http :");
-			string dataAppend = dataHttp[0];
+			string dataAppend;
+			lock (dataFtp) { dataAppend = dataHttp[0]; }
 			Debug("ThreadAppend()", "               \"" + dataAppend + "\"");
 
 			// The APN is set again before every HTTP or FTP send.
 			SetAPN();
 			int result = 0;
 
-			while (isWritingToModem)
-			{
-				Thread.Sleep(200);
-			}
-			isWritingToModem = true;
+			WaitForModem();
 			result = FtpModem_httpAppend(modemHandle, Encoding.ASCII.GetBytes(http.Url), http.Url.Length, http.Port, Encoding.ASCII.GetBytes(http.SerialNumber), http.SerialNumber.Length, Encoding.ASCII.GetBytes(http.Password), http.Password.Length, Encoding.ASCII.GetBytes(dataAppend), dataAppend.Length);
 			isWritingToModem = false;
 			Debug("ThreadAppend()", (result == 0) ? "Data sent" : "Data not sent");
 			if (result == 0)
 			{
-				dataHttp.RemoveAt(0);
+				lock (dataFtp) { dataHttp.RemoveAt(0); }
 			}
 			else
 			{
@@ -658,23 +656,20 @@ namespace NORROTIA.Framework.Wrapper
 		private void SendFtpData()
 		{
 			Debug("ThreadAppend()", "Sending Ftp: ");
-			DataAppend dataAppend = dataFtp[0];
+			DataAppend dataAppend;
+			lock (dataFtp) { dataAppend = dataFtp[0]; }
 			Debug("ThreadAppend()", "             \"" + dataAppend.Message + "\" to \"" + dataAppend.Filename + "\"");
 
 			SetAPN();
 			int result = 0;
 
-			while (isWritingToModem)
-			{
-				Thread.Sleep(200);
-			}
-			isWritingToModem = true;
+			WaitForModem();
 			result = FtpModem_ftpAppend(modemHandle, Encoding.ASCII.GetBytes(ftp.Address.Address), ftp.Address.Address.Length, ftp.Address.Port, Encoding.ASCII.GetBytes(ftp.Login.Username), ftp.Login.Username.Length, Encoding.ASCII.GetBytes(ftp.Login.Password), ftp.Login.Password.Length, Encoding.ASCII.GetBytes(dataAppend.Filename), dataAppend.Filename.Length, Encoding.ASCII.GetBytes(dataAppend.Message), dataAppend.Message.Length);
 			isWritingToModem = false;
 			Debug("ThreadAppend()", (result == 0) ? "Data sent" : "Data not sent");
 			if (result == 0)
 			{
-				dataFtp.RemoveAt(0);
+				lock (dataFtp) { dataFtp.RemoveAt(0); }
 			}
 			else
 			{
