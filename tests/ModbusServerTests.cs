@@ -58,6 +58,21 @@ namespace Tests
             }
         }
 
+        [TestMethod, Timeout(60000)]
+        public void Msp430StartsAgainAfterAFailedHandshake()
+        {
+            StandIns.SerialLine("COM2");
+            ModbusServerMSP430 bridge = new ModbusServerMSP430("COM2", 1);
+            var silent = StandIns.AnswerOnce("COM2", r => null);
+            Assert.IsFalse(bridge.Start());
+            silent.Wait();
+
+            var started = StandIns.AnswerOnce("COM2", r => new byte[] { 0x55, r[2], r[2], 0xAA });
+            Assert.IsTrue(bridge.Start());
+            started.Wait();
+            bridge.Stop();
+        }
+
         private static TcpClient Connect(IPAddress address, int port)
         {
             for (int i = 0; ; i++)
