@@ -452,6 +452,7 @@ namespace PRIRORA.Controls
             }
             else if (this.bmpOffscreen.Height != this.ClientSize.Height || this.bmpOffscreen.Width != this.ClientSize.Width)
             {
+                this.bmpOffscreen.Dispose();
                 this.bmpOffscreen = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
             }
 
