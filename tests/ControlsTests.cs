@@ -321,5 +321,155 @@ namespace Tests
                 CollectionAssert.AreEqual(new[] { "Bob", "Carl" }, contacts.Select(c => c.Name).ToArray());
             }
         }
+
+        [TestMethod]
+        [Timeout(10000)]
+        public void TextInAnAreaNarrowerThanOneLetterStillDraws()
+        {
+            using (CustomLabel label = new CustomLabel { MultiLine = true, Width = 3, Height = 40, Text = "WWW ab" })
+            using (Bitmap bitmap = new Bitmap(50, 50))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                label.Draw(graphics);
+                foreach (int width in new[] { 1, 6 })
+                {
+                    DrawingExtended.DrawCenteredText(graphics, "WWW ab", new RectangleF(0, 0, width, 40), Color.Black, new Font("Tahoma", 10f), false);
+                }
+            }
+        }
+
+        [TestMethod]
+        public void ASpanPastTheGridEdgeStopsAtTheEdge()
+        {
+            Cell[][] cells = { new Cell[2], new Cell[2] };
+            for (int row = 0; row < 2; row++)
+            {
+                for (int column = 0; column < 2; column++)
+                {
+                    cells[row][column] = new Cell(ref cells, row, column, new Size(20, 20), new SizeF(0.5f, 0.5f));
+                }
+            }
+            cells[0][1].ColumnSpan = 3;
+            cells[1][0].RowSpan = 3;
+            Assert.AreEqual(3, cells[0][1].ColumnSpan);
+        }
+
+        [TestMethod]
+        public void CancellingAPasswordEditKeepsThePassword()
+        {
+            using (Form form = new Form())
+            {
+                KeypadText keypad = new KeypadText { Visible = false };
+                EditableLabel field = new EditableLabel { IsPassword = true };
+                form.Controls.Add(keypad);
+                form.Controls.Add(field);
+                field.Text = "1234";
+                keypad.SetButtonText(field);
+                Tap(keypad.Controls["btCancel"]);
+                Assert.AreEqual("1234", field.Text);
+            }
+        }
+
+        [TestMethod]
+        public void TextKeypadStopsAtTheFieldsMaxLength()
+        {
+            using (Form form = new Form())
+            {
+                KeypadText keypad = new KeypadText { Visible = false };
+                EditableLabel field = new EditableLabel { MaxLength = 3 };
+                form.Controls.Add(keypad);
+                form.Controls.Add(field);
+                keypad.SetButtonText(field);
+                keypad.IsNumerical = true;
+                for (int i = 0; i < 5; i++)
+                {
+                    Control key = keypad.Controls["bt1"];
+                    if (key.Enabled)
+                    {
+                        Tap(key);
+                    }
+                }
+                Assert.AreEqual("111", keypad.Text);
+            }
+        }
+
+        [TestMethod]
+        public void AnEnumFieldWithoutDataOpensAndClosesItsKeypad()
+        {
+            using (Form form = new Form())
+            {
+                KeypadListUpDown keypad = new KeypadListUpDown { Visible = false };
+                LinkableLabelEnum field = new LinkableLabelEnum();
+                form.Controls.Add(keypad);
+                form.Controls.Add(field);
+                field.SetKeypad(keypad);
+                form.Show();
+                Raise(field, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Tap(keypad.Controls["btDown"]);
+                Tap(keypad.Controls["btEnter"]);
+                Assert.IsNull(field.GetData());
+                Assert.IsFalse(keypad.Visible);
+            }
+        }
+
+        [TestMethod]
+        [Timeout(60000)]
+        public void MainsClockStopsWhenItsWindowCloses()
+        {
+            Main main = new Main();
+            main.Show();
+            Thread clock = (Thread)typeof(Main).GetField("threadInstance", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            main.Close();
+            Thread.Sleep(1200);
+            Assert.IsFalse(clock.IsAlive);
+        }
+
+        [TestMethod]
+        public void APageWithFlagsKeepsItsTitleAndIcon()
+        {
+            TabPageExtended page = new TabPageExtended("SETUP", IconCharset.Gear, false, true, false);
+            Assert.AreEqual("SETUP", page.Button.Text);
+            Assert.AreEqual(IconCharset.Gear, page.Icon);
+        }
+
+        [TestMethod]
+        public void APageAddedUnderOverflowGetsTheLastButton()
+        {
+            using (Form form = new Form { Width = 300, Height = 300 })
+            {
+                TabControlExtended tabs = new TabControlExtended { Dock = DockStyle.Fill };
+                form.Controls.Add(tabs);
+                form.Show();
+                for (int i = 0; i < 12; i++)
+                {
+                    tabs.AddPage(new TabPageExtended("P" + i));
+                }
+                tabs.InvokeResize();
+                TabPageExtended last = new TabPageExtended("LAST");
+                tabs.AddPage(last);
+                List<MenuButton> buttons = (List<MenuButton>)typeof(PRIRORA.Controls.TabControl).GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tabs);
+                Assert.AreSame(last.Button, buttons[buttons.Count - 1]);
+            }
+        }
+
+        [TestMethod]
+        public void CancellingTheEnumPickerGivesBackTheOriginalItem()
+        {
+            RunSta(() =>
+            {
+                KeypadListVertical keypad = new KeypadListVertical();
+                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        timer.Stop();
+                        Tap(keypad.Controls["downButton"]);
+                        Tap(keypad.Controls["cancelButton"]);
+                    };
+                    timer.Start();
+                    Assert.AreEqual(DayOfWeek.Monday, keypad.ShowDialog(DayOfWeek.Monday, DayOfWeek.Monday));
+                }
+            });
+        }
     }
 }
