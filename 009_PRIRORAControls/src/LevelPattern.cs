@@ -34,6 +34,7 @@ namespace PRIRORA.Controls
 		/// <summary>A level showing pattern.</summary>
 		public LevelPattern() : base()
 		{
+			InitializeComponent();
 			this.UsesTheme = true;
 		}
 
@@ -157,6 +158,7 @@ namespace PRIRORA.Controls
 				this.bmpOffscreen = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
 			}
 			else if (this.bmpOffscreen.Height != this.ClientSize.Height || this.bmpOffscreen.Width != this.ClientSize.Width) {
+				this.bmpOffscreen.Dispose();
 				this.bmpOffscreen = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
 			}
 			
