@@ -13,7 +13,7 @@ using PdfSharp.Pdf.IO;
 namespace Inquisitor10
 {
     /// <summary>
-    /// The VALVIRO service report (job I10) and the Aqualogger settings editor.
+    /// The VALVIRO service report and the Aqualogger settings editor.
     /// </summary>
     [TestClass]
     public class ValviroTests
