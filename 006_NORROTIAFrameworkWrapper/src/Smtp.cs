@@ -21,78 +21,78 @@ namespace NORROTIA.Framework.Wrapper
 
         public Smtp.ErrorCode Send(Email email)
         {
-            string str;
+            string request;
             this.client = new TcpClient();
             this.Debug("Connect");
             this.client.Connect(this.server, 0x19);
             this.Debug("DONE");
-            string str2 = this.Response();
-            this.Debug("Response: " + str2 + "\r\n");
-            if (str2.Substring(0, 3) != "220")
+            string reply = this.Response();
+            this.Debug("Response: " + reply + "\r\n");
+            if (reply.Substring(0, 3) != "220")
             {
                 return Smtp.ErrorCode.CanNotConnect;
             }
-            str = "HELO sampler.vendor.example\r\n";
-            this.Debug("Write: " + str);
-            this.Write(str);
+            request = "HELO sampler.vendor.example\r\n";
+            this.Debug("Write: " + request);
+            this.Write(request);
             this.Debug("DONE");
-            str2 = this.Response();
-            this.Debug("Response: " + str2 + "\r\n");
-            if (str2.Substring(0, 3) != "250")
+            reply = this.Response();
+            this.Debug("Response: " + reply + "\r\n");
+            if (reply.Substring(0, 3) != "250")
             {
                 return Smtp.ErrorCode.ServerDoNotAcceptHelo;
             }
-            str = "AUTH LOGIN\r\n";
-            this.Debug("Write: " + str);
-            this.Write(str);
+            request = "AUTH LOGIN\r\n";
+            this.Debug("Write: " + request);
+            this.Write(request);
             this.Debug("DONE");
-            str2 = this.Response();
-            this.Debug("Response: " + str2 + "\r\n");
-            if (str2.Substring(0, 3) != "334")
+            reply = this.Response();
+            this.Debug("Response: " + reply + "\r\n");
+            if (reply.Substring(0, 3) != "334")
             {
                 return Smtp.ErrorCode.LoginOrPasswordIncorrect;
             }
-            str = this.login + "\r\n";
-            this.Debug("Write: " + str);
-            this.Write(str);
+            request = this.login + "\r\n";
+            this.Debug("Write: " + request);
+            this.Write(request);
             this.Debug("DONE");
-            str2 = this.Response();
-            this.Debug("Response: " + str2 + "\r\n");
-            if (str2.Substring(0, 3) != "334")
+            reply = this.Response();
+            this.Debug("Response: " + reply + "\r\n");
+            if (reply.Substring(0, 3) != "334")
             {
                 return Smtp.ErrorCode.LoginOrPasswordIncorrect;
             }
-            str = this.password + "\r\n";
-            this.Debug("Write: " + str);
-            this.Write(str);
+            request = this.password + "\r\n";
+            this.Debug("Write: " + request);
+            this.Write(request);
             this.Debug("DONE");
-            str2 = this.Response();
-            this.Debug("Response: " + str2 + "\r\n");
-            if (str2.Substring(0, 3) != "235")
+            reply = this.Response();
+            this.Debug("Response: " + reply + "\r\n");
+            if (reply.Substring(0, 3) != "235")
             {
                 return Smtp.ErrorCode.LoginOrPasswordIncorrect;
             }
-            str = "MAIL FROM:<" + email.From + ">\r\n";
-            this.Debug("Write: " + str);
-            this.Write(str);
+            request = "MAIL FROM:<" + email.From + ">\r\n";
+            this.Debug("Write: " + request);
+            this.Write(request);
             this.Debug("DONE");
-            str2 = this.Response();
-            this.Debug("Response: " + str2 + "\r\n");
-            if (str2.Substring(0, 3) != "250")
+            reply = this.Response();
+            this.Debug("Response: " + reply + "\r\n");
+            if (reply.Substring(0, 3) != "250")
             {
                 return Smtp.ErrorCode.ServerDoNotAcceptFromAddress;
             }
-            foreach (string str3 in email.To)
+            foreach (string to in email.To)
             {
                 try
                 {
-                    str = "RCPT TO:<" + str3 + ">\r\n";
-                    this.Debug("Write: " + str);
-                    this.Write(str);
+                    request = "RCPT TO:<" + to + ">\r\n";
+                    this.Debug("Write: " + request);
+                    this.Write(request);
                     this.Debug("DONE");
-                    str2 = this.Response();
-                    this.Debug("Response: " + str2 + "\r\n");
-                    if (str2.Substring(0, 3) != "250")
+                    reply = this.Response();
+                    this.Debug("Response: " + reply + "\r\n");
+                    if (reply.Substring(0, 3) != "250")
                     {
                         return Smtp.ErrorCode.ServerDoNotAcceptToAddress;
                     }
@@ -102,17 +102,17 @@ namespace NORROTIA.Framework.Wrapper
                     return Smtp.ErrorCode.ServerDoNotAcceptToAddress;
                 }
             }
-            foreach (string str4 in email.Cc)
+            foreach (string cc in email.Cc)
             {
                 try
                 {
-                    str = "RCPT TO:<" + str4 + ">\r\n";
-                    this.Debug("Write: " + str);
-                    this.Write(str);
+                    request = "RCPT TO:<" + cc + ">\r\n";
+                    this.Debug("Write: " + request);
+                    this.Write(request);
                     this.Debug("DONE");
-                    str2 = this.Response();
-                    this.Debug("Response: " + str2 + "\r\n");
-                    if (str2.Substring(0, 3) != "250")
+                    reply = this.Response();
+                    this.Debug("Response: " + reply + "\r\n");
+                    if (reply.Substring(0, 3) != "250")
                     {
                         return Smtp.ErrorCode.ServerDoNotAcceptCcAddress;
                     }
@@ -122,73 +122,73 @@ namespace NORROTIA.Framework.Wrapper
                     return Smtp.ErrorCode.ServerDoNotAcceptCcAddress;
                 }
             }
-            foreach (string str5 in email.Bcc)
+            foreach (string bcc in email.Bcc)
             {
                 try
                 {
-                    str = "RCPT TO:<" + str5 + ">\r\n";
-                    this.Debug("Write: " + str);
-                    this.Write(str);
+                    request = "RCPT TO:<" + bcc + ">\r\n";
+                    this.Debug("Write: " + request);
+                    this.Write(request);
                     this.Debug("DONE");
-                    str2 = this.Response();
-                    this.Debug("Response: " + str2 + "\r\n");
-                    if (str2.Substring(0, 3) != "250")
+                    reply = this.Response();
+                    this.Debug("Response: " + reply + "\r\n");
+                    if (reply.Substring(0, 3) != "250")
                     {
                         return Smtp.ErrorCode.ServerDoNotAcceptBccAddress;
                     }
                 }
-                catch (SmtpException exception3)
+                catch (SmtpException exception)
                 {
-                    Console.WriteLine(exception3.Message);
+                    Console.WriteLine(exception.Message);
                     return Smtp.ErrorCode.CanNotSendMessage;
                 }
             }
-            str = "DATA\r\n";
-            this.Debug("Write: " + str);
-            this.Write(str);
+            request = "DATA\r\n";
+            this.Debug("Write: " + request);
+            this.Write(request);
             this.Debug("DONE");
-            str2 = this.Response();
-            this.Debug("Response: " + str2 + "\r\n");
-            if (str2.Substring(0, 3) != "354")
+            reply = this.Response();
+            this.Debug("Response: " + reply + "\r\n");
+            if (reply.Substring(0, 3) != "354")
             {
                 return Smtp.ErrorCode.ServerDoNotAcceptData;
             }
-            str = "Subject: " + email.Subject + "\r\n";
-            foreach (string str6 in email.To)
+            request = "Subject: " + email.Subject + "\r\n";
+            foreach (string to in email.To)
             {
-                str = str + "To: " + str6 + "\r\n";
+                request = request + "To: " + to + "\r\n";
             }
-            foreach (string str7 in email.Cc)
+            foreach (string cc in email.Cc)
             {
-                str = str + "Cc: " + str7 + "\r\n";
+                request = request + "Cc: " + cc + "\r\n";
             }
-            str = str + "From: " + email.From + "\r\n";
+            request = request + "From: " + email.From + "\r\n";
             if ((email.BodyHtml != null) && (email.BodyHtml.Length > 0))
             {
-                str += "MIME-Version: 1.0\r\nContent-Type: text/html;\r\n charset=\"iso-8859-1\"\r\n";
-                str = str + "\r\n" + email.BodyHtml;
+                request += "MIME-Version: 1.0\r\nContent-Type: text/html;\r\n charset=\"iso-8859-1\"\r\n";
+                request = request + "\r\n" + email.BodyHtml;
             }
             else
             {
-                str = str + "\r\n" + email.BodyText;
+                request = request + "\r\n" + email.BodyText;
             }
-            str += "\r\n.\r\n";
-            this.Debug("Write: " + str);
-            this.Write(str);
+            request += "\r\n.\r\n";
+            this.Debug("Write: " + request);
+            this.Write(request);
             this.Debug("DONE");
-            str2 = this.Response();
-            this.Debug("Response: " + str2 + "\r\n");
-            if (str2.Substring(0, 3) != "250")
+            reply = this.Response();
+            this.Debug("Response: " + reply + "\r\n");
+            if (reply.Substring(0, 3) != "250")
             {
                 return Smtp.ErrorCode.CanNotSendMessage;
             }
-            str = "QUIT\r\n";
-            this.Debug("Write: " + str);
-            this.Write(str);
+            request = "QUIT\r\n";
+            this.Debug("Write: " + request);
+            this.Write(request);
             this.Debug("DONE");
-            str2 = this.Response();
-            this.Debug("Response: " + str2 + "\r\n");
-            if (str2.IndexOf("221") == -1)
+            reply = this.Response();
+            this.Debug("Response: " + reply + "\r\n");
+            if (reply.IndexOf("221") == -1)
             {
                 return Smtp.ErrorCode.NotQuitProperly;
             }
