@@ -53,16 +53,16 @@ namespace NORROTIA.Framework.Wrapper
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            int num = 3;
-            int num2 = 3;
+            int left = 3;
+            int top = 3;
             Pen pen = new Pen(Color.Black, 2f);
-            e.Graphics.DrawLine(pen, num, num2, num + 12, num2);
-            e.Graphics.DrawLine(pen, num, num2, num + 6, num2 + 6);
-            e.Graphics.DrawLine(pen, num + 11, num2, num + 5, num2 + 6);
-            e.Graphics.DrawLine(pen, num + 6, num2, num + 6, num2 + 15);
+            e.Graphics.DrawLine(pen, left, top, left + 12, top);
+            e.Graphics.DrawLine(pen, left, top, left + 6, top + 6);
+            e.Graphics.DrawLine(pen, left + 11, top, left + 5, top + 6);
+            e.Graphics.DrawLine(pen, left + 6, top, left + 6, top + 15);
             for (int i = 0; i < this.bars; i++)
             {
-                e.Graphics.DrawLine(pen, num + 9 + (i * 3), num2 + 15, num + 9 + (i * 3), (num2 + 11) - (3 * i));
+                e.Graphics.DrawLine(pen, left + 9 + (i * 3), top + 15, left + 9 + (i * 3), (top + 11) - (3 * i));
             }
         }
 

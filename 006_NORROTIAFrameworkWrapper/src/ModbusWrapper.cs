@@ -182,12 +182,12 @@ namespace NORROTIA.Framework.Wrapper
 
         private static string BytesToString(byte[] bytes)
         {
-            string str = string.Empty;
-            foreach (byte num in bytes)
+            string text = string.Empty;
+            foreach (byte b in bytes)
             {
-                str = str + num.ToString("X2") + " ";
+                text = text + b.ToString("X2") + " ";
             }
-            return str;
+            return text;
         }
 
         private static bool ReadByte(SerialPort port, out byte byteRead)
@@ -203,7 +203,7 @@ namespace NORROTIA.Framework.Wrapper
 
         protected static TransactionStatus Send(ref byte[] packet)
         {
-            TransactionStatus none = TransactionStatus.None;
+            TransactionStatus status = TransactionStatus.None;
             Monitor.Enter(sendLock);
             while (isSending)
             {
@@ -221,152 +221,152 @@ namespace NORROTIA.Framework.Wrapper
                     Console.WriteLine("Send: " + BytesToString(packet));
                 }
                 port.Write(packet, 0, packet.Length);
-                bool flag = false;
-                StateMachine address = StateMachine.Address;
-                List<byte> list = new List<byte>();
-                int num = 0;
-                while (!flag)
+                bool done = false;
+                StateMachine state = StateMachine.Address;
+                List<byte> reply = new List<byte>();
+                int remaining = 0;
+                while (!done)
                 {
-                    byte num2;
-                    if (!ReadByte(port, out num2))
+                    byte received;
+                    if (!ReadByte(port, out received))
                     {
-                        none = TransactionStatus.TimeOut;
-                        flag = true;
+                        status = TransactionStatus.TimeOut;
+                        done = true;
                         break;
                     }
-                    switch (address)
+                    switch (state)
                     {
                         case StateMachine.Address:
-                            if (num2 != packet[0])
+                            if (received != packet[0])
                             {
-                                none = TransactionStatus.WrongAddress;
-                                flag = true;
+                                status = TransactionStatus.WrongAddress;
+                                done = true;
                             }
                             else
                             {
-                                list.Add(num2);
-                                address = StateMachine.Function;
+                                reply.Add(received);
+                                state = StateMachine.Function;
                             }
                             break;
 
                         case StateMachine.Function:
-                            if (num2 != packet[1])
+                            if (received != packet[1])
                             {
-                                if (num2 != (packet[1] + 0x80))
+                                if (received != (packet[1] + 0x80))
                                 {
-                                    none = TransactionStatus.WrongFunction;
-                                    flag = true;
+                                    status = TransactionStatus.WrongFunction;
+                                    done = true;
                                 }
                                 else
                                 {
-                                    list.Add(num2);
-                                    address = StateMachine.Error;
+                                    reply.Add(received);
+                                    state = StateMachine.Error;
                                 }
                                 break;
                             }
-                            list.Add(num2);
-                            if (num2 != 3)
+                            reply.Add(received);
+                            if (received != 3)
                             {
-                                if (num2 != 6)
+                                if (received != 6)
                                 {
-                                    if (num2 != 0x10)
+                                    if (received != 0x10)
                                     {
-                                        none = TransactionStatus.TimeOut;
-                                        flag = true;
+                                        status = TransactionStatus.TimeOut;
+                                        done = true;
                                         break;
                                     }
-                                    address = StateMachine.WriteSingleRegister;
+                                    state = StateMachine.WriteSingleRegister;
                                 }
                                 else
                                 {
-                                    address = StateMachine.WriteSingleRegister;
+                                    state = StateMachine.WriteSingleRegister;
                                 }
                                 break;
                             }
-                            address = StateMachine.ReadHoldingRegisters;
+                            state = StateMachine.ReadHoldingRegisters;
                             break;
 
                         case StateMachine.ReadHoldingRegisters:
-                            list.Add(num2);
-                            num--;
-                            if (num == -1)
+                            reply.Add(received);
+                            remaining--;
+                            if (remaining == -1)
                             {
-                                num = num2;
+                                remaining = received;
                             }
-                            else if (num == 0)
+                            else if (remaining == 0)
                             {
-                                address = StateMachine.CRC1;
+                                state = StateMachine.CRC1;
                             }
                             break;
 
                         case StateMachine.WriteSingleRegister:
-                            list.Add(num2);
-                            num--;
-                            if (num == -1)
+                            reply.Add(received);
+                            remaining--;
+                            if (remaining == -1)
                             {
-                                num = 3;
+                                remaining = 3;
                             }
-                            else if (num == 0)
+                            else if (remaining == 0)
                             {
-                                address = StateMachine.CRC1;
+                                state = StateMachine.CRC1;
                             }
                             break;
 
                         case StateMachine.CRC1:
-                            list.Add(num2);
-                            address = StateMachine.CRC2;
+                            reply.Add(received);
+                            state = StateMachine.CRC2;
                             break;
 
                         case StateMachine.CRC2:
-                            list.Add(num2);
-                            byte[] buffer = Crc16.CalculateCrc(list.ToArray());
+                            reply.Add(received);
+                            byte[] buffer = Crc16.CalculateCrc(reply.ToArray());
                             if ((buffer[0] == 0) && (buffer[1] == 0))
                             {
-                                if (none == TransactionStatus.None)
+                                if (status == TransactionStatus.None)
                                 {
-                                    none = TransactionStatus.Success;
+                                    status = TransactionStatus.Success;
                                 }
                             }
                             else
                             {
-                                none = TransactionStatus.WrongCRC;
+                                status = TransactionStatus.WrongCRC;
                             }
-                            flag = true;
+                            done = true;
                             break;
 
                         case StateMachine.Error:
-                            list.Add(num2);
-                            switch (num2)
+                            reply.Add(received);
+                            switch (received)
                             {
                                 case 1:
-                                    none = TransactionStatus.InvalidFunction;
+                                    status = TransactionStatus.InvalidFunction;
                                     break;
 
                                 case 2:
-                                    none = TransactionStatus.InvalidDataAddress;
+                                    status = TransactionStatus.InvalidDataAddress;
                                     break;
 
                                 case 3:
-                                    none = TransactionStatus.InvalidDataValue;
+                                    status = TransactionStatus.InvalidDataValue;
                                     break;
 
                                 default:
-                                    none = TransactionStatus.Other;
+                                    status = TransactionStatus.Other;
                                     break;
                             }
-                            address = StateMachine.CRC1;
+                            state = StateMachine.CRC1;
                             break;
                     }
                 }
                 if (Debug)
                 {
-                    Console.WriteLine("Read: " + BytesToString(list.ToArray()));
+                    Console.WriteLine("Read: " + BytesToString(reply.ToArray()));
                 }
-                packet = list.ToArray();
+                packet = reply.ToArray();
             }
             else
             {
-                none = TransactionStatus.PortClosed;
+                status = TransactionStatus.PortClosed;
             }
             }
             finally
@@ -374,7 +374,7 @@ namespace NORROTIA.Framework.Wrapper
                 isSending = false;
                 Monitor.Exit(sendLock);
             }
-            return none;
+            return status;
         }
 
         private static bool WaitForBytes(SerialPort port, int numberOfBytesToRead)
