@@ -12,7 +12,7 @@ using PRIRORA.Framework.Contacts;
 namespace Tests
 {
     /// <summary>
-    /// Instrument configuration (007): its tasks first, then the rules they rest on. conf.xml,
+    /// Instrument configuration (NORROTIA.USI): its tasks first, then the rules they rest on. conf.xml,
     /// conf.uf and confLevel.xml live in the library's folder (Toolbox.GetCurrentDirectory).
     /// </summary>
     [TestClass]

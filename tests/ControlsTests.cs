@@ -15,7 +15,7 @@ using PRIRORA.Framework.Contacts;
 namespace Tests
 {
     /// <summary>
-    /// The PRIRORA touch-screen controls (009): themes, the password gate of the tab pages, the
+    /// The PRIRORA touch-screen controls: themes, the password gate of the tab pages, the
     /// keypads and their fields, the contacts. Run under Xvfb.
     /// </summary>
     [TestClass]

@@ -1,4 +1,4 @@
-// Stand-in for the MSP430 co-processor behind 004's ModbusServerMSP430: it takes the frames
+// Stand-in for the MSP430 co-processor behind ModbusServerMSP430: it takes the frames
 // 55 cmd payload sum AA (sum: 8-bit sum of cmd and payload) and answers 55 sent-sum own-sum AA,
 // so equal sums mean the frame came through whole. Commands: 0 start, 1 stop, 2 write holding
 // registers (address, byte count, big-endian floats), 3 change slave address, 4 config.

@@ -1,5 +1,5 @@
 // Stand-in for a Ralvavik probe on a serial line: a Modbus RTU slave (functions 03, 06 and 16)
-// with the registers 006's and 008's RalvavikWrapper use. The probe type follows the serial
+// with the registers both RalvavikWrappers (wrappers and inputs) use. The probe type follows the serial
 // number's prefix (SN-PPHR pH, SN-PODO oxygen, SN-PNEP turbidity, SN-PC4E conductivity).
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-ins for the devices and hosts that 004, 006 and 008 talk to, in one console program:
+// Stand-ins for the devices and hosts that the Modbus server, the wrappers and the inputs talk to, in one console program:
 //   Devices.exe probe <tty> [serial] [address] [v0,v1,...]  a Ralvavik probe, Modbus RTU slave
 //   Devices.exe msp430 <tty>                                the MSP430 co-processor (55 cmd ... sum AA)
 //   Devices.exe smtp [port]                                 an SMTP peer on 127.0.0.1 (default 25)

@@ -1,4 +1,4 @@
-// Stand-in for a mail server: an SMTP peer on 127.0.0.1 answering the dialogue 006's Smtp
+// Stand-in for a mail server: an SMTP peer on 127.0.0.1 answering the dialogue the wrappers' Smtp
 // client holds (HELO, AUTH LOGIN, MAIL, RCPT, DATA, QUIT). It prints each message it takes.
 using System;
 using System.IO;

@@ -1,5 +1,5 @@
 // Stand-in for OpenNETCF.Net.NetworkInformation (OpenNETCF Smart Device Framework, Compact
-// Framework only), over the desktop's System.Net.NetworkInformation: the members 004's
+// Framework only), over the desktop's System.Net.NetworkInformation: the members the Modbus server's
 // TCPIP.Server calls.
 using System.Net;
 using System.Net.Sockets;

@@ -1,4 +1,4 @@
-// Stand-in for the Toradex GPIO binding (class gpio of TdxAllLibrariesDll.dll) that 006 names but
+// Stand-in for the Toradex GPIO binding (class gpio of TdxAllLibrariesDll.dll) that the wrappers name but
 // lacks: P/Invoke declarations of the members its callers use. The native library is only reached
 // on a Windows CE / Toradex module (GpioWrapper checks Toolbox.IsWindowsCe()).
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the Toradex I2C binding (class i2c of TdxAllLibrariesDll.dll) that 006's I2CWrapper
+// Stand-in for the Toradex I2C binding (class i2c of TdxAllLibrariesDll.dll) that the wrappers' I2CWrapper
 // names but lacks: P/Invoke declarations of the members it calls. The native library is only
 // reached on a Toradex module (SPI routes to I2C when Toolbox.IsToradex()).
 using System;
