@@ -72,9 +72,8 @@ namespace Inquisitor10.ReadFile.UsiFlow
 			{
 				string readPath = Path.GetDirectoryName(path);
 				setting = new DeviceSettingsUsiFlow();
-				var x = new ConfigurationFlow();
-				x = ConfigurationFlow.LoadXML(Path.Combine(readPath, "conf.xml"));
-				( (DeviceSettingsUsiFlow)setting).Header = x;
+				var configuration = ConfigurationFlow.LoadXML(Path.Combine(readPath, "conf.xml"));
+				( (DeviceSettingsUsiFlow)setting).Header = configuration;
 
 				((DeviceSettingsUsiFlow)setting).UpdateSettings();
 			}
