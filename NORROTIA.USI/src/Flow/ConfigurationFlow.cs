@@ -309,12 +309,12 @@ namespace NORROTIA.USI.Flow
 
         /// <summary>
         /// Imports the old binary file. Sections must be read in exactly the order they were
-        /// written, with the version deciding which optional blocks are present. sss records the
+        /// written, with the version deciding which optional blocks are present. section records the
         /// last section reached so the error message says where reading stopped.
         /// </summary>
         public void Load(string path)
         {
-            string sss = "-";
+            string section = "-";
             try
             {
                 if (File.Exists(path))
@@ -335,11 +335,11 @@ namespace NORROTIA.USI.Flow
                         {
                             reader.BaseStream.Position = 0;
                         }
-                        sss = "1";
+                        section = "1";
                         this.application.Load(reader, version);
-                        sss = "2";
+                        section = "2";
                         this.device.Load(reader, version);
-                        sss = "3";
+                        section = "3";
                         #region Load Relays
                         
                         foreach (ConfigFlowRelay cfr in relays)
@@ -349,7 +349,7 @@ namespace NORROTIA.USI.Flow
                         
                         #endregion
 
-                        sss = "4";
+                        section = "4";
 
                         
                         #region  Load loopsInputs
@@ -361,7 +361,7 @@ namespace NORROTIA.USI.Flow
                         
                         #endregion
 
-                        sss = "5";
+                        section = "5";
 
                         #region  Load LoopsOutputs
                         
@@ -380,7 +380,7 @@ namespace NORROTIA.USI.Flow
                         
                         #endregion
 
-                        sss = "6";
+                        section = "6";
 
                         #region Load Modbus
 
@@ -409,16 +409,16 @@ namespace NORROTIA.USI.Flow
                             }
                         }
                         #endregion
-                        sss = "7";
+                        section = "7";
                         this.engineer.Load(reader, version);
-                        sss = "8";
+                        section = "8";
                         #region Load Probe
                         if (version > 1.02f)
                         {
                             this.Sensor.Load(reader, version);
                         }
                         #endregion
-                        sss = "9";
+                        section = "9";
 
                         if (version >= 1.11f)
                         {
@@ -429,7 +429,7 @@ namespace NORROTIA.USI.Flow
             }
             catch (Exception e)
             {
-                MessageBox.Show("LOAD : " + sss + "\r\n" + e.Message + "\r\n" + e.StackTrace);
+                MessageBox.Show("LOAD : " + section + "\r\n" + e.Message + "\r\n" + e.StackTrace);
             }
         }
 
