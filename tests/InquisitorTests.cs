@@ -2,6 +2,8 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -211,6 +213,28 @@ namespace Inquisitor10
             var device = settings.Categories.Single(c => c.Title == "Primary Device").Parameters.Select(p => p.ToString()).ToList();
             CollectionAssert.Contains(device, new Setting("Device", "Rectangular Flume").ToString());
             CollectionAssert.Contains(device, new Setting("Units", "m3/day").ToString());
+
+            // A file of another type is refused before an object of that type is built.
+            var other = Path.Combine(dir, "other.inq");
+            using (var stream = File.Create(other))
+                new BinaryFormatter().Serialize(stream, new NoSite());
+            Assert.ThrowsException<FormatException>(() => new SerializationTools(other).Deserialisation());
+            Assert.IsFalse(NoSite.Built);
+        }
+
+        /// <summary>
+        /// A type that no site file holds; it records whether a read has built it.
+        /// </summary>
+        [Serializable]
+        public class NoSite
+        {
+            public static bool Built;
+
+            [OnDeserialized]
+            private void OnBuilt(StreamingContext context)
+            {
+                Built = true;
+            }
         }
 
         [TestMethod]

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using NORROTIA.Inquisitor8.FileV82;
 using System.Collections.Generic;
@@ -56,13 +57,23 @@ namespace InquisitorV8
             Stream stream = File.OpenRead(filePath);
             //on crée un formatter qui va nous permettre de désérialiser l'objet
             BinaryFormatter formatter = new BinaryFormatter();
+            // Only the site file's own types are built: any other type name in the file stops the
+            // read before an object of it is made.
+            formatter.Binder = new SiteBinder();
 
             //on extrait notre liste suaugearde
             //on la faut suivre de format eil
             //car il n'est pas déssérialiser en liste directement mais en object
-            object o = formatter.Deserialize(stream);
-            //on ferme le fichier
-            stream.Close();
+            object o;
+            try
+            {
+                o = formatter.Deserialize(stream);
+            }
+            finally
+            {
+                //on ferme le fichier
+                stream.Close();
+            }
 
             // on vérifie bien qui il s'agit d'un SiteV82
             if (o is SiteV82)
@@ -77,6 +88,28 @@ namespace InquisitorV8
             }
 
 
+        }
+
+        /// <summary>
+        /// Binds each type name of a site file to the file's own type of that name, whatever
+        /// assembly the file names, and refuses every other name.
+        /// </summary>
+        private class SiteBinder : SerializationBinder
+        {
+            private static readonly System.Type[] siteTypes = { typeof(SiteV82), typeof(AqlHeader), typeof(AqlData), typeof(AqlData[]), typeof(List<AqlData>), typeof(DeviceSetup), typeof(RelaySetup), typeof(DeviceType), typeof(DeviceUnits), typeof(RelayStatus) };
+
+            public override System.Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (System.Type type in siteTypes)
+                {
+                    // A generic name holds its arguments' assemblies after the first comma.
+                    if (type.FullName.Split(',')[0] == typeName.Split(',')[0])
+                    {
+                        return type;
+                    }
+                }
+                throw new System.FormatException("Cannot open file");
+            }
         }
 
         /// <summary>
