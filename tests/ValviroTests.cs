@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Inquisitor10.ReadFile;
 using Inquisitor10.Settings;
@@ -31,7 +33,8 @@ namespace Inquisitor10
 
         /// <summary>
         /// An .inq file read as Form1 reads it gives the cover page, the comments, the settings, the
-        /// daily report (12 columns: two sheets) and the graphs.
+        /// daily report (12 columns: two sheets) and the graphs. A comment longer than a page goes on
+        /// over the next, each line once.
         /// </summary>
         [TestMethod]
         public void ServiceReportHoldsEveryPart()
@@ -61,11 +64,21 @@ namespace Inquisitor10
                 graph.AssignReport(detailed, titles, new DateTime(2015, 1, 1), new DateTime(2015, 1, 4));
 
                 var pdf = Path.Combine(dir, "report.pdf");
-                new ConfigureValviroReport(type, report, graph, settings).WriteServiceReport(pdf);
+                var steps = Enumerable.Range(1, 80).Select(n => "step " + n).ToArray();
+                using (var valviro = new ConfigureValviroReport(type, report, graph, settings))
+                {
+                    valviro.Show();
+                    valviro.Controls.Find("tbTitle", true)[0].Text = "Pump";
+                    valviro.Controls.Find("tbComment", true)[0].Text = string.Join("\r\n", steps);
+                    ((Button)valviro.Controls.Find("btAddComment", true)[0]).PerformClick();
+                    valviro.WriteServiceReport(pdf);
+                }
                 using (var document = PdfReader.Open(pdf, PdfDocumentOpenMode.Import))
                 {
-                    Assert.AreEqual(6, document.PageCount);
+                    Assert.AreEqual(7, document.PageCount);
                 }
+                var pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+                CollectionAssert.AreEqual(steps, pdftotext.StandardOutput.ReadToEnd().Split('\n').Where(l => l.StartsWith("step ")).ToArray());
             }
         }
 

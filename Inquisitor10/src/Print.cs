@@ -35,6 +35,10 @@ namespace Inquisitor10
         private static int startColumn = 0;
         private static int startGraph = 0;
         private static int startLine = 0;
+        /// <summary>
+        /// Lines of the service comment at start that earlier pages already hold.
+        /// </summary>
+        private static int startCommentLine = 0;
 
         /// <summary>
         /// Draws one sheet of the grid and returns true while more sheets remain; the caller keeps
@@ -90,22 +94,22 @@ namespace Inquisitor10
         }
 
         /// <summary>
-        /// Draws comments from index start until the list ends and leaves start at the next
-        /// unprinted entry. The loop has no page height check, so it always consumes every entry,
-        /// and the return is then false.
+        /// Draws comments from index start down to the content's bottom and leaves start at the
+        /// first entry not wholly drawn; returns true while entries remain for another page, where
+        /// a cut entry goes on from its next line.
         /// </summary>
         public static bool PrintServiceComment(PageDimension pageDimension, ServiceComment[] equipments, ref int start)
         {
             bool pageExist = false;
             DrawLogo(pageDimension);
             float currentY = pageDimension.Content.Top;
+            int lineNumber = 0;
             while (start < equipments.Length)
             {
                 XSize sizeTitle = pageDimension.Gfx.MeasureString(equipments[start].Title, pageDimension.FontEquipmentTitle);
-                RectangleF rectangleTitle = new RectangleF(pageDimension.Content.Left, currentY, pageDimension.Content.Width, (float)sizeTitle.Height);
-                pageDimension.Gfx.DrawString(equipments[start].Title, pageDimension.FontEquipmentTitle, XBrushes.Black, rectangleTitle, XStringFormats.TopLeft);
+                if (!DrawCommentLine(pageDimension, equipments[start].Title, pageDimension.FontEquipmentTitle, sizeTitle.Height, ref currentY, ref lineNumber))
+                    return true;
 
-                currentY = currentY + (float)sizeTitle.Height;
                 // CRLF is turned into LF first so a split on LF leaves no stray CR on each line.
                 String[] eachLine = equipments[start].Comment.Replace("\r\n", "\n").Split('\n');
                 foreach (String line in eachLine)
@@ -126,16 +130,14 @@ namespace Inquisitor10
                             // it.
                             if (sizeTitle.Width > pageDimension.Content.Width)
                             {
-                                rectangleTitle = new RectangleF(pageDimension.Content.Left, currentY, pageDimension.Content.Width, (float)sizeTitle.Height);
-                                pageDimension.Gfx.DrawString(currentLine.ToString(), pageDimension.FontEquipment, XBrushes.Black, rectangleTitle, XStringFormats.TopLeft);
-                                currentY = currentY + (float)sizeTitle.Height;
+                                if (!DrawCommentLine(pageDimension, currentLine.ToString(), pageDimension.FontEquipment, sizeTitle.Height, ref currentY, ref lineNumber))
+                                    return true;
                                 currentLine.Clear();
                             }
                             currentLine.Append(eachWord[i] + ' ');
                         }
-                        rectangleTitle = new RectangleF(pageDimension.Content.Left, currentY, pageDimension.Content.Width, (float)sizeTitle.Height);
-                        pageDimension.Gfx.DrawString(currentLine.ToString(), pageDimension.FontEquipment, XBrushes.Black, rectangleTitle, XStringFormats.TopLeft);
-                        currentY = currentY + (float)sizeTitle.Height;
+                        if (!DrawCommentLine(pageDimension, currentLine.ToString(), pageDimension.FontEquipment, sizeTitle.Height, ref currentY, ref lineNumber))
+                            return true;
                     }
                 }
                 // Two blank lines' worth of gap, using the last measured height, separate one
@@ -143,6 +145,8 @@ namespace Inquisitor10
                 currentY = currentY + (float)sizeTitle.Height;
                 currentY = currentY + (float)sizeTitle.Height;
                 start++;
+                lineNumber = 0;
+                startCommentLine = 0;
             }
 
             if (start < equipments.Length)
@@ -151,6 +155,28 @@ namespace Inquisitor10
             }
 
             return pageExist;
+        }
+
+        /// <summary>
+        /// Draws one line of a comment entry at currentY, unless an earlier page already holds it
+        /// (line below startCommentLine). A line that would pass the content's bottom is not
+        /// drawn: it is kept as the next page's first and false is returned.
+        /// </summary>
+        private static bool DrawCommentLine(PageDimension pageDimension, string text, XFont font, double height, ref float currentY, ref int line)
+        {
+            if (line++ < startCommentLine)
+            {
+                return true;
+            }
+            if (currentY + height > pageDimension.Content.Bottom)
+            {
+                startCommentLine = line - 1;
+                return false;
+            }
+            RectangleF rectangle = new RectangleF(pageDimension.Content.Left, currentY, pageDimension.Content.Width, (float)height);
+            pageDimension.Gfx.DrawString(text, font, XBrushes.Black, rectangle, XStringFormats.TopLeft);
+            currentY = currentY + (float)height;
+            return true;
         }
 
         public static void DrawServiceCommentsHeader(PageDimension pageDimension, ConfigurationSite site, int totalNumberOfPages, int currentPage)
@@ -361,6 +387,7 @@ namespace Inquisitor10
             startLine = 0;
             currentPageInReport = 1;
             startGraph = 0;
+            startCommentLine = 0;
         }
 
         /// <summary>

@@ -117,6 +117,7 @@ namespace Inquisitor10.VALVIRO
 
                 // The number of comment pages is known only once they are drawn, so each page shows
                 // its own number as the total.
+                Print.Reset();
                 var comments = serviceComments.ToArray();
                 int start = 0;
                 int commentPage = 1;
