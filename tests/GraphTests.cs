@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -8,6 +9,9 @@ using Inquisitor10.License;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
+using PdfSharp.Pdf.Content;
+using PdfSharp.Pdf.Content.Objects;
+using PdfSharp.Pdf.IO;
 
 namespace Inquisitor10
 {
@@ -73,6 +77,22 @@ namespace Inquisitor10
                 Assert.AreEqual(Day1.AddDays(1).ToOADate(), charts[0].Series[0].Points[0].XValue);
                 var site = new ConfigurationSite("site", "id");
                 Assert.AreEqual(2, Pages(p => Print.DrawMultipleCharts(p, charts, site, true)));
+
+                // A page's four charts stand one under the other, a fifth of the content apart: the
+                // bottom of each image (after the logo's) is the last number of its placement.
+                Print.Reset();
+                using (var document = new PdfDocument())
+                using (var stream = new MemoryStream())
+                {
+                    PageDimension pageDimension = PageDimension.AddA4Page(document);
+                    Print.DrawMultipleCharts(pageDimension, charts, site, true);
+                    document.Save(stream, false);
+                    var bottoms = ContentReader.ReadContent(PdfReader.Open(stream, PdfDocumentOpenMode.Import).Pages[0]).OfType<COperator>()
+                        .Where(o => o.OpCode.Name == "cm").Skip(1).Select(o => o.Operands[5] is CReal ? ((CReal)o.Operands[5]).Value : ((CInteger)o.Operands[5]).Value).ToArray();
+                    Assert.AreEqual(4, bottoms.Length);
+                    for (int i = 1; i < 4; i++)
+                        Assert.AreEqual(pageDimension.Content.Height / 5, bottoms[i - 1] - bottoms[i], 0.01);
+                }
 
                 // No value recorded after an expired licence's date is drawn.
                 graph.SetLicense(new LicenseSettings { ExpiryDate = Day1.AddHours(30) });

@@ -223,7 +223,7 @@ namespace Inquisitor10
                 charts[i + startGraph].Printing.PrintPaint(graph, size);
 
                 XImage imageGraph = XImage.FromGdiPlusImage(image);
-                pageDimension.Gfx.DrawImage(imageGraph, pageDimension.Content.Left, pageDimension.Content.Top + i * size.Height);
+                pageDimension.Gfx.DrawImage(imageGraph, pageDimension.Content.Left, pageDimension.Content.Top + i * pageDimension.Content.Height / 5);
             }
 
             if (drawFooter)
