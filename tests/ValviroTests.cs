@@ -85,7 +85,7 @@ namespace Inquisitor10
         /// <summary>
         /// Saving untouched fields keeps every setting; an edited field reaches the settings shown
         /// in the report. A zero or empty field would ask for confirmation, so the test ends at its
-        /// timeout if one is left empty.
+        /// timeout if one is left empty. Text that is no number asks too, and Yes saves it as 0.
         /// </summary>
         [TestMethod]
         [Timeout(30000)]
@@ -110,6 +110,26 @@ namespace Inquisitor10
                 new[] { saved.Relay1, saved.Relay2, saved.Relay3, saved.Relay4 });
             Assert.AreEqual(475f, saved.WeirSetup.MaxFlow);
             CollectionAssert.Contains(settings.Categories[1].Parameters.ConvertAll(p => p.ToString()), "Max Flow Height: 475mm");
+
+            int prompts = 0;
+            using (var form = new EnterHeader(settings))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form prompt in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Text == "Information").ToList())
+                    {
+                        prompts++;
+                        prompt.DialogResult = DialogResult.Yes;
+                    }
+                };
+                timer.Start();
+                form.Show();
+                form.Controls.Find("tbBlanking", true)[0].Text = "a few";
+                ((Button)form.Controls.Find("btSave", true)[0]).PerformClick();
+            }
+            Assert.AreEqual(1, prompts);
+            Assert.AreEqual(0f, settings.Header.Blanking);
         }
     }
 }

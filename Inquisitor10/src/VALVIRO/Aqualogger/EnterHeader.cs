@@ -259,14 +259,14 @@ namespace Inquisitor10.VALVIRO.Aqualogger
         }
 
         /// <summary>
-        /// Empty text or exactly "0" becomes 0 and clears changeFlag, which triggers the zero-value
-        /// prompt on save. Text such as "0.0" or "00" parses to 0 but does not clear the flag. Any
-        /// other text goes through Convert.ToSingle with the current culture, and non-numeric text
-        /// throws FormatException.
+        /// Empty text, exactly "0" or text that is no number in the current culture becomes 0 and
+        /// clears changeFlag, which triggers the zero-value prompt on save. Text such as "0.0" or
+        /// "00" parses to 0 but does not clear the flag.
         /// </summary>
         private float ConvertToSingle(string input)
         {
-            if (input == "" || input == "0")
+            float value;
+            if (input == "" || input == "0" || !float.TryParse(input, out value))
             {
                 input = "0";
                 changeFlag = false;
