@@ -36,6 +36,8 @@ namespace Tests
             Assert.AreEqual(23.957f, WrapperTemperature.GetTempFromAdc(2000), 1e-3);
             Assert.AreEqual(85f - 9f / 13f, WrapperTemperature.GetTempFromAdc(3690), 1e-4);
             Assert.AreEqual(85f, WrapperTemperature.GetTempFromAdc(3699), 1e-4);
+            // Above the table the last segment goes on.
+            Assert.AreEqual(86f, WrapperTemperature.GetTempFromAdc(3712), 1e-4);
             Assert.AreEqual(2048, WrapperTemperature.GetAdcFromTemp(25));
         }
 

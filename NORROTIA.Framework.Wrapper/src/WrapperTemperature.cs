@@ -58,11 +58,11 @@ namespace NORROTIA.Framework.Wrapper
 
         /// <summary>
         /// Finds the first entry at or above adc and interpolates down from it. Counts above the
-        /// last entry fall back to index 69, which is 29 degrees.
+        /// last entry take the last entry and go on along its segment, above 85 degrees.
         /// </summary>
         public static float GetTempFromAdc(short adc)
         {
-            int index = 69;
+            int index = lookuptableTemperature.Length - 1;
             for (int i = 0; i < lookuptableTemperature.Length; i++)
             {
                 if (lookuptableTemperature[i] >= adc)
