@@ -93,7 +93,7 @@ namespace NORROTIA.Framework.Wrapper
            IntPtr hGpio,
            gpio.uIo io,
            string paramName2,
-           string pValue,
+           System.Text.StringBuilder pValue,
            uint maxBytes
         );
 

@@ -115,7 +115,7 @@ namespace NORROTIA.Framework.Wrapper
         public static extern UInt32 Spi_GetConfigString(
            IntPtr hPort,
            string paramName,
-           string pValue,
+           System.Text.StringBuilder pValue,
            UInt32 maxBytes
         );
 
